@@ -1,0 +1,5 @@
+namespace SS.Compiler;
+
+public sealed partial class SemanticAnalyzer
+{
+}
