@@ -13,7 +13,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
  
-namespace PRINETOR.Licensing;
+namespace SS.Licensing;
  
 /// <summary>Explicit dispositions understood by the first iteration of the format.</summary>
 [JsonConverter(typeof(JsonStringEnumConverter<LicenseGrant>))]
@@ -308,7 +308,7 @@ public sealed class LicenseVerifier
         // explicit Permitted right.
         if (context.Use == LicenseUse.Build && !claims.BuildCi)
             return Deny("SSL1011", "Build/CI use is not authorized by the publisher.");
-        if (context.Use == LicenseUse.Redistribution && claims.Redistribution != RedistributionRight.Permitted)
+        if (context.Use == LicenseUse.Redistribution && claims.Redistribution != RedistributionRight.RoyaltyFree)
             return Deny("SSL1012", claims.Redistribution == RedistributionRight.Prohibited ? "Application redistribution is prohibited by the publisher." : "Application redistribution requires a separate publisher agreement.");
         // Runtime use without runtime enforcement is allowed under its own code, SSL0002, rather
         // than SSL0000.

@@ -6,7 +6,7 @@
  */
 using System.Text;
 using System.Text.Json;
-namespace PRINETOR.Licensing;
+namespace SS.Licensing;
  
 /// <summary>Cross-process concurrent-use seats backed by a local lease file.</summary>
 public sealed class LicenseLeaseStore

@@ -3,7 +3,7 @@
  */
 using System.Text.Json.Serialization;
 
-namespace PRINETOR.Licensing;
+namespace SS.Licensing;
 
 /// <summary>
 /// Renaming a member changes the JSON text and breaks previously stored data.

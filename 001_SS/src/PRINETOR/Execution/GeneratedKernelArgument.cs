@@ -3,6 +3,6 @@
  */
 using System.Runtime.Versioning;
 
-namespace PRINETOR.Execution;
+namespace SS.Execution;
 
 internal sealed record GeneratedKernelArgument(double[]? Array = null, double Scalar = 0);

@@ -4,7 +4,7 @@
  * the element; arrays are read while holding their lock.
  */
 using System;
-using PRINETOR.Compiler;
+using SS.Compiler;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Net.Sockets;
@@ -12,7 +12,7 @@ using System.Numerics;
 using System.Security.Cryptography;
 using System.Text.Json;
 
-namespace PRINETOR.Execution;
+namespace SS.Execution;
 
 public sealed partial class Interpreter
 {

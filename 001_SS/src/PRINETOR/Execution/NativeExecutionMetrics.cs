@@ -2,7 +2,7 @@
  * Holds one immutable snapshot of kernel execution counters: event counts, byte totals with their
  * peaks, and nanosecond timings for each stage.
  */
-namespace PRINETOR.Execution;
+namespace SS.Execution;
 
 /// <summary>
 /// As a readonly record struct it compares by value, and updates make copies through

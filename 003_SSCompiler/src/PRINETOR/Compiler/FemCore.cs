@@ -2,7 +2,7 @@
  * Positional records passing element mappings, element results, solver output and refinement
  * convergence evidence between analysis stages.
  */
-namespace PRINETOR.Compiler;
+namespace SS.Compiler;
 
 public sealed record FemJacobian(double[,] Matrix, double[,] Inverse, double Determinant);
 

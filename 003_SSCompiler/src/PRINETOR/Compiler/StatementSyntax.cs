@@ -9,7 +9,7 @@
  * BlockStatementSyntax.Statements and SwitchArmSyntax.Statements; the others appear only as parts
  * of larger nodes.
  */
-namespace PRINETOR.Compiler;
+namespace SS.Compiler;
 
 public sealed class FieldDeclarationSyntax : SyntaxNode
 {
