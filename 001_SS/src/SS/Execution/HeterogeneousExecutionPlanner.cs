@@ -69,7 +69,7 @@ internal sealed class HeterogeneousExecutionPlanner
         }
     }
 
-    internal ExecutionDecision Decide(ExecutionIntent intent, int elements, GpuExecutionOptions options, bool gpuAvailable, AcceleratorCalibration? accelerator, bool reduction = false)
+    internal ExecutionDecision Decide(ExecutionIntent intent, int elements, GpuExecutionOptions options, bool gpuAvailable = false, AcceleratorCalibration? accelerator = null, bool reduction = false)
     {
         var calibration = Calibration.Value;
         // Zero means one worker per processor. The result is clamped to between 1 and the smaller

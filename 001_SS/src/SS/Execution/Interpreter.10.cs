@@ -82,8 +82,6 @@ public sealed partial class Interpreter
 
     private sealed record RuntimeResult(bool IsSuccess, object? Value, object? Error);
 
-    private sealed partial record FrameLocation(string SourceName, SourceSpan Span);
-
     /// <summary>
     /// Kinds other than the two complex ones use their lowercased enum name, so Array becomes
     /// "array".
@@ -92,8 +90,8 @@ public sealed partial class Interpreter
     {
         return type switch
         {
-            SemanticType.ComplexF32 => "complex<f32>",
-            SemanticType.ComplexF64 => "complex<f64>",
+            SemanticType.ComplexFloat => "complex<f32>",
+            SemanticType.ComplexDouble => "complex<f64>",
             _ => type.ToString().ToLowerInvariant(),
         };
     }
@@ -109,7 +107,7 @@ public sealed partial class Interpreter
             TokenKind.Minus => "-",
             TokenKind.Star => "*",
             TokenKind.Slash => "/",
-            TokenKind.PercentSign => "%",
+            TokenKind.Percent => "%",
             TokenKind.Caret => "^",
             TokenKind.Tilde => "~",
             TokenKind.LessLess => "<<",

@@ -20,7 +20,7 @@ namespace SS.Execution;
 /// </summary>
 public sealed partial class Interpreter
 {
-    private sealed partial record FrameLocation(string? SourceName, SourceSpan Span);
+    private sealed record FrameLocation(string? SourceName, SourceSpan Span);
     private sealed record RuntimeDelegate(FunctionSymbol Function);
     /// <summary>
     /// Pairs a lambda with a map from each captured variable to the frame dictionary that holds it.
@@ -104,7 +104,7 @@ public sealed partial class Interpreter
         internal Stack<RuntimeFailureException> ActiveFailures { get; } = new();
         internal int CallDepth { get; set; }
         internal GpuExecutionOptions? ActiveGpu { get; set; }
-        internal ExecutionIntent? ActiveExecutionIntent { get; set; }
+        internal ExecutionIntent ActiveExecutionIntent { get; set; }
         internal ComputationalRegionAnalysis? ActiveComputationalAnalysis { get; set; }
         internal int PendingPlannerElements { get; set; }
     }

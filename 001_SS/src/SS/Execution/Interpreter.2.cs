@@ -276,8 +276,8 @@ public sealed partial class Interpreter {
     }
 
     /// <summary>
-    /// Numeric kinds get a zero of the matching CLR type, Imaginary and Complex get Complex.Zero,
-    /// DecimalFloat gets a decimal zero, and Bool gets false. Every other kind defaults to null,
+    /// Numeric kinds get a zero of the matching CLR type, both complex kinds get Complex.Zero,
+    /// Decimal gets a decimal zero, and Bool gets false. Every other kind defaults to null,
     /// including strings, arrays, optionals and objects.
     /// </summary>
     private static object? DefaultValue(TypeSymbol type) => type.Kind switch {
@@ -285,8 +285,8 @@ public sealed partial class Interpreter {
         SemanticType.Long => 0L,
         SemanticType.Float => 0f,
         SemanticType.Double => 0d,
-        SemanticType.Imaginary or SemanticType.Complex => Complex.Zero,
-        SemanticType.DecimalFloat => 0m,
+        SemanticType.ComplexFloat or SemanticType.ComplexDouble => Complex.Zero,
+        SemanticType.Decimal => 0m,
         SemanticType.Bool => false,
         _ => null,
     };

@@ -76,33 +76,33 @@ public sealed partial class Interpreter
     {
         // XOR is handled before the other arguments are evaluated generically and works on the raw
         // int values, with no conversion to double and no finiteness check.
-        if (expression.Operation == MathOperation.BitXor)
+        if (expression.Operation == MathOperation.BitwiseXor)
             return (int)Evaluate(expression.Arguments[0])! ^ (int)Evaluate(expression.Arguments[1])!;
 
         var arguments = expression.Arguments.Select(Evaluate).ToArray();
         // The complex path is taken for the five complex-only operations, or for any operation
         // where at least one evaluated argument is already a Complex.
-        if (expression.Operation is MathOperation.Complex or MathOperation.Real or MathOperation.Imaginary or MathOperation.Phase or
+        if (expression.Operation is MathOperation.ComplexConstruct or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument or
             MathOperation.Conjugate || arguments.Any(value => value is Complex))
             return EvaluateComplexMath(expression, arguments);
 
         // Every remaining argument is widened to double with the invariant culture, so the
         // operations below work only on doubles.
         var values = arguments.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray();
-        if (expression.Operation is MathOperation.Isfinite or MathOperation.Isnan or MathOperation.Isinf)
+        if (expression.Operation is MathOperation.IsFinite or MathOperation.IsNaN or MathOperation.IsInfinity)
         {
             // The classification results are booleans and are returned before the non-finite
             // check, so a NaN or infinite input is reported here instead of failing.
             return expression.Operation switch
             {
-                MathOperation.Isfinite => double.IsFinite(values[0]),
-                MathOperation.Isnan => double.IsNaN(values[0]),
+                MathOperation.IsFinite => double.IsFinite(values[0]),
+                MathOperation.IsNaN => double.IsNaN(values[0]),
                 _ => double.IsInfinity(values[0])
             };
         }
-        if (expression.Operation == MathOperation.ScaleB)
+        if (expression.Operation == MathOperation.GetExponent)
             return BinaryExponent(values[0]);
-        if (expression.Operation == MathOperation.BinaryExponent)
+        if (expression.Operation == MathOperation.ILogB)
             return Math.ILogB(values[0]);
         // Splits x into a mantissa in [0.5, 1) and an exponent: for 8.0, ILogB gives 3, so the
         // exponent is 4 and the mantissa is 8 * 2^-4 = 0.5.
@@ -114,20 +114,20 @@ public sealed partial class Interpreter
             var exponent = Math.ILogB(values[0]) + 1;
             return new RuntimeTuple([Math.ScaleB(values[0], -exponent), exponent]);
         }
-        if (expression.Operation == MathOperation.Sincos)
+        if (expression.Operation == MathOperation.SinCos)
         {
             // The sine and cosine are returned as a two-element tuple in that order.
             var (sine, cosine) = Math.SinCos(values[0]);
             return new RuntimeTuple([sine, cosine]);
         }
-        if (expression.Operation is MathOperation.Scalbln or MathOperation.Copysign or MathOperation.NextAfter or
+        if (expression.Operation is MathOperation.ScaleB or MathOperation.CopySign or MathOperation.NextAfter or
             MathOperation.NextUp or MathOperation.NextDown or MathOperation.Signum or MathOperation.Ulp)
         {
             // The results of this group return directly, without the non-finite check at the end.
             return expression.Operation switch
             {
-                MathOperation.Scalbln => Math.ScaleB(values[0], Convert.ToInt32(arguments[1], CultureInfo.InvariantCulture)),
-                MathOperation.Copysign => Math.CopySign(values[0], values[1]),
+                MathOperation.ScaleB => Math.ScaleB(values[0], Convert.ToInt32(arguments[1], CultureInfo.InvariantCulture)),
+                MathOperation.CopySign => Math.CopySign(values[0], values[1]),
                 MathOperation.NextAfter => values[0] == values[1]
                     ? values[1]
                     : values[1] > values[0]
@@ -146,11 +146,11 @@ public sealed partial class Interpreter
         var result = expression.Operation switch
         {
             MathOperation.Square => values[0] * values[0],
-            MathOperation.Sqrt when values[0] >= 0 => Math.Sqrt(values[0]),
-            MathOperation.Sqrt => throw Failure("SS4003", "Square root requires a nonnegative value.", expression.Span),
-            MathOperation.Cbrt => Math.Cbrt(values[0]),
-            MathOperation.Pow => Math.Pow(values[0], values[1]),
-            MathOperation.Hypot => Math.Sqrt((values[0] * values[0]) + (values[1] * values[1])),
+            MathOperation.SquareRoot when values[0] >= 0 => Math.Sqrt(values[0]),
+            MathOperation.SquareRoot => throw Failure("SS4003", "Square root requires a nonnegative value.", expression.Span),
+            MathOperation.CubeRoot => Math.Cbrt(values[0]),
+            MathOperation.Power => Math.Pow(values[0], values[1]),
+            MathOperation.Hypotenuse => Math.Sqrt((values[0] * values[0]) + (values[1] * values[1])),
             MathOperation.Sin => Math.Sin(values[0]),
             MathOperation.Cos => Math.Cos(values[0]),
             MathOperation.Tan => Math.Tan(values[0]),
@@ -165,27 +165,27 @@ public sealed partial class Interpreter
             MathOperation.Acosh => Math.Acosh(values[0]),
             MathOperation.Atanh => Math.Atanh(values[0]),
             MathOperation.Exp => Math.Exp(values[0]),
-            MathOperation.Expm1 => Math.Exp(values[0]) - 1.0,
+            MathOperation.ExpMinusOne => Math.Exp(values[0]) - 1.0,
             MathOperation.Log => Math.Log(values[0]),
             MathOperation.Log10 => Math.Log10(values[0]),
             MathOperation.Log2 => Math.Log2(values[0]),
-            MathOperation.Log1p => Math.Log(1.0 + values[0]),
+            MathOperation.LogOnePlus => Math.Log(1.0 + values[0]),
             MathOperation.Abs => Math.Abs(values[0]),
             MathOperation.Sign => Math.Sign(values[0]),
             MathOperation.Min => Math.Min(values[0], values[1]),
             MathOperation.Max => Math.Max(values[0], values[1]),
             MathOperation.Clamp => Math.Clamp(values[0], values[1], values[2]),
             MathOperation.Floor => Math.Floor(values[0]),
-            MathOperation.Ceil => Math.Ceiling(values[0]),
+            MathOperation.Ceiling => Math.Ceiling(values[0]),
             MathOperation.Round => Math.Round(values[0], MidpointRounding.ToEven),
             MathOperation.Truncate => Math.Truncate(values[0]),
             MathOperation.Remainder => Math.IEEERemainder(values[0], values[1]),
-            MathOperation.Mod => values[0] % values[1],
-            MathOperation.Fma => Math.FusedMultiplyAdd(values[0], values[1], values[2]),
+            MathOperation.Modulus => values[0] % values[1],
+            MathOperation.FusedMultiplyAdd => Math.FusedMultiplyAdd(values[0], values[1], values[2]),
             MathOperation.MinMagnitude => Math.MinMagnitude(values[0], values[1]),
             MathOperation.MaxMagnitude => Math.MaxMagnitude(values[0], values[1]),
-            MathOperation.Radians => values[0] * (Math.PI / 180.0),
-            MathOperation.Degrees => values[0] * (180.0 / Math.PI),
+            MathOperation.DegreesToRadians => values[0] * (Math.PI / 180.0),
+            MathOperation.RadiansToDegrees => values[0] * (180.0 / Math.PI),
             _ => throw new InvalidOperationException($"Unsupported mathematical operation '{expression.Operation}'.")
         };
         // Only results from this final switch are checked, so NaN or infinity from a domain error
@@ -232,14 +232,14 @@ public sealed partial class Interpreter
         // classification operations produce booleans.
         object result = expression.Operation switch
         {
-            MathOperation.Complex => RoundComplex(new Complex(complex[0].Real, complex[1].Real), expression.ResolvedType),
-            MathOperation.Real => RoundReal(complex[0].Real, expression.ResolvedType),
-            MathOperation.Imaginary => RoundReal(complex[0].Imaginary, expression.ResolvedType),
-            MathOperation.Phase => RoundReal(complex[0].Phase, expression.ResolvedType),
+            MathOperation.ComplexConstruct => RoundComplex(new Complex(complex[0].Real, complex[1].Real), expression.ResolvedType),
+            MathOperation.RealPart => RoundReal(complex[0].Real, expression.ResolvedType),
+            MathOperation.ImaginaryPart => RoundReal(complex[0].Imaginary, expression.ResolvedType),
+            MathOperation.Argument => RoundReal(complex[0].Phase, expression.ResolvedType),
             MathOperation.Conjugate => RoundComplex(Complex.Conjugate(complex[0]), expression.ResolvedType),
             MathOperation.Square => RoundComplex(complex[0] * complex[0], expression.ResolvedType),
-            MathOperation.Sqrt => RoundComplex(ComplexMath.PrincipalSqrt(complex[0]), expression.ResolvedType),
-            MathOperation.Pow => RoundComplex(Complex.Pow(complex[0], complex[1]), expression.ResolvedType),
+            MathOperation.SquareRoot => RoundComplex(ComplexMath.PrincipalSqrt(complex[0]), expression.ResolvedType),
+            MathOperation.Power => RoundComplex(Complex.Pow(complex[0], complex[1]), expression.ResolvedType),
             MathOperation.Sin => RoundComplex(Complex.Sin(complex[0]), expression.ResolvedType),
             MathOperation.Cos => RoundComplex(Complex.Cos(complex[0]), expression.ResolvedType),
             MathOperation.Tan => RoundComplex(Complex.Tan(complex[0]), expression.ResolvedType),
@@ -253,9 +253,9 @@ public sealed partial class Interpreter
             MathOperation.Log => RoundComplex(Complex.Log(complex[0]), expression.ResolvedType),
             MathOperation.Log10 => RoundComplex(Complex.Log10(complex[0]), expression.ResolvedType),
             MathOperation.Abs => RoundReal(Complex.Abs(complex[0]), expression.ResolvedType),
-            MathOperation.Isfinite => double.IsFinite(complex[0].Real) && double.IsFinite(complex[0].Imaginary),
-            MathOperation.Isnan => double.IsNaN(complex[0].Real) || double.IsNaN(complex[0].Imaginary),
-            MathOperation.Isinf => double.IsInfinity(complex[0].Real) || double.IsInfinity(complex[0].Imaginary),
+            MathOperation.IsFinite => double.IsFinite(complex[0].Real) && double.IsFinite(complex[0].Imaginary),
+            MathOperation.IsNaN => double.IsNaN(complex[0].Real) || double.IsNaN(complex[0].Imaginary),
+            MathOperation.IsInfinity => double.IsInfinity(complex[0].Real) || double.IsInfinity(complex[0].Imaginary),
             _ => throw new InvalidOperationException($"Unsupported complex mathematical operation '{expression.Operation}'.")
         };
 
@@ -331,7 +331,7 @@ public sealed partial class Interpreter
         // Holds the last input list and its differentiation result, so that a residual request and
         // a Jacobian request for the same input share one differentiation pass.
         IReadOnlyList<double>? cachedInput = null;
-        ProceduralDifferentiationResult? cached = null;
+        ProceduralJacobianResult? cached = null;
 
         IReadOnlyList<double> residualAt(IReadOnlyList<double> input)
         {
@@ -353,7 +353,11 @@ public sealed partial class Interpreter
             // The residual call runs first to refresh the cache for this input, so the Jacobian
             // returned always matches the same point.
             _ = residualAt(input);
-            return cached!.Jacobian;
+            var jacobian = new double[cached!.RowCount, cached.ColumnCount];
+            for (var row = 0; row < cached.RowCount; row++)
+                for (var column = 0; column < cached.ColumnCount; column++)
+                    jacobian[row, column] = cached.RowMajorJacobian[row * cached.ColumnCount + column];
+            return jacobian;
         }
 
         // The absolute tolerance, relative tolerance and iteration limit are evaluated once,
@@ -384,7 +388,7 @@ public sealed partial class Interpreter
         // the current enumeration.
         var catalog = new GpuDeviceCatalog();
         var devices = catalog.Enumerate();
-        if (query.Operation == GpuQueryOperation.Device)
+        if (query.Operation == GpuQueryOperation.DeviceId)
         {
             // A device index outside 0 to count-1 becomes an SS4503 failure instead of an index
             // error.
@@ -398,13 +402,13 @@ public sealed partial class Interpreter
         // until one has run.
         return query.Operation switch
         {
-            GpuQueryOperation.Count => devices.Count,
-            GpuQueryOperation.LastDevice => LastGpuExecution?.Device ?? "cpu",
-            GpuQueryOperation.LastFallback => LastGpuExecution?.FallbackReason ?? "No GPU region has executed.",
-            GpuQueryOperation.LastAccelerated => LastGpuExecution?.Accelerated ?? false,
-            GpuQueryOperation.LastMode => LastGpuExecution?.Mode ?? "sequential",
-            GpuQueryOperation.LastSelectionReason => LastGpuExecution?.SelectionReason ?? "No execution region has executed.",
-            GpuQueryOperation.LastWorkers => LastGpuExecution?.WorkerCount ?? 1,
+            GpuQueryOperation.DeviceCount => devices.Count,
+            GpuQueryOperation.ExecutionDevice => LastGpuExecution?.Device ?? "cpu",
+            GpuQueryOperation.FallbackReason => LastGpuExecution?.FallbackReason ?? "No GPU region has executed.",
+            GpuQueryOperation.WasAccelerated => LastGpuExecution?.Accelerated ?? false,
+            GpuQueryOperation.ExecutionMode => LastGpuExecution?.Mode ?? "sequential",
+            GpuQueryOperation.SelectionReason => LastGpuExecution?.SelectionReason ?? "No execution region has executed.",
+            GpuQueryOperation.WorkerCount => LastGpuExecution?.WorkerCount ?? 1,
             _ => throw new InvalidOperationException("Unknown GPU runtime query.")
         };
     }
@@ -415,8 +419,8 @@ public sealed partial class Interpreter
         // vectors.
         return call.Operation switch
         {
-            HeterogeneousOperation.ReduceAdd => Reduce((RuntimeArray)Evaluate(call.Arguments[0])!, null, call),
-            HeterogeneousOperation.DotProduct => Reduce((RuntimeArray)Evaluate(call.Arguments[0])!, (RuntimeArray)Evaluate(call.Arguments[1])!, call),
+            HeterogeneousOperation.VectorSum => Reduce((RuntimeArray)Evaluate(call.Arguments[0])!, null, call),
+            HeterogeneousOperation.VectorDot => Reduce((RuntimeArray)Evaluate(call.Arguments[0])!, (RuntimeArray)Evaluate(call.Arguments[1])!, call),
             HeterogeneousOperation.DenseMatrixVector => DenseMatrixVector(call),
             HeterogeneousOperation.DenseMatrixMultiply => DenseMatrixMultiply(call),
             _ => throw new InvalidOperationException("Unknown heterogeneous operation.")
@@ -432,7 +436,7 @@ public sealed partial class Interpreter
         var complexKind = ComplexScalarKind(call.ResolvedType);
         // A complex result type is always summed sequentially on this thread, without execution
         // selection, and leaves LastGpuExecution unchanged.
-        if (complexKind is SemanticType.Complex64 or SemanticType.Complex128)
+        if (complexKind is SemanticType.ComplexFloat or SemanticType.ComplexDouble)
         {
             var value = Complex.Zero;
             // For a complex dot product the left element is conjugated, so (1+i)·(1+i) adds
@@ -462,7 +466,7 @@ public sealed partial class Interpreter
             // When the GPU attempt fails, its failure is kept for the report, and executionPlanner
             // makes a new decision for the CPU fallback.
             failure = gpuFailure;
-            decision = executionPlanner.Decide(ExecutionIntent.Reduction, elementCount, activeGpu, false, null, requiresGpu: true);
+            decision = executionPlanner.Decide(ExecutionIntent.Reduction, elementCount, activeGpu, false, null, reduction: true);
         }
         // Both the path that never chose the GPU and the path that fell back from it pass through
         // RejectStrictGpuFallback before any CPU work starts.

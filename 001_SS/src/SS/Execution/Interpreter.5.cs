@@ -26,7 +26,7 @@ public sealed partial class Interpreter
         // is evaluated.
         if (loop.Initializer is not BoundVariableDeclaration iterator
             || loop.Condition is not BoundBinary bound || bound.Left is not BoundVariable boundVariable || boundVariable.Variable != iterator.Variable
-            || (bound.OperatorKind is not TokenKind.Less and not TokenKind.LessOrEqual)
+            || (bound.OperatorKind is not TokenKind.Less and not TokenKind.LessEquals)
             || loop.Increment is not BoundExpressionStatement { Expression: BoundIncrement { IsIncrement: true, Variable: var incrementVariable } }
             || incrementVariable != iterator.Variable)
         {
@@ -36,10 +36,10 @@ public sealed partial class Interpreter
         // analysis is active or this loop was not analysed.
         var analyzedLoop = activeComputationalAnalysis?.Loops.FirstOrDefault(item => item.Statement == loop);
         ComputationalKernel? kernel = null;
-        // TryBuild may overwrite this default through its ref parameter, so the strict-mode
+        // TryBuild overwrites this default through its out parameter, so the strict-mode
         // message below carries the builder's own reason when it gives one.
         var rejection = "The loop did not pass general device legality analysis.";
-        if (analyzedLoop is null || !new ComputationalKernelBuilder().TryBuild(analyzedLoop, ref kernel, ref rejection))
+        if (analyzedLoop is null || !new ComputationalKernelBuilder().TryBuild(analyzedLoop, out kernel, out rejection))
             kernel = null;
 
         // Without a kernel, a loop that analysis marks parallel-eligible but needing an index
@@ -75,7 +75,7 @@ public sealed partial class Interpreter
         if (kernel.Kind == ComputationalKernelKind.Map
             && analyzedLoop?.RequiresAliasGuard == true
             && analyzedLoop.Reads.Any(variable => variable != kernel.Output
-                && variable.ResolvedType.Kind is SemanticType.Array or SemanticType.Matrix
+                && variable.ResolvedType.Kind is SemanticType.Array
                 && TryGetComputationalStorage(GetVariable(variable), loop.Span, out var inputOwner, out var inputOffset, out var inputLength)
                 && ReferenceEquals(inputOwner, outputOwner)
                 && RangesOverlap(outputOffset, outputLength, inputOffset, inputLength)))
@@ -98,7 +98,7 @@ public sealed partial class Interpreter
         // throws on overflow when the bound is int.MaxValue instead of wrapping to a negative end.
         var start = Convert.ToInt32(Evaluate(iterator.Initializer!), CultureInfo.InvariantCulture);
         var boundExclusive = Convert.ToInt32(Evaluate(bound.Right), CultureInfo.InvariantCulture);
-        var end = bound.OperatorKind == TokenKind.LessOrEqual ? checked(boundExclusive + 1) : boundExclusive;
+        var end = bound.OperatorKind == TokenKind.LessEquals ? checked(boundExclusive + 1) : boundExclusive;
         var runtimeDimensions = ResolveKernelDimensions(kernel);
         // For multi-dimensional kernels the source bounds are replaced by a flat range over all
         // cells: extents 4 and 3 give start 0 and end 12, and GetCoordinates later maps each flat
@@ -380,7 +380,7 @@ public sealed partial class Interpreter
                 "cpu-parallel", decision.Reason + " General reduction lowering used ordered transactional commit.", decision.Workers, iterationCount,
                 activeExecutionIntent.ToString().ToLowerInvariant(), string.Empty, string.Empty, string.Empty,
                 kernel.Precision == ComputationalKernelPrecision.Float32 ? "f32" : "f64", 0, 0,
-                elapsedNanoseconds: (Stopwatch.GetTimestamp() - nativeTimer) * (1_000_000_000.0 / Stopwatch.Frequency));
+                TotalExecutionTimeNanoseconds: (Stopwatch.GetTimestamp() - nativeTimer) * (1_000_000_000.0 / Stopwatch.Frequency));
             return true;
         }
 
@@ -432,7 +432,7 @@ public sealed partial class Interpreter
             "cpu-parallel", decision.Reason + " General disjoint-loop lowering used transactional output commit.", decision.Workers, iterationCount,
             activeExecutionIntent.ToString().ToLowerInvariant(), string.Empty, string.Empty, string.Empty,
             kernel.Precision == ComputationalKernelPrecision.Float32 ? "f32" : "f64", 0, 0,
-            elapsedNanoseconds: (Stopwatch.GetTimestamp() - nativeTimer) * (1_000_000_000.0 / Stopwatch.Frequency));
+            TotalExecutionTimeNanoseconds: (Stopwatch.GetTimestamp() - nativeTimer) * (1_000_000_000.0 / Stopwatch.Frequency));
         return true;
     }
 }

@@ -30,7 +30,7 @@ public sealed partial class Interpreter
         var bound = Convert.ToInt32(Evaluate(condition.Right), CultureInfo.InvariantCulture);
         // `<=` makes the bound inclusive, so `i <= 9` with start 0 gives end 10 and count 10. The
         // checked addition throws OverflowException when the bound is int.MaxValue.
-        var end = condition.OperatorKind == TokenKind.LessThanEquals ? checked(bound + 1) : bound;
+        var end = condition.OperatorKind == TokenKind.LessEquals ? checked(bound + 1) : bound;
         // An empty or reversed range is left to ordinary execution.
         if (end <= start)
             return false;
@@ -273,7 +273,7 @@ public sealed partial class Interpreter
             // The ContainsKey guard copies each array variable only once, even when the expression
             // reads it in several places. Scalars and literals are skipped, and the evaluator
             // resolves them later.
-            case BoundVariable { ResolvedType.Kind: SemanticType.Array or SemanticType.ArrayView } array when !arrays.ContainsKey(array.Variable):
+            case BoundVariable { ResolvedType.Kind: SemanticType.Array or SemanticType.View } array when !arrays.ContainsKey(array.Variable):
                 arrays[array.Variable] = SnapshotComputationalStorage(GetVariable(array.Variable), expression.Span);
                 break;
             case BoundIndex index:
@@ -341,12 +341,12 @@ public sealed partial class Interpreter
     /// </summary>
     private object? ConvertComputationalValue(object? value, SemanticType type) => type switch
     {
-        SemanticType.Integer => Convert.ToInt32(value, CultureInfo.InvariantCulture),
-        SemanticType.BigInteger => Convert.ToInt64(value, CultureInfo.InvariantCulture),
+        SemanticType.Int => Convert.ToInt32(value, CultureInfo.InvariantCulture),
+        SemanticType.Long => Convert.ToInt64(value, CultureInfo.InvariantCulture),
         SemanticType.Float => Convert.ToSingle(value, CultureInfo.InvariantCulture),
         SemanticType.Double or SemanticType.Quantity => Convert.ToDouble(value, CultureInfo.InvariantCulture),
         SemanticType.Decimal => Convert.ToDecimal(value, CultureInfo.InvariantCulture),
-        SemanticType.Boolean => Convert.ToBoolean(value, CultureInfo.InvariantCulture),
+        SemanticType.Bool => Convert.ToBoolean(value, CultureInfo.InvariantCulture),
         _ => value
     };
 
@@ -358,12 +358,12 @@ public sealed partial class Interpreter
     private object EvaluateComputationalUnary(BoundUnary unary, object value) => unary.OperatorKind switch
     {
         TokenKind.Plus => value,
-        TokenKind.Minus when unary.Type == SemanticType.Integer => checked(-(int)value),
-        TokenKind.Minus when unary.Type == SemanticType.BigInteger => checked(-(long)value),
+        TokenKind.Minus when unary.Type == SemanticType.Int => checked(-(int)value),
+        TokenKind.Minus when unary.Type == SemanticType.Long => checked(-(long)value),
         TokenKind.Minus when unary.Type == SemanticType.Float => -(float)value,
         TokenKind.Minus when unary.Type is SemanticType.Double or SemanticType.Quantity => -Convert.ToDouble(value, CultureInfo.InvariantCulture),
         TokenKind.Minus when unary.Type == SemanticType.Decimal => -(decimal)value,
-        TokenKind.Exclamation => !(bool)value,
+        TokenKind.Bang => !(bool)value,
         _ => throw new InvalidOperationException($"Unsupported computational unary operator '{unary.OperatorKind}'.")
     };
 
@@ -371,12 +371,12 @@ public sealed partial class Interpreter
     {
         // IComparable.CompareTo on boxed primitives expects two operands of the same type.
         // Equality below uses object.Equals, so a boxed int 1 and a boxed long 1 compare unequal.
-        if (binary.OperatorKind is TokenKind.LessThan or TokenKind.LessThanEquals or TokenKind.GreaterThan or TokenKind.GreaterThanEquals)
+        if (binary.OperatorKind is TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
         {
             var comparison = ((IComparable)left).CompareTo(right);
-            return binary.OperatorKind switch { TokenKind.LessThan => comparison < 0, TokenKind.LessThanEquals => comparison <= 0, TokenKind.GreaterThan => comparison > 0, _ => comparison >= 0 };
+            return binary.OperatorKind switch { TokenKind.Less => comparison < 0, TokenKind.LessEquals => comparison <= 0, TokenKind.Greater => comparison > 0, _ => comparison >= 0 };
         }
-        if (binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.ExclamationEquals)
+        if (binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals)
             return (binary.OperatorKind == TokenKind.EqualsEquals) == Equals(left, right);
         // Both operands were evaluated by the caller before this call, so && and || do not
         // short-circuit here.
@@ -387,8 +387,8 @@ public sealed partial class Interpreter
 
         return binary.Type switch
         {
-            SemanticType.Integer => EvaluateInt((int)left, binary.OperatorKind, (int)right, binary.OperatorSpan, binary.IsChecked),
-            SemanticType.BigInteger => EvaluateLong((long)left, binary.OperatorKind, (long)right, binary.OperatorSpan, binary.IsChecked),
+            SemanticType.Int => EvaluateInt((int)left, binary.OperatorKind, (int)right, binary.OperatorSpan, binary.IsChecked),
+            SemanticType.Long => EvaluateLong((long)left, binary.OperatorKind, (long)right, binary.OperatorSpan, binary.IsChecked),
             SemanticType.Float => EvaluateFloat((float)left, binary.OperatorKind, (float)right),
             SemanticType.Double or SemanticType.Quantity => EvaluateDouble(Convert.ToDouble(left, CultureInfo.InvariantCulture), binary.OperatorKind, Convert.ToDouble(right, CultureInfo.InvariantCulture)),
             SemanticType.Decimal => EvaluateDecimal((decimal)left, binary.OperatorKind, (decimal)right),
@@ -409,10 +409,10 @@ public sealed partial class Interpreter
         var result = math.Operation switch
         {
             MathOperation.Square => operands[0] * operands[0],
-            MathOperation.Sqrt => Math.Sqrt(operands[0]),
-            MathOperation.Cbrt => Math.Cbrt(operands[0]),
-            MathOperation.Pow => Math.Pow(operands[0], operands[1]),
-            MathOperation.Hypot => Math.Sqrt(operands[0] * operands[0] + operands[1] * operands[1]),
+            MathOperation.SquareRoot => Math.Sqrt(operands[0]),
+            MathOperation.CubeRoot => Math.Cbrt(operands[0]),
+            MathOperation.Power => Math.Pow(operands[0], operands[1]),
+            MathOperation.Hypotenuse => Math.Sqrt(operands[0] * operands[0] + operands[1] * operands[1]),
             MathOperation.Sin => Math.Sin(operands[0]),
             MathOperation.Cos => Math.Cos(operands[0]),
             MathOperation.Tan => Math.Tan(operands[0]),
@@ -427,11 +427,11 @@ public sealed partial class Interpreter
             MathOperation.Acosh => Math.Acosh(operands[0]),
             MathOperation.Atanh => Math.Atanh(operands[0]),
             MathOperation.Exp => Math.Exp(operands[0]),
-            MathOperation.Expm1 => Math.Exp(operands[0]) - 1,
+            MathOperation.ExpMinusOne => Math.Exp(operands[0]) - 1,
             MathOperation.Log => Math.Log(operands[0]),
             MathOperation.Log10 => Math.Log10(operands[0]),
             MathOperation.Log2 => Math.Log2(operands[0]),
-            MathOperation.Log1p => Math.Log(1 + operands[0]),
+            MathOperation.LogOnePlus => Math.Log(1 + operands[0]),
             MathOperation.Abs => Math.Abs(operands[0]),
             MathOperation.Sign => Math.Sign(operands[0]),
             MathOperation.Min => Math.Min(operands[0], operands[1]),
@@ -442,7 +442,7 @@ public sealed partial class Interpreter
             MathOperation.Round => Math.Round(operands[0], MidpointRounding.ToEven),
             MathOperation.Truncate => Math.Truncate(operands[0]),
             MathOperation.Remainder => Math.IEEERemainder(operands[0], operands[1]),
-            MathOperation.Mod => operands[0] % operands[1],
+            MathOperation.Modulus => operands[0] % operands[1],
             _ => throw new InvalidOperationException($"Unsupported computational math operation '{math.Operation}'.")
         };
         // Results such as Sqrt(-1), Log(0) or Mod with a zero divisor are NaN or infinite, and

@@ -293,12 +293,12 @@ public sealed partial class Interpreter
         HashSet<object> leftSet = left.ToHashSet(), rightSet = right.ToHashSet();
         return operation switch
         {
-            CollectionOperation.SetEqual => leftSet.SetEquals(rightSet),
-            CollectionOperation.SetIntersects => leftSet.Overlaps(rightSet),
-            CollectionOperation.SetSubset => leftSet.IsSubsetOf(rightSet),
-            CollectionOperation.SetProperSubset => leftSet.IsProperSubsetOf(rightSet),
-            CollectionOperation.SetSuperset => leftSet.IsSupersetOf(rightSet),
-            CollectionOperation.SetProperSuperset => leftSet.IsProperSupersetOf(rightSet),
+            CollectionOperation.SetEquals => leftSet.SetEquals(rightSet),
+            CollectionOperation.Overlaps => leftSet.Overlaps(rightSet),
+            CollectionOperation.IsSubsetOf => leftSet.IsSubsetOf(rightSet),
+            CollectionOperation.IsProperSubsetOf => leftSet.IsProperSubsetOf(rightSet),
+            CollectionOperation.IsSupersetOf => leftSet.IsSupersetOf(rightSet),
+            CollectionOperation.IsProperSupersetOf => leftSet.IsProperSupersetOf(rightSet),
             _ => throw new InvalidOperationException("Validated set relation is unsupported."),
         };
     }
@@ -310,10 +310,10 @@ public sealed partial class Interpreter
         // left-then-right input order.
         IEnumerable<object> source = operation switch
         {
-            CollectionOperation.SetUnion => left.Concat(right),
-            CollectionOperation.SetIntersection => left.Where(rightSet.Contains),
-            CollectionOperation.SetDifference => left.Where(value => !rightSet.Contains(value)),
-            CollectionOperation.SymmetricSetDifference => left.Where(value => !rightSet.Contains(value)).Concat(right.Where(value => !leftSet.Contains(value))),
+            CollectionOperation.Union => left.Concat(right),
+            CollectionOperation.Intersect => left.Where(rightSet.Contains),
+            CollectionOperation.Except => left.Where(value => !rightSet.Contains(value)),
+            CollectionOperation.SymmetricDifference => left.Where(value => !rightSet.Contains(value)).Concat(right.Where(value => !leftSet.Contains(value))),
             _ => throw new InvalidOperationException("Validated set algebra operation is unsupported.")
         };
         // seen.Add returns false for a value already kept, so only the first occurrence of each

@@ -48,15 +48,15 @@ public sealed partial class Interpreter
             // Complex values are rescaled by plain division. For example, 10+4i with a scale of 2
             // gives 5+2i in the target unit.
             Complex coherent = complex / expression.Unit.Scale;
-            // The flag is true only when the quantity's element type is Complex, and FormatComplex
-            // receives it together with the rescaled value.
+            // The flag is true only when the quantity's element type is ComplexFloat, and
+            // FormatComplex receives it together with the rescaled value.
             string number = FormatComplex(coherent,
-                expression.Quantity.ResolvedType.ElementType?.Kind == SemanticType.Complex);
+                expression.Quantity.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat);
             return expression.Operation switch
             {
-                QuantityOperation.As => RoundComplex(coherent, expression.ResolvedType),
+                QuantityOperation.ValueIn => RoundComplex(coherent, expression.ResolvedType),
                 QuantityOperation.Format => number + " " + expression.Unit.Symbol,
-                QuantityOperation.Decompose =>
+                QuantityOperation.Convert =>
                     $"{{\"real\":{coherent.Real.ToString("G17", CultureInfo.InvariantCulture)},\"imaginary\":{coherent.Imaginary.ToString("G17", CultureInfo.InvariantCulture)},\"unit\":\"{expression.Unit.Symbol}\"}}",
                 _ => throw new InvalidOperationException("Unknown quantity operation.")
             };
@@ -70,9 +70,9 @@ public sealed partial class Interpreter
         string formatted = converted.ToString("G17", CultureInfo.InvariantCulture);
         return expression.Operation switch
         {
-            QuantityOperation.As => converted,
+            QuantityOperation.ValueIn => converted,
             QuantityOperation.Format => formatted + " " + expression.Unit.Symbol,
-            QuantityOperation.Decompose => $"{{\"value\":{formatted},\"unit\":\"{expression.Unit.Symbol}\"}}",
+            QuantityOperation.Convert => $"{{\"value\":{formatted},\"unit\":\"{expression.Unit.Symbol}\"}}",
             _ => throw new InvalidOperationException("Unknown quantity operation.")
         };
     }
@@ -391,9 +391,9 @@ public sealed partial class Interpreter
             // the final arm.
             return call.Operation switch
             {
-                DataOperation.OpenMappedRecords => new RuntimeMemoryMap(
+                DataOperation.OpenMemoryMap => new RuntimeMemoryMap(
                     (string)value!, (int)Evaluate(call.Arguments[1])!),
-                DataOperation.OpenChunks => new RuntimeChunkedData(
+                DataOperation.OpenChunked => new RuntimeChunkedData(
                     (string)value!, (int)Evaluate(call.Arguments[1])!),
                 DataOperation.OpenStream => new RuntimeDataStream((string)value!),
                 DataOperation.Read when value is RuntimeMemoryMap map =>
@@ -406,8 +406,8 @@ public sealed partial class Interpreter
                 DataOperation.Append when value is RuntimeChunkedData chunks =>
                     chunks.Append((double)Evaluate(call.Arguments[1])!),
                 DataOperation.HasNext when value is RuntimeDataStream stream => stream.HasNext(),
-                DataOperation.Count when value is RuntimeMemoryMap map => map.Count,
-                DataOperation.Count when value is RuntimeChunkedData chunks => chunks.Count,
+                DataOperation.Length when value is RuntimeMemoryMap map => map.Count,
+                DataOperation.Length when value is RuntimeChunkedData chunks => chunks.Count,
                 DataOperation.Dispose when value is IDisposable resource => DisposeResource(resource),
                 _ => throw new InvalidOperationException("Invalid validated large-data operation.")
             };
@@ -572,7 +572,7 @@ public sealed partial class Interpreter
                     expression.IsChecked ? checked(0L - (long)operand) : -(long)operand,
                 TokenKind.Minus when expression.Type == SemanticType.Float => -(float)operand,
                 TokenKind.Minus when expression.Type == SemanticType.Double => -(double)operand,
-                TokenKind.Minus when expression.Type is SemanticType.Complex or SemanticType.Imaginary =>
+                TokenKind.Minus when expression.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble =>
                     -(Complex)operand,
                 TokenKind.Minus when expression.Type == SemanticType.Decimal => -(decimal)operand,
                 TokenKind.Minus when expression.Type == SemanticType.Quantity => NegateQuantity(operand),
@@ -650,7 +650,7 @@ public sealed partial class Interpreter
     /// </summary>
     private bool RuntimeMatchesDeclaration(object? subject, TypeSymbol target)
     {
-        if (target.Kind != SemanticType.UserType)
+        if (target.Kind != SemanticType.User)
             return InferRuntimeType(subject) == target.Kind;
         if (subject is not RuntimeObject value || target.UserType is null)
             return false;
@@ -751,9 +751,9 @@ public sealed partial class Interpreter
         return relationalOperator switch
         {
             TokenKind.Less => comparison < 0,
-            TokenKind.LessEqual => comparison <= 0,
+            TokenKind.LessEquals => comparison <= 0,
             TokenKind.Greater => comparison > 0,
-            TokenKind.GreaterEqual => comparison >= 0,
+            TokenKind.GreaterEquals => comparison >= 0,
             _ => throw new InvalidOperationException("A validated relational pattern has an invalid operator.")
         };
     }

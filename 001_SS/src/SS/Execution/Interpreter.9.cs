@@ -53,7 +53,7 @@ public sealed partial class Interpreter
         // Enumerations of the same type compare by their underlying `Value`. `&`, `|` and `^`
         // combine those values and wrap the result back into the same enumeration type through
         // `EnumValue`. Enumerations of different types fall through to the later checks.
-        if (left is RuntimeEnum le && right is RuntimeEnum re && le.Type == re.Type) return expression.OperatorKind switch { TokenKind.EqualEqual => le.Value == re.Value, TokenKind.BangEqual => le.Value != re.Value, TokenKind.Less => le.Value < re.Value, TokenKind.LessEqual => le.Value <= re.Value, TokenKind.Greater => le.Value > re.Value, TokenKind.GreaterEqual => le.Value >= re.Value, TokenKind.Ampersand => EnumValue(le.Type, le.Value & re.Value), TokenKind.Pipe => EnumValue(le.Type, le.Value | re.Value), TokenKind.Caret => EnumValue(le.Type, le.Value ^ re.Value), _ => throw new InvalidOperationException("Validated enumeration operator is unsupported.") };
+        if (left is RuntimeEnum le && right is RuntimeEnum re && le.Type == re.Type) return expression.OperatorKind switch { TokenKind.EqualsEquals => le.Value == re.Value, TokenKind.BangEquals => le.Value != re.Value, TokenKind.Less => le.Value < re.Value, TokenKind.LessEquals => le.Value <= re.Value, TokenKind.Greater => le.Value > re.Value, TokenKind.GreaterEquals => le.Value >= re.Value, TokenKind.Ampersand => EnumValue(le.Type, le.Value & re.Value), TokenKind.Pipe => EnumValue(le.Type, le.Value | re.Value), TokenKind.Caret => EnumValue(le.Type, le.Value ^ re.Value), _ => throw new InvalidOperationException("Validated enumeration operator is unsupported.") };
         // Optional booleans follow three-valued logic in which an absent value means unknown. The
         // `.Value` cast on the next line assumes both payloads are bool.
         if (left is RuntimeOptional lo && right is RuntimeOptional ro && expression.OperatorKind is TokenKind.Ampersand or TokenKind.Pipe)
@@ -77,7 +77,7 @@ public sealed partial class Interpreter
         // element type is complex. The divisor goes through `ToComplex` because the general
         // `IsZero` check below is keyed on the left type.
         if (expression.OperatorKind == TokenKind.Slash && (expression.Left.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble || expression.Left.Type == SemanticType.Quantity && expression.Left.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble) && ToComplex(right) == Complex.Zero) throw Failure("SS4001", "Division by zero.", expression.OperatorSpan);
-        if (expression.ResolvedType.Kind == SemanticType.Vector)
+        if (expression.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
         {
             // The element type alone decides between the complex and real vector paths.
             var scalar = ComplexScalarKind(expression.ResolvedType.ElementType);
@@ -99,7 +99,7 @@ public sealed partial class Interpreter
         }
         // Uses the runtime values' own `Equals` for any operand types. This means a boxed int 1
         // and a boxed long 1 are not equal.
-        if (expression.OperatorKind is TokenKind.EqualEqual or TokenKind.BangEqual) { var equal = Equals(left, right); return expression.OperatorKind == TokenKind.EqualEqual ? equal : !equal; }
+        if (expression.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals) { var equal = Equals(left, right); return expression.OperatorKind == TokenKind.EqualsEquals ? equal : !equal; }
         // Only string + string concatenates; a `+` with any other operands continues on to
         // arithmetic.
         if (expression.OperatorKind == TokenKind.Plus && left is string leftText && right is string rightText) return leftText + rightText;
@@ -114,9 +114,9 @@ public sealed partial class Interpreter
         if (expression.OperatorKind is TokenKind.Ampersand or TokenKind.Pipe)
             return expression.Left.Type switch
             {
-                SemanticType.Integer => expression.OperatorKind == TokenKind.Ampersand ? Convert.ToInt32(left, CultureInfo.InvariantCulture) & Convert.ToInt32(right, CultureInfo.InvariantCulture) : Convert.ToInt32(left, CultureInfo.InvariantCulture) | Convert.ToInt32(right, CultureInfo.InvariantCulture),
+                SemanticType.Int => expression.OperatorKind == TokenKind.Ampersand ? Convert.ToInt32(left, CultureInfo.InvariantCulture) & Convert.ToInt32(right, CultureInfo.InvariantCulture) : Convert.ToInt32(left, CultureInfo.InvariantCulture) | Convert.ToInt32(right, CultureInfo.InvariantCulture),
                 SemanticType.Long => expression.OperatorKind == TokenKind.Ampersand ? Convert.ToInt64(left, CultureInfo.InvariantCulture) & Convert.ToInt64(right, CultureInfo.InvariantCulture) : Convert.ToInt64(left, CultureInfo.InvariantCulture) | Convert.ToInt64(right, CultureInfo.InvariantCulture),
-                SemanticType.Boolean => expression.OperatorKind == TokenKind.Ampersand ? (bool)left! & (bool)right! : (bool)left! | (bool)right!,
+                SemanticType.Bool => expression.OperatorKind == TokenKind.Ampersand ? (bool)left! & (bool)right! : (bool)left! | (bool)right!,
                 _ => throw new InvalidOperationException("The semantic IR contains invalid bitwise operands.")
             };
         if (expression.OperatorKind is TokenKind.LessLess or TokenKind.GreaterGreater or TokenKind.GreaterGreaterGreater)
@@ -128,19 +128,19 @@ public sealed partial class Interpreter
             // -8 >>> 1 as an int gives 2147483644, whereas -8 >> 1 gives -4.
             return expression.Left.Type switch
             {
-                SemanticType.Integer => (object)(expression.OperatorKind == TokenKind.LessLess ? Convert.ToInt32(left, CultureInfo.InvariantCulture) << (shift & 31) : expression.OperatorKind == TokenKind.GreaterGreater ? Convert.ToInt32(left, CultureInfo.InvariantCulture) >> (shift & 31) : (int)((uint)Convert.ToInt32(left, CultureInfo.InvariantCulture) >> (shift & 31))),
+                SemanticType.Int => (object)(expression.OperatorKind == TokenKind.LessLess ? Convert.ToInt32(left, CultureInfo.InvariantCulture) << (shift & 31) : expression.OperatorKind == TokenKind.GreaterGreater ? Convert.ToInt32(left, CultureInfo.InvariantCulture) >> (shift & 31) : (int)((uint)Convert.ToInt32(left, CultureInfo.InvariantCulture) >> (shift & 31))),
                 SemanticType.Long => expression.OperatorKind == TokenKind.LessLess ? Convert.ToInt64(left, CultureInfo.InvariantCulture) << (shift & 63) : expression.OperatorKind == TokenKind.GreaterGreater ? Convert.ToInt64(left, CultureInfo.InvariantCulture) >> (shift & 63) : (long)((ulong)Convert.ToInt64(left, CultureInfo.InvariantCulture) >> (shift & 63)),
                 _ => throw new InvalidOperationException("The semantic IR contains invalid shift operands.")
             };
         }
-        if (expression.OperatorKind is TokenKind.Less or TokenKind.LessEqual or TokenKind.Greater or TokenKind.GreaterEqual)
+        if (expression.OperatorKind is TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
         {
             // The `CompareTo` result drives all four operators. The float and double cases follow
             // .NET ordering, which places NaN below every number. Types not listed here use
             // `IComparable`, which covers strings, for example.
             var comparison = expression.Left.Type switch
             {
-                SemanticType.Integer => Convert.ToInt32(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToInt32(right, CultureInfo.InvariantCulture)),
+                SemanticType.Int => Convert.ToInt32(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToInt32(right, CultureInfo.InvariantCulture)),
                 SemanticType.Long => Convert.ToInt64(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToInt64(right, CultureInfo.InvariantCulture)),
                 SemanticType.Float => Convert.ToSingle(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToSingle(right, CultureInfo.InvariantCulture)),
                 SemanticType.Double => Convert.ToDouble(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToDouble(right, CultureInfo.InvariantCulture)),
@@ -148,7 +148,7 @@ public sealed partial class Interpreter
                 SemanticType.Decimal => Convert.ToDecimal(left, CultureInfo.InvariantCulture).CompareTo(Convert.ToDecimal(right, CultureInfo.InvariantCulture)),
                 _ => ((IComparable)left).CompareTo(right)
             };
-            return expression.OperatorKind switch { TokenKind.Less => comparison < 0, TokenKind.LessEqual => comparison <= 0, TokenKind.Greater => comparison > 0, TokenKind.GreaterEqual => comparison >= 0, _ => false };
+            return expression.OperatorKind switch { TokenKind.Less => comparison < 0, TokenKind.LessEquals => comparison <= 0, TokenKind.Greater => comparison > 0, TokenKind.GreaterEquals => comparison >= 0, _ => false };
         }
         // For integer and decimal types, `/` and `%` by zero are rejected here before any
         // arithmetic runs. `IsZero` judges the divisor by the left operand's type.
@@ -159,22 +159,23 @@ public sealed partial class Interpreter
             // either part of a complex number that is not finite raises SS4003. For example, 1e308
             // * 10.0 becomes infinity and fails here. Checked integer overflow raises
             // `OverflowException`, which the catch block below turns into SS4002.
-            return expression.Left.Type switch
+            object value = expression.Left.Type switch
             {
-                SemanticType.Integer => EvaluateInt((int)left, expression.OperatorKind, (int)right, expression.OperatorSpan, expression.IsChecked),
+                SemanticType.Int => EvaluateInt((int)left, expression.OperatorKind, (int)right, expression.OperatorSpan, expression.IsChecked),
                 SemanticType.Long => EvaluateLong((long)left, expression.OperatorKind, (long)right, expression.OperatorSpan, expression.IsChecked),
                 SemanticType.Float => EvaluateFloat((float)left, expression.OperatorKind, (float)right),
                 SemanticType.Double => EvaluateDouble((double)left, expression.OperatorKind, (double)right),
                 SemanticType.ComplexFloat or SemanticType.ComplexDouble => RoundComplex(EvaluateComplex((Complex)left, expression.OperatorKind, (Complex)right), expression.ResolvedType),
                 SemanticType.Decimal => EvaluateDecimal((decimal)left, expression.OperatorKind, (decimal)right),
-                SemanticType.Generic => EvaluateGenericNumeric(left, expression.OperatorKind, right, expression.OperatorSpan, expression.IsChecked),
+                SemanticType.TypeParameter => EvaluateGenericNumeric(left, expression.OperatorKind, right, expression.OperatorSpan, expression.IsChecked),
                 SemanticType.Quantity => left is Complex || right is Complex
                     ? RoundComplex(EvaluateComplex(ToComplex(left), expression.OperatorKind, ToComplex(right)), expression.ResolvedType)
                     : EvaluateDouble(Convert.ToDouble(left, CultureInfo.InvariantCulture), expression.OperatorKind, Convert.ToDouble(right, CultureInfo.InvariantCulture)),
                 _ when expression.Right.Type == SemanticType.Quantity && (left is Complex || right is Complex) => EvaluateComplex(ToComplex(left), expression.OperatorKind, ToComplex(right)),
                 _ when expression.Right.Type == SemanticType.Quantity => EvaluateDouble(Convert.ToDouble(left, CultureInfo.InvariantCulture), expression.OperatorKind, Convert.ToDouble(right, CultureInfo.InvariantCulture)),
                 _ => throw new InvalidOperationException("The semantic IR contains an invalid arithmetic type.")
-            } is object value && ((value is float f && !float.IsFinite(f)) || (value is double d && !double.IsFinite(d)) || (value is Complex z && (!double.IsFinite(z.Real) || !double.IsFinite(z.Imaginary)))) ? throw Failure("SS4003", "The numeric operation produced a non-finite result.", expression.OperatorSpan) : value;
+            };
+            return (value is float f && !float.IsFinite(f)) || (value is double d && !double.IsFinite(d)) || (value is Complex z && (!double.IsFinite(z.Real) || !double.IsFinite(z.Imaginary))) ? throw Failure("SS4003", "The numeric operation produced a non-finite result.", expression.OperatorSpan) : value;
         }
         catch (OverflowException) { throw Failure("SS4002", $"Numeric overflow while evaluating {DisplayType(expression.Left.Type)} operator '{OperatorText(expression.OperatorKind)}'.", expression.OperatorSpan); }
     }
@@ -202,11 +203,11 @@ public sealed partial class Interpreter
     private bool TryEvaluateFusedBinaryScale(BoundBinary expression, out RuntimeArray? result)
     {
         result = null;
-        if (activeGpu is null || expression.OperatorKind != TokenKind.Star || expression.ResolvedType.Kind != SemanticType.Vector) return false;
+        if (activeGpu is null || expression.OperatorKind != TokenKind.Star || expression.ResolvedType.ScientificContainer != ScientificContainerKind.Vector) return false;
         // If both sides are binaries, the left one is taken as the nested vector operation.
         var nested = expression.Left as BoundBinary ?? expression.Right as BoundBinary;
         var scalar = nested == expression.Left ? expression.Right : expression.Left;
-        if (nested is null || nested.OperatorKind is not (TokenKind.Plus or TokenKind.Minus) || nested.Left.ResolvedType.Kind != SemanticType.Vector || nested.Right.ResolvedType.Kind != SemanticType.Vector || scalar is not (BoundLiteral or BoundVariable or BoundConversion)) return false;
+        if (nested is null || nested.OperatorKind is not (TokenKind.Plus or TokenKind.Minus) || nested.Left.ResolvedType.ScientificContainer != ScientificContainerKind.Vector || nested.Right.ResolvedType.ScientificContainer != ScientificContainerKind.Vector || scalar is not (BoundLiteral or BoundVariable or BoundConversion)) return false;
         var left = (RuntimeArray)Evaluate(nested.Left)!;
         var right = (RuntimeArray)Evaluate(nested.Right)!;
         // The operand lengths are checked before any execution decision is made, so a mismatch
@@ -217,7 +218,7 @@ public sealed partial class Interpreter
         // The scale is evaluated only after the GPU has been chosen.
         var scale = Convert.ToDouble(Evaluate(scalar), CultureInfo.InvariantCulture);
         // A failed OpenCL call returns false rather than throwing.
-        if (!openCl.TryBinaryScale(left.Values.Select(value => (double)value).ToArray(), right.Values.Select(value => (double)value).ToArray(), scale, nested.OperatorKind == TokenKind.Plus ? '+' : '-', activeGpu.Device, out var output, out var device, out _)) return false;
+        if (!openCl.TryBinaryScale(left.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), right.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), scale, nested.OperatorKind == TokenKind.Plus ? '+' : '-', activeGpu.Device, out var output, out var device, out _)) return false;
         LastGpuExecution = new(device, "opencl", true, "", "gpu", $"{decision.Reason} Safe binary/scale fusion used one kernel and one result transfer.", 0, output.Length);
         // Results are narrowed to float when the vector's element type is `Float`; otherwise they
         // stay as double.

@@ -184,10 +184,9 @@ public sealed partial class Interpreter
             {
                 if (joinIndex == query.AdditionalFroms.Count)
                 {
-                    // Where clauses are tested only after all froms are bound, so a clause may
-                    // refer to any range variable; Any stops at the first falsy clause.
-                    if (query.WhereClauses.Any(
-                        clause => !Truthy(Evaluate(clause))))
+                    // The where predicate is tested only after all froms are bound, so it may
+                    // refer to any range variable.
+                    if (query.Predicate is not null && !Truthy(Evaluate(query.Predicate)))
                     {
                         return;
                     }

@@ -325,16 +325,17 @@ public sealed partial class Interpreter
     }
 
     /// <summary>
-    /// For a view, the tuple runs view.Validate first and then discards its result through Item2,
-    /// so the range is read only after validation. The slice is taken from Offset for Count
-    /// elements of the owner's values.
+    /// For a view, view.Validate runs first, so the range is read only after validation. The slice
+    /// is taken from Offset for Count elements of the owner's values.
     /// </summary>
-    private IReadOnlyList<object> CollectionValues(object? value, SourceSpan span) => value switch
+    private IReadOnlyList<object> CollectionValues(object? value, SourceSpan span)
     {
-        RuntimeArray array => array.Values,
-        RuntimeView view => (view.Validate(span, this), view.Owner.Values.GetRange(view.Offset, view.Count)).Item2,
-        _ => throw new InvalidOperationException("Validated numeric collection operation received a non-sequence value."),
-    };
+        if (value is RuntimeArray array) return array.Values;
+        if (value is not RuntimeView view)
+            throw new InvalidOperationException("Validated numeric collection operation received a non-sequence value.");
+        view.Validate(span, this);
+        return view.Owner.Values.GetRange(view.Offset, view.Count);
+    }
 
     /// <summary>
     /// Each branch seeds with a zero of the element type, so an empty input returns 0, 0L, 0f, 0d

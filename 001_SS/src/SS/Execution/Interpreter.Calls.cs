@@ -43,9 +43,9 @@ public sealed partial class Interpreter
         // given.
         return expression.Operation switch
         {
-            CollectionOperation.Count when collection is RuntimeArray array => array.Values.Count,
-            CollectionOperation.Count when collection is RuntimeView view => ViewLength(view, expression.Span),
-            CollectionOperation.Count when collection is string text => text.EnumerateRunes().Count(),
+            CollectionOperation.Length when collection is RuntimeArray array => array.Values.Count,
+            CollectionOperation.Length when collection is RuntimeView view => ViewLength(view, expression.Span),
+            CollectionOperation.Length when collection is string text => text.EnumerateRunes().Count(),
             CollectionOperation.Copy when collection is RuntimeArray array => new RuntimeArray(array.Values.ToList()),
             CollectionOperation.Copy when collection is RuntimeView view => CopyView(view, expression.Span),
             CollectionOperation.DeepCopy => DeepCopy(collection, expression.Span),
@@ -63,7 +63,7 @@ public sealed partial class Interpreter
             CollectionOperation.RemoveRange when collection is RuntimeArray array =>
                 RemoveRange(array, (int)Evaluate(expression.Arguments[1])!, (int)Evaluate(expression.Arguments[2])!, expression.Span),
             CollectionOperation.RemoveAt when collection is RuntimeArray array => RemoveAt(array, (int)Evaluate(expression.Arguments[1])!, expression.Span),
-            CollectionOperation.RemoveLast when collection is RuntimeArray array => RemoveAt(array, array.Values.Count - 1, expression.Span),
+            CollectionOperation.Pop when collection is RuntimeArray array => RemoveAt(array, array.Values.Count - 1, expression.Span),
             CollectionOperation.Peek when collection is RuntimeArray array => Peek(array, expression.Span),
             CollectionOperation.Clear when collection is RuntimeArray array => Clear(array),
             CollectionOperation.AddUnique when collection is RuntimeArray array => AddUnique(array, Evaluate(expression.Arguments[1])),
@@ -86,10 +86,10 @@ public sealed partial class Interpreter
             CollectionOperation.Differences =>
                 NumericDifferences(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind),
             CollectionOperation.Average => NumericAverage(CollectionValues(collection, expression.Span), expression.Span),
-            CollectionOperation.Maximum => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, true, expression.Span),
-            CollectionOperation.Minimum => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, false, expression.Span),
-            CollectionOperation.MaximumIndex => NumericExtremeIndex(CollectionValues(collection, expression.Span), true, expression.Span),
-            CollectionOperation.MinimumIndex => NumericExtremeIndex(CollectionValues(collection, expression.Span), false, expression.Span),
+            CollectionOperation.Max => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, true, expression.Span),
+            CollectionOperation.Min => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, false, expression.Span),
+            CollectionOperation.ArgMax => NumericExtremeIndex(CollectionValues(collection, expression.Span), true, expression.Span),
+            CollectionOperation.ArgMin => NumericExtremeIndex(CollectionValues(collection, expression.Span), false, expression.Span),
             CollectionOperation.Mode => CollectionMode(CollectionValues(collection, expression.Span), expression.Span),
             CollectionOperation.Sort when collection is RuntimeArray array => SortArray(array, expression.Arguments[0].ResolvedType.ElementType.Kind),
             CollectionOperation.BinarySearch when collection is RuntimeArray array => BinarySearchArray(array, Evaluate(expression.Arguments[1]), expression.Arguments[0].ResolvedType.ElementType.Kind),
@@ -97,23 +97,23 @@ public sealed partial class Interpreter
                 NumericDot(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.ResolvedType.Kind, expression.Span),
             CollectionOperation.Outer =>
                 NumericOuter(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span)),
-            CollectionOperation.ProjectionComponents =>
+            CollectionOperation.ProjectionOnto =>
                 VectorComponents(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), false, expression.Span),
-            CollectionOperation.OrthogonalComponents =>
+            CollectionOperation.RejectionFrom =>
                 VectorComponents(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), true, expression.Span),
-            CollectionOperation.Angle =>
+            CollectionOperation.AngleTo =>
                 VectorAngle(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Span),
-            CollectionOperation.Where =>
+            CollectionOperation.Filter =>
                 FilterCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
-            CollectionOperation.Select =>
+            CollectionOperation.Map =>
                 MapCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
             CollectionOperation.DistinctBy =>
                 DistinctByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
             CollectionOperation.OrderBy =>
                 OrderByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
-            CollectionOperation.MaximumBy =>
+            CollectionOperation.MaxBy =>
                 ExtremeByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, true),
-            CollectionOperation.MinimumBy =>
+            CollectionOperation.MinBy =>
                 ExtremeByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, false),
             CollectionOperation.Reduce =>
                 ReduceCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
@@ -131,11 +131,11 @@ public sealed partial class Interpreter
                 FindIndex(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
             CollectionOperation.TakeWhile =>
                 WhileCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, true),
-            CollectionOperation.DropWhile =>
+            CollectionOperation.SkipWhile =>
                 WhileCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, false),
-            CollectionOperation.Head =>
+            CollectionOperation.First =>
                 SequenceEnd(CollectionValues(collection, expression.Span), true, expression.Span),
-            CollectionOperation.Tail =>
+            CollectionOperation.Last =>
                 SequenceEnd(CollectionValues(collection, expression.Span), false, expression.Span),
             CollectionOperation.Reverse when collection is string text =>
                 string.Concat(text.EnumerateRunes().Reverse().Select(rune => rune.ToString())),
@@ -147,9 +147,9 @@ public sealed partial class Interpreter
             CollectionOperation.EndsWith when collection is string text => text.EndsWith((string)Evaluate(expression.Arguments[1])!, StringComparison.Ordinal),
             CollectionOperation.Substring when collection is string text =>
                 ScalarSubstring(text, (int)Evaluate(expression.Arguments[1])!, (int)Evaluate(expression.Arguments[2])!, expression.Span),
-            CollectionOperation.Windows =>
+            CollectionOperation.Take =>
                 WindowCollection(CollectionValues(collection, expression.Span), (int)Evaluate(expression.Arguments[1])!, false, expression.Span),
-            CollectionOperation.Windows2D =>
+            CollectionOperation.Skip =>
                 WindowCollection(CollectionValues(collection, expression.Span), (int)Evaluate(expression.Arguments[1])!, true, expression.Span),
             CollectionOperation.Slice =>
                 SliceCollection(CollectionValues(collection, expression.Span), (int)Evaluate(expression.Arguments[1])!, (int)Evaluate(expression.Arguments[2])!, expression.Span),
@@ -159,30 +159,30 @@ public sealed partial class Interpreter
                 new RuntimeArray(CollectionValues(collection, expression.Span).ToList()),
             CollectionOperation.ReverseAxes =>
                 ReverseTensorAxes(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape),
-            CollectionOperation.Ravel =>
+            CollectionOperation.Reshape =>
                 new RuntimeArray(CollectionValues(collection, expression.Span).ToList()),
-            CollectionOperation.Permute =>
+            CollectionOperation.PermuteAxes =>
                 PermuteTensorAxes(
                     CollectionValues(collection, expression.Span),
                     expression.Arguments[0].ResolvedType.Shape,
                     CollectionValues(Evaluate(expression.Arguments[1]), expression.Span).Select(value => (int)value!).ToArray()),
-            CollectionOperation.Sum2D when expression.Arguments[0].ResolvedType.Shape.Count is 1 =>
+            CollectionOperation.SumAlong when expression.Arguments[0].ResolvedType.Shape.Count is 1 =>
                 NumericSum(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind),
-            CollectionOperation.Sum2D =>
+            CollectionOperation.SumAlong =>
                 SumTensorAlong(
                     CollectionValues(collection, expression.Span),
                     expression.Arguments[0].ResolvedType.Shape,
                     (int)Evaluate(expression.Arguments[1])!,
                     expression.Arguments[0].ResolvedType.ElementType.Kind),
-            CollectionOperation.Slice2D when expression.Arguments[0].ResolvedType.Shape.Count is 1 =>
+            CollectionOperation.SliceAlong when expression.Arguments[0].ResolvedType.Shape.Count is 1 =>
                 CollectionValues(collection, expression.Span)[(int)Evaluate(expression.Arguments[2])!],
-            CollectionOperation.Slice2D =>
+            CollectionOperation.SliceAlong =>
                 SliceTensorAlong(
                     CollectionValues(collection, expression.Span),
                     expression.Arguments[0].ResolvedType.Shape,
                     (int)Evaluate(expression.Arguments[1])!,
                     (int)Evaluate(expression.Arguments[2])!),
-            CollectionOperation.Concat2D =>
+            CollectionOperation.ConcatAlong =>
                 ConcatTensorsAlong(
                     CollectionValues(collection, expression.Span),
                     CollectionValues(Evaluate(expression.Arguments[1]), expression.Span),
@@ -193,7 +193,7 @@ public sealed partial class Interpreter
                 NumericMedian(CollectionValues(collection, expression.Span), expression.Span),
             CollectionOperation.Variance =>
                 NumericVariance(CollectionValues(collection, expression.Span), expression.Span, false),
-            CollectionOperation.PopulationVariance =>
+            CollectionOperation.StandardDeviation =>
                 NumericVariance(CollectionValues(collection, expression.Span), expression.Span, true),
             CollectionOperation.MeanAbsoluteDeviation =>
                 MeanAbsoluteDeviation(CollectionValues(collection, expression.Span), expression.Span),
@@ -203,7 +203,7 @@ public sealed partial class Interpreter
                 HarmonicMean(CollectionValues(collection, expression.Span), expression.Span),
             CollectionOperation.Skewness =>
                 StandardizedMoment(CollectionValues(collection, expression.Span), 3, expression.Span),
-            CollectionOperation.Kurtosis =>
+            CollectionOperation.ExcessKurtosis =>
                 StandardizedMoment(CollectionValues(collection, expression.Span), 4, expression.Span) - 3d,
             CollectionOperation.MovingAverage =>
                 MovingAverage(CollectionValues(collection, expression.Span), (int)Evaluate(expression.Arguments[1])!, expression.Span),
@@ -220,7 +220,7 @@ public sealed partial class Interpreter
                 ScalarLastIndexOf(text, (string)Evaluate(expression.Arguments[1])!),
             CollectionOperation.LastIndexOf =>
                 LastIndexOfCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1])),
-            CollectionOperation.Unique =>
+            CollectionOperation.Distinct =>
                 new RuntimeArray(CollectionValues(collection, expression.Span).Distinct().ToList()),
             CollectionOperation.Replace when collection is string text =>
                 ReplaceText(text, (string)Evaluate(expression.Arguments[1])!, (string)Evaluate(expression.Arguments[2])!, expression.Span),
@@ -291,9 +291,9 @@ public sealed partial class Interpreter
                 RepeatText(text, (int)Evaluate(expression.Arguments[1])!, expression.Span),
             CollectionOperation.Remove when collection is string text =>
                 RemoveText(text, (int)Evaluate(expression.Arguments[1])!, (int)Evaluate(expression.Arguments[2])!, expression.Span),
-            CollectionOperation.Count2 when collection is string text =>
+            CollectionOperation.CountOccurrences when collection is string text =>
                 CountOccurrences(text, (string)Evaluate(expression.Arguments[1])!, expression.Span),
-            CollectionOperation.Count2 =>
+            CollectionOperation.CountOccurrences =>
                 CountCollectionOccurrences(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1])),
             CollectionOperation.PadLeft when collection is string text =>
                 PadText(text, (int)Evaluate(expression.Arguments[1])!, (string)Evaluate(expression.Arguments[2])!, true, expression.Span),
@@ -315,9 +315,9 @@ public sealed partial class Interpreter
                 NumericManhattanDistance(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Span),
             CollectionOperation.ChebyshevDistance =>
                 NumericChebyshevDistance(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Span),
-            CollectionOperation.MAE =>
+            CollectionOperation.MeanAbsoluteError =>
                 NumericMeanError(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), false, expression.Span),
-            CollectionOperation.RMSE =>
+            CollectionOperation.MeanSquaredError =>
                 NumericMeanError(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), true, expression.Span),
             CollectionOperation.CosineSimilarity =>
                 NumericCosineSimilarity(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Span),
@@ -333,11 +333,11 @@ public sealed partial class Interpreter
                     : MatrixMultiply(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], expression.Arguments[1].ResolvedType.Shape[1]),
             CollectionOperation.Kronecker =>
                 MatrixKronecker(CollectionValues(collection, expression.Span), CollectionValues(Evaluate(expression.Arguments[1]), expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], expression.Arguments[1].ResolvedType.Shape[0], expression.Arguments[1].ResolvedType.Shape[1]),
-            CollectionOperation.Power =>
+            CollectionOperation.MatrixPower =>
                 MatrixPower(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], (int)Evaluate(expression.Arguments[1])!, expression.Span),
             CollectionOperation.Cholesky =>
                 MatrixCholesky(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Span),
-            CollectionOperation.Rank =>
+            CollectionOperation.MatrixRank =>
                 MatrixRank(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], expression.Span),
             CollectionOperation.Nullity =>
                 expression.Arguments[0].ResolvedType.Shape[1] - MatrixRank(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], expression.Span),
@@ -356,9 +356,9 @@ public sealed partial class Interpreter
                 && IsMatrixTriangular(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], 0, false),
             CollectionOperation.FrobeniusNorm =>
                 NumericNorm(CollectionValues(collection, expression.Span)),
-            CollectionOperation.SpectralNorm =>
+            CollectionOperation.MatrixOneNorm =>
                 MatrixInducedNorm(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], false),
-            CollectionOperation.OperatorInfinityNorm =>
+            CollectionOperation.MatrixInfinityNorm =>
                 MatrixInducedNorm(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], true),
             CollectionOperation.RowSums =>
                 MatrixAxisSums(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], true, expression.Arguments[0].ResolvedType.ElementType.Kind),
@@ -368,13 +368,13 @@ public sealed partial class Interpreter
                 MatrixAxisMeans(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], true),
             CollectionOperation.ColumnMeans =>
                 MatrixAxisMeans(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], false),
-            CollectionOperation.RowMaximums =>
+            CollectionOperation.RowMaxima =>
                 MatrixAxisExtrema(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], true, true, expression.Arguments[0].ResolvedType.ElementType.Kind),
-            CollectionOperation.ColumnMaximums =>
+            CollectionOperation.ColumnMaxima =>
                 MatrixAxisExtrema(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], false, true, expression.Arguments[0].ResolvedType.ElementType.Kind),
-            CollectionOperation.RowMinimums =>
+            CollectionOperation.RowMinima =>
                 MatrixAxisExtrema(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], true, false, expression.Arguments[0].ResolvedType.ElementType.Kind),
-            CollectionOperation.ColumnMinimums =>
+            CollectionOperation.ColumnMinima =>
                 MatrixAxisExtrema(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.Shape[0], expression.Arguments[0].ResolvedType.Shape[1], false, false, expression.Arguments[0].ResolvedType.ElementType.Kind),
             _ => throw new InvalidOperationException("Validated collection operation has incompatible arguments.")
         };

@@ -27,8 +27,8 @@ public sealed partial class Interpreter
         var result = new List<object>(left.Count);
         for (int i = 0; i < left.Count; i++) result.Add(type switch
         {
-            SemanticType.Int32 => (int)left[i] * (int)right[i],
-            SemanticType.Int64 => (long)left[i] * (long)right[i],
+            SemanticType.Int => (int)left[i] * (int)right[i],
+            SemanticType.Long => (long)left[i] * (long)right[i],
             SemanticType.Float => (float)left[i] * (float)right[i],
             SemanticType.Double => (double)left[i] * (double)right[i],
             _ => throw new InvalidOperationException("Validated Hadamard received a non-numeric element type.")
@@ -384,8 +384,8 @@ public sealed partial class Interpreter
                 // replaced.
                 bool better = type switch
                 {
-                    SemanticType.Int32 => minimum ? (int)candidate < (int)current : (int)candidate > (int)current,
-                    SemanticType.Int64 => minimum ? (long)candidate < (long)current : (long)candidate > (long)current,
+                    SemanticType.Int => minimum ? (int)candidate < (int)current : (int)candidate > (int)current,
+                    SemanticType.Long => minimum ? (long)candidate < (long)current : (long)candidate > (long)current,
                     SemanticType.Float => minimum ? (float)candidate < (float)current : (float)candidate > (float)current,
                     SemanticType.Double => minimum ? (double)candidate < (double)current : (double)candidate > (double)current,
                     _ => throw new InvalidOperationException("Validated matrix axis extreme received a non-numeric element type.")

@@ -197,7 +197,7 @@ public sealed partial class Interpreter
                 if (echoLastExpression &&
                     statementIndex == program.Statements.Count - 1 &&
                     statement is BoundExpressionStatement expressionStatement &&
-                    expressionStatement.Expression.Type != SemanticType.Void)
+                    expressionStatement.Expression.Type != SemanticType.Unit)
                 {
                     output.WriteLine(FormatValue(
                         Evaluate(expressionStatement.Expression),
@@ -238,11 +238,11 @@ public sealed partial class Interpreter
                 Expression: BoundFunctionCall { Function.Name: "main" } call
             }
             && call.Function.Parameters.Count == 0
-            && (call.Function.ReturnType.Kind == SemanticType.Integer
+            && (call.Function.ReturnType.Kind == SemanticType.Int
                 || call.Function.IsAsync
                     && call.Function.ReturnType.Kind == SemanticType.Task
-                    && call.Function.ReturnType.ElementType.Kind is SemanticType.Integer
-                        or SemanticType.Void))
+                    && call.Function.ReturnType.ElementType.Kind is SemanticType.Int
+                        or SemanticType.Unit))
         {
             expression = call;
             return true;

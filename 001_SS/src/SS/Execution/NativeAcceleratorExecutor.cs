@@ -132,7 +132,7 @@ internal sealed class NativeAcceleratorExecutor : IDisposable
             // Backend code is 2 for "cuda" and 1 for any other string. Precision code is 1 for
             // Binary64 and 2 otherwise, so the two code sets differ.
             if (ss_accelerator_calibrate(context, backend == "cuda" ? 2 : 1,
-                    precision == SS.Compiler.ComputationalKernelPrecision.Binary64 ? 1 : 2,
+                    precision == SS.Compiler.ComputationalKernelPrecision.Float64 ? 1 : 2,
                     out double fixedNanoseconds, out double perElement) != 0)
             {
                 failure = LastError(); return false;

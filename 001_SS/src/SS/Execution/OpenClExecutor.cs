@@ -8,7 +8,7 @@
  * call, so calls on one instance must not overlap. Switching to a differently named device
  * releases all of it, including the calibration.
  */
-using SS.AST;using SS.Compilation;using System.Diagnostics;using System.Linq;using System.Runtime.InteropServices;using System.Security.Cryptography;using System.Text;
+using System.Diagnostics;using System.Linq;using System.Runtime.InteropServices;using System.Security.Cryptography;using System.Text;
 namespace SS.Execution;
 /// <summary>
 /// Owns native OpenCL handles until Dispose. After that, calls return the ObjectDisposedException
