@@ -12,5 +12,7 @@ namespace SS.Execution {
     Completed = 4,
     Canceled = 5,
     Faulted = 6,
+    Waiting = 7,
+    Released = 8,
   }
 }

@@ -297,9 +297,13 @@ internal sealed class OpenClExecutor:IDisposable
     /// which BoundaryFailure turns into a failure message.
     /// </summary>
     private static nuint Bytes(int count)=>(nuint)checked((ulong)count*sizeof(double));
-    private static nint SelectDevice(string selection,out string name)
+    /// <summary>
+    /// Lists the GPU devices of every OpenCL platform, sorted by name. GpuDeviceCatalog shares it,
+    /// so catalog ids and device selections name the same devices.
+    /// </summary>
+    internal static List<OpenClDevice> EnumerateDevices()
     {
-        name=string.Empty; var devices=new List<(string Name,nint Handle,bool Double)>();
+        var devices=new List<OpenClDevice>();
         // A platform with no GPU devices is an ordinary no-match case; continue to the other platforms.
         Check(OpenCl.GetPlatformIDs(0,null,out uint platformCount),"enumerate platforms");
         // Checked before the array below is allocated from the count.
@@ -324,12 +328,18 @@ internal sealed class OpenClExecutor:IDisposable
                 // Looks for the exact token in the space-separated extension list, so a longer
                 // extension name containing it does not count.
                 bool doublePrecision=ReadInfo(handle,OpenCl.DeviceExtensions).Split(' ',StringSplitOptions.RemoveEmptyEntries).Contains("cl_khr_fp64",StringComparer.Ordinal);
-                devices.Add(("opencl:"+identity,handle,doublePrecision));
+                devices.Add(new("opencl:"+identity,handle,doublePrecision,deviceName,vendor,driver));
             }
         }
         // Ordinal sorting makes numeric indices independent of the order in which platforms are
         // enumerated.
         devices.Sort((a,b)=>StringComparer.Ordinal.Compare(a.Name,b.Name));
+        return devices;
+    }
+    internal sealed record OpenClDevice(string Name,nint Handle,bool Double,string DeviceName,string Vendor,string Driver);
+    private static nint SelectDevice(string selection,out string name)
+    {
+        name=string.Empty; var devices=EnumerateDevices();
         // "auto" picks the first fp64-capable device in sorted order, or −1 if there is none.
         int index=selection=="auto"?devices.FindIndex(item=>item.Double):0;
         // Any other string is parsed as an index into the sorted list, where a negative number
