@@ -7,6 +7,11 @@
  */
 namespace SS.Compiler;
 
+/// <summary>
+/// GradientTypes holds, for each gradient slot, the type of the result divided by that parameter.
+/// </summary>
+public sealed record DifferentiationResult(double Value, IReadOnlyList<double> Gradient, IReadOnlyList<TypeSymbol> GradientTypes);
+
 public sealed class AutomaticDifferentiator
 {
     private readonly IReadOnlyDictionary<string, MathematicalFunction> functions;
@@ -44,7 +49,7 @@ public sealed class AutomaticDifferentiator
         MathematicalNodeKind.Variable=>values.TryGetValue(node.Name!,out var value)?value:throw new InvalidOperationException($"No value was supplied for mathematical variable '{node.Name}'."),
         MathematicalNodeKind.Unary=>EvaluateUnary(node,Evaluate(node.Inputs[0],values,width,callStack)),
         MathematicalNodeKind.Binary=>EvaluateBinary(node,values,width,callStack),
-        MathematicalNodeKind.FunctionCall=>EvaluateCall(node,values,width,callStack),
+        MathematicalNodeKind.Call=>EvaluateCall(node,values,width,callStack),
         _=>throw Unsupported(node)
     };
 

@@ -6,6 +6,8 @@
 using System.Runtime.CompilerServices;
 namespace SS.Compiler;
 
+public enum StrongOperator { Poisson, Diffusion, AxialElasticity }
+
 public sealed record WeakForm(StrongOperator Operator,string TrialSpace,string TestSpace,string BilinearForm,
     string LinearForm,string BoundaryTerm,string UnitSignature);
 public sealed class FemException(string code,string message):Exception(message){public string Code{get;}=code;}

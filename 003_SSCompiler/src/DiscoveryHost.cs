@@ -10,6 +10,8 @@ using System.Security.Cryptography;
 using System.Text.Json;
 
 namespace SS.Compiler;
+/// External discovery engine: takes AxiomExchange JSON and answers with AxiomCandidateResponse JSON.
+public interface IAxiomDiscoveryEngine{string Discover(string exchangeJson,string target,int seed);}
 /// Fail-closed discovery error contract.
 public sealed class DiscoveryException(string code,string message):Exception(message){public string Code=>code;}
 /// Named, unit-bearing column of a discovery table.

@@ -8,6 +8,8 @@
  */
 namespace SS.Compiler;
 
+public enum MathematicalNodeKind { Constant, Variable, Unary, Binary, Call }
+
 /// <summary>
 /// Inputs keep source order: one operand for unary, left then right for binary, and argument order
 /// for calls. Constants and variables have an empty list.

@@ -13,16 +13,6 @@ using System.Globalization;
 namespace SS.Compiler;
 
 /// <summary>
-/// Jacobian is row-major with OutputSize rows of ActiveArgumentSize entries; the partial of output
-/// i with respect to active element j sits at i * ActiveArgumentSize + j.
-/// </summary>
-public sealed record ProceduralJacobianResult(
-    IReadOnlyList<double> Output,
-    IReadOnlyList<double> Jacobian,
-    int OutputSize,
-    int ActiveArgumentSize);
-
-/// <summary>
 /// Computes exact forward Jacobians for ordinary procedures operating on coherent values.
 /// This is a semantic derivative interpreter, not source-text differentiation.
 /// </summary>

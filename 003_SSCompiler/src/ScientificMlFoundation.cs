@@ -8,6 +8,7 @@
  */
 using System.Security.Cryptography; using System.Text;
 namespace SS.Compiler;
+public enum MissingValuePolicy{Reject,Impute}
 /// <summary>
 /// Features holds Rows×Columns values row by row, and Columns is taken from Schema. Infinities
 /// always fail. NaN passes as a missing feature unless the policy is Reject, while targets must be

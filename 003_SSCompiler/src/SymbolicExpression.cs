@@ -9,6 +9,8 @@ using System.Text;
 
 namespace SS.Compiler;
 
+public enum SymbolicKind { Constant, Variable, Add, Multiply, Divide, Power, Negate, Sin, Cos, Exp, Log, Abs, UnevaluatedIntegral }
+
 public sealed class SymbolicException(string code, string message) : Exception(message)
 {
     public string Code { get; } = code;

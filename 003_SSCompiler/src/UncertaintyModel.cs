@@ -23,7 +23,7 @@ public sealed class UncertaintyException(string code, string message) : Exceptio
 public sealed record SemanticQuantity(
     double SiValue,
     PhysicalDimension Dimension,
-    SemanticQuantityKind Kind)
+    QuantityKind Kind)
 {
     /// <summary>Adds two semantically compatible quantities.</summary>
     /// <param name="other">The right-hand operand.</param>
@@ -34,12 +34,12 @@ public sealed record SemanticQuantity(
         // A point plus a difference stays a point, because `with` keeps the left kind: 293.15 K
         // point + 10 K difference gives a 303.15 K point. The reverse order, difference + point,
         // reaches the next check with mismatched kinds and throws.
-        if (Kind == SemanticQuantityKind.TemperaturePoint &&
-            other.Kind == SemanticQuantityKind.TemperatureDifference)
+        if (Kind == QuantityKind.TemperaturePoint &&
+            other.Kind == QuantityKind.TemperatureDifference)
             return this with { SiValue = SiValue + other.SiValue };
         // Two temperature points can never be added. All other kinds can be added only to the same
         // kind.
-        if (Kind != other.Kind || Kind == SemanticQuantityKind.TemperaturePoint)
+        if (Kind != other.Kind || Kind == QuantityKind.TemperaturePoint)
             throw new UncertaintyException(
                 "SS5100", "Semantic quantity kinds are not additively interchangeable.");
         return this with { SiValue = SiValue + other.SiValue };
@@ -53,17 +53,17 @@ public sealed record SemanticQuantity(
             throw new UncertaintyException("SS5100", "Quantity dimensions do not match.");
         // Subtracting two points gives a difference: 300 K − 290 K gives a 10 K
         // TemperatureDifference. The result is built new because its kind changes.
-        if (Kind == SemanticQuantityKind.TemperaturePoint &&
-            other.Kind == SemanticQuantityKind.TemperaturePoint)
+        if (Kind == QuantityKind.TemperaturePoint &&
+            other.Kind == QuantityKind.TemperaturePoint)
             return new SemanticQuantity(
-                SiValue - other.SiValue, Dimension, SemanticQuantityKind.TemperatureDifference);
+                SiValue - other.SiValue, Dimension, QuantityKind.TemperatureDifference);
         // A point minus a difference stays a point, for example 300 K − 10 K gives a 290 K point.
-        if (Kind == SemanticQuantityKind.TemperaturePoint &&
-            other.Kind == SemanticQuantityKind.TemperatureDifference)
+        if (Kind == QuantityKind.TemperaturePoint &&
+            other.Kind == QuantityKind.TemperatureDifference)
             return this with { SiValue = SiValue - other.SiValue };
         // Every point-on-the-left case has already returned, so what remains, such as difference −
         // point, needs matching kinds and otherwise throws.
-        if (Kind != other.Kind || Kind == SemanticQuantityKind.TemperaturePoint)
+        if (Kind != other.Kind || Kind == QuantityKind.TemperaturePoint)
             throw new UncertaintyException(
                 "SS5100", "Semantic quantity kinds are not subtractively interchangeable.");
         return this with { SiValue = SiValue - other.SiValue };
