@@ -46,14 +46,14 @@ public static class NumericalCalculus
     public static CalculusResult IntegrateRectangle(Func<double,double,double> function,double xLower,double xUpper,double yLower,double yUpper,double tolerance,int maximumRefinements=14)
     {
         // The inner y integral runs at a quarter of the tolerance, used as both absolute and
-        // relative bound, and only its Value feeds the outer integrand.
-        ArgumentNullException.ThrowIfNull(function); var r=IntegrateAdaptive(x=>IntegrateAdaptive(y=>function(x,y),yLower,yUpper,tolerance*0.25,tolerance*0.25,maximumRefinements).Value,xLower,xUpper,tolerance,tolerance,maximumRefinements);
-        return r with { Diagnostic="Nested adaptive rectangular quadrature: "+r.Diagnostic };
+        // relative bound; its Value feeds the outer integrand and its Converged flag the result.
+        ArgumentNullException.ThrowIfNull(function); var inner=true; var r=IntegrateAdaptive(x=>Inner(IntegrateAdaptive(y=>function(x,y),yLower,yUpper,tolerance*0.25,tolerance*0.25,maximumRefinements),ref inner),xLower,xUpper,tolerance,tolerance,maximumRefinements);
+        return Nested(r,inner,"Nested adaptive rectangular quadrature: ");
     }
     public static CalculusResult IntegrateBox(Func<double,double,double,double> function,double xLower,double xUpper,double yLower,double yUpper,double zLower,double zUpper,double tolerance,int maximumRefinements=12)
     {
-        ArgumentNullException.ThrowIfNull(function); var r=IntegrateAdaptive(x=>IntegrateAdaptive(y=>IntegrateAdaptive(z=>function(x,y,z),zLower,zUpper,tolerance*0.125,tolerance*0.125,maximumRefinements).Value,yLower,yUpper,tolerance*0.25,tolerance*0.25,maximumRefinements).Value,xLower,xUpper,tolerance,tolerance,maximumRefinements);
-        return r with { Diagnostic="Nested adaptive box quadrature: "+r.Diagnostic };
+        ArgumentNullException.ThrowIfNull(function); var inner=true; var r=IntegrateAdaptive(x=>Inner(IntegrateAdaptive(y=>Inner(IntegrateAdaptive(z=>function(x,y,z),zLower,zUpper,tolerance*0.125,tolerance*0.125,maximumRefinements),ref inner),yLower,yUpper,tolerance*0.25,tolerance*0.25,maximumRefinements),ref inner),xLower,xUpper,tolerance,tolerance,maximumRefinements);
+        return Nested(r,inner,"Nested adaptive box quadrature: ");
     }
     public static CalculusResult IntegrateTransformed(Func<double,double,double> function,Func<double,double,(double X,double Y,double Jacobian)> transform,double uLower,double uUpper,double vLower,double vUpper,double tolerance)
     {
@@ -61,6 +61,11 @@ public static class NumericalCalculus
         // nonfinite Jacobian raises SS4612 out through both nested calls.
         ArgumentNullException.ThrowIfNull(transform); return IntegrateRectangle((u,v)=>{ var point=transform(u,v); if(!double.IsFinite(point.Jacobian)||point.Jacobian<0) throw new SymbolicException("SS4612","A coordinate transform must have a finite nonnegative Jacobian and preserve orientation on the integration domain."); return function(point.X,point.Y)*point.Jacobian; },uLower,uUpper,vLower,vUpper,tolerance);
     }
+    private static double Inner(CalculusResult result,ref bool converged) { converged&=result.Converged; return result.Value; }
+    /// <summary>
+    /// A nested integral converges only when the outer one and every inner one did.
+    /// </summary>
+    private static CalculusResult Nested(CalculusResult outer,bool inner,string prefix) => outer with { Converged=outer.Converged&&inner, Diagnostic=prefix+(inner?outer.Diagnostic:"an inner integral reached the refinement limit.") };
     /// <summary>
     /// Reversed, equal or infinite bounds are rejected, so every routine works on a finite,
     /// strictly positive width.

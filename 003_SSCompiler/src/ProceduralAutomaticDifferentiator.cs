@@ -411,7 +411,7 @@ public sealed class ProceduralAutomaticDifferentiator
 
         // Any infinite or NaN value or partial, for example cube root at zero, is rejected here.
         if (!double.IsFinite(value) || scaled.Any(item => !double.IsFinite(item)))
-            throw new ArithmeticException("Differentiated square root produced a non-finite value.");
+            throw new ArithmeticException($"Differentiated {expression.Operation} produced a non-finite value.");
 
         return new Dual(value, scaled);
     }
@@ -451,10 +451,16 @@ public sealed class ProceduralAutomaticDifferentiator
             CollectionOperation.Length => values.Count,
             CollectionOperation.Copy => values.Select(Clone).ToList(),
             CollectionOperation.Append => Append(values, Evaluate(call.Arguments[1])),
-            CollectionOperation.Contains => values.Contains(Evaluate(call.Arguments[1])),
+            CollectionOperation.Contains => Contains(values, Evaluate(call.Arguments[1])),
             _ => throw Unsupported(call)
         };
     }
+
+    /// <summary>
+    /// Duals compare by primal value, so an element holding 2.0 matches 2.0 whatever its partials.
+    /// </summary>
+    private static bool Contains(List<object?> values, object? item) =>
+        values.Any(value => Equals(value is Dual left ? left.Value : value, item is Dual right ? right.Value : item));
 
     /// <summary>
     /// Mutates the list in place, so every variable that refers to the same list sees the new

@@ -177,16 +177,16 @@ public static class ScientificEquationSolvers
         return new(x,values.Select(v=>new[]{v}).ToArray(),true,1,residual,residual,"ss.integral.nystrom","Fredholm Nyström system solved.");
     }
     /// <summary>
-    /// Marches a second-kind Volterra equation node by node. Earlier nodes are weighted by h and
-    /// the diagonal term by h/2, which is moved to the left side. At n=0 the sum is empty, so y0 =
-    /// f(x0)/(1-λh·K(x0,x0)/2).
+    /// Marches a second-kind Volterra equation node by node with trapezoid weights: the first node
+    /// and the diagonal term get h/2, the nodes between h, and the diagonal term is moved to the
+    /// left side. At n=0 the integral is empty, so y0 = f(x0).
     /// </summary>
     public static EquationSolution SolveVolterra(Func<double,double> forcing,Func<double,double,double> kernel,double lambda,double lower,double upper,int intervals)
     {
         if(!(upper>lower)||intervals<1)throw new EquationException("SS4707","Volterra domain and discretization are invalid.");double h=(upper-lower)/intervals;var x=Enumerable.Range(0,intervals+1).Select(i=>lower+i*h).ToArray();var y=new double[intervals+1];
         // kAt is the coefficient of y[n] after the diagonal term is moved over; near zero, the
         // division would blow up.
-        for(int n=0;n<=intervals;n++){double sum=0;for(int j=0;j<n;j++){double k=kernel(x[n],x[j]);if(!double.IsFinite(k))throw new EquationException("SS4712","Singular or non-finite integral kernels are unsupported.");sum+=h*k*y[j];}double kernelEnd=kernel(x[n],x[n]),kAt=1-lambda*h*kernelEnd/2;if(Math.Abs(kAt)<1e-14)throw new EquationException("SS4712","Volterra diagonal is singular.");y[n]=(forcing(x[n])+lambda*sum)/kAt;}
+        for(int n=0;n<=intervals;n++){double sum=0;for(int j=0;j<n;j++){double k=kernel(x[n],x[j]);if(!double.IsFinite(k))throw new EquationException("SS4712","Singular or non-finite integral kernels are unsupported.");sum+=(j==0?h/2:h)*k*y[j];}if(n==0){y[0]=forcing(x[0]);continue;}double kernelEnd=kernel(x[n],x[n]),kAt=1-lambda*h*kernelEnd/2;if(Math.Abs(kAt)<1e-14)throw new EquationException("SS4712","Volterra diagonal is singular.");y[n]=(forcing(x[n])+lambda*sum)/kAt;}
         // The error slot carries the step width h; the residual is reported as 0.
         return new(x,y.Select(v=>new[]{v}).ToArray(),true,intervals,h,0,"ss.integral.volterra","Volterra product integration completed.");
     }

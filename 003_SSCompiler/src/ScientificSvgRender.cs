@@ -32,8 +32,8 @@ public static class ScientificPlotRenderer
         // cannot break the SVG document.
         sb.Append("<svg xmlns=\"http://www.w3.org/2000/svg\" role=\"img\" aria-label=\"").Append(Escape(scene.Title)).Append("\" width=\"").Append(scene.Width).Append("\" height=\"").Append(scene.Height).Append("\" viewBox=\"0 0 ").Append(scene.Width).Append(' ').Append(scene.Height).Append("\">");
         sb.Append("<rect width=\"100%\" height=\"100%\" fill=\"white\"/><title>").Append(Escape(scene.Title)).Append("</title><desc>").Append(Escape(scene.AccessibleSummary())).Append("</desc>");
-        // Axes.
-        sb.Append("<path d=\"M48 16V452H784\" fill=\"none\" stroke=\"#111827\"/>");
+        // Axes, along the plot box edges: with 800 by 500 the path is M48 16V452H784.
+        sb.Append("<path d=\"M").Append(Margin).Append(" 16V").Append(scene.Height-Margin).Append('H').Append(scene.Width-16).Append("\" fill=\"none\" stroke=\"#111827\"/>");
         foreach (var series in scene.Series)
         {
             // Each point becomes one "x,y" pair with three decimals, mapped through the same PlotX
@@ -41,7 +41,7 @@ public static class ScientificPlotRenderer
             var pts=string.Join(' ',series.Points.Select(p=>$"{PlotX(p.X,b,scene.Width):F3},{PlotY(p.Y,b,scene.Height):F3}"));
             sb.Append("<polyline data-name=\"").Append(Escape(series.Name)).Append("\" points=\"").Append(pts).Append("\" fill=\"none\" stroke=\"").Append(Escape(series.Color)).Append("\" stroke-width=\"2\"/>");
         }
-        sb.Append("<text x=\"400\" y=\"490\" text-anchor=\"middle\">").Append(Escape(scene.XLabel)).Append("</text><text x=\"16\" y=\"250\">").Append(Escape(scene.YLabel)).Append("</text></svg>"); return sb.ToString();
+        sb.Append("<text x=\"").Append(scene.Width/2).Append("\" y=\"").Append(scene.Height-10).Append("\" text-anchor=\"middle\">").Append(Escape(scene.XLabel)).Append("</text><text x=\"16\" y=\"").Append(scene.Height/2).Append("\">").Append(Escape(scene.YLabel)).Append("</text></svg>"); return sb.ToString();
     }
     public static byte[] Png(PlotScene scene)
     {
@@ -68,7 +68,7 @@ public static class ScientificPlotRenderer
     {
         // The PDF origin is bottom-left, so every Y is written as Height minus PlotY: with a
         // height of 500, YMin lands at 48 and YMax at 484.
-        scene.Validate(); var b=Bounds.Of(scene);var content=new System.Text.StringBuilder("0.5 w 48 48 m 784 48 l S 48 48 m 48 484 l S\n");
+        scene.Validate(); var b=Bounds.Of(scene);var content=new System.Text.StringBuilder($"0.5 w {Margin} {Margin} m {scene.Width-16} {Margin} l S {Margin} {Margin} m {Margin} {scene.Height-16} l S\n");
         foreach(var series in scene.Series){var first=series.Points[0];content.Append(F(PlotX(first.X,b,scene.Width))).Append(' ').Append(F(scene.Height-PlotY(first.Y,b,scene.Height))).Append(" m ");foreach(var p in series.Points.Skip(1))content.Append(F(PlotX(p.X,b,scene.Width))).Append(' ').Append(F(scene.Height-PlotY(p.Y,b,scene.Height))).Append(" l ");content.Append("S\n");}
         // Objects are numbered 1 to 4 by their list position, and the Catalog, Pages and Page
         // references depend on that order; Length is the ASCII byte count of the content stream.
