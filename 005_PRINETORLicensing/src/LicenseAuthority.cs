@@ -305,7 +305,7 @@ public sealed class LicenseVerifier
         if (claims.Grant is not LicenseGrant.Team and not LicenseGrant.Concurrent && !string.Equals(claims.Subject, context.Subject, StringComparison.OrdinalIgnoreCase))
             return Deny("SSL1010", "The requested subject does not own this entitlement.");
         // Development use passes all use checks. Build needs BuildCi, and Redistribution needs an
-        // explicit Permitted right.
+        // explicit RoyaltyFree right.
         if (context.Use == LicenseUse.Build && !claims.BuildCi)
             return Deny("SSL1011", "Build/CI use is not authorized by the publisher.");
         if (context.Use == LicenseUse.Redistribution && claims.Redistribution != RedistributionRight.RoyaltyFree)
