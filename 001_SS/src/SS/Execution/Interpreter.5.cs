@@ -58,13 +58,13 @@ public sealed partial class Interpreter
 
         // Only Map kernels write into array storage; for a reduction the output is a scalar
         // variable, and outputValue stays null.
-        var outputValue = kernel.Kind == ComputationalKernelKind.Map ? GetVariable(kernel.Output) : null;
+        var outputValue = kernel.Kind == ComputationalKernelKind.Elementwise ? GetVariable(kernel.Output) : null;
         RuntimeArray? outputOwner = null;
         var outputOffset = 0;
         var outputLength = 0;
         // The output may be a window into a larger array: the owner holds the values, and offset
         // and length locate the window. If storage cannot be resolved, the method returns false.
-        if (kernel.Kind == ComputationalKernelKind.Map
+        if (kernel.Kind == ComputationalKernelKind.Elementwise
             && !TryGetComputationalStorage(outputValue, loop.Span, out outputOwner, out outputOffset, out outputLength))
             return false;
 
@@ -72,7 +72,7 @@ public sealed partial class Interpreter
         // the output that resolves to the same owner with an overlapping range would be read while
         // being written. Such a loop must keep source order, so snapshot-based execution is
         // refused.
-        if (kernel.Kind == ComputationalKernelKind.Map
+        if (kernel.Kind == ComputationalKernelKind.Elementwise
             && analyzedLoop?.RequiresAliasGuard == true
             && analyzedLoop.Reads.Any(variable => variable != kernel.Output
                 && variable.ResolvedType.Kind is SemanticType.Array
@@ -93,7 +93,7 @@ public sealed partial class Interpreter
 
         // The reduction's starting value is read once, before any iteration, and is later added to
         // the per-iteration terms.
-        var initialOutputValue = kernel.Kind == ComputationalKernelKind.Reduction ? Convert.ToDouble(GetVariable(kernel.Output), CultureInfo.InvariantCulture) : 0.0;
+        var initialOutputValue = kernel.Kind == ComputationalKernelKind.SumReduction ? Convert.ToDouble(GetVariable(kernel.Output), CultureInfo.InvariantCulture) : 0.0;
         // The bound is exclusive after adjustment, so i <= 9 gives end 10. The checked addition
         // throws on overflow when the bound is int.MaxValue instead of wrapping to a negative end.
         var start = Convert.ToInt32(Evaluate(iterator.Initializer!), CultureInfo.InvariantCulture);
@@ -116,7 +116,7 @@ public sealed partial class Interpreter
         }
         // For Map kernels, iteration indexes are positions inside the output window. With a window
         // of length 10, end 11 or start -1 throws SS4004 before any work is done.
-        if (kernel.Kind == ComputationalKernelKind.Map && (start < 0 || end > outputLength))
+        if (kernel.Kind == ComputationalKernelKind.Elementwise && (start < 0 || end > outputLength))
             throw Failure("SS4004", "A computational loop output index is outside the array bounds.", kernel.Span);
 
         var iterationCount = end - start;
@@ -152,7 +152,7 @@ public sealed partial class Interpreter
                 ComputationalKernelPrecision.Float32, out var floatCalibration,
                 out _, out acceleratorFailure);
             decision = executionPlanner.Decide(activeExecutionIntent, iterationCount, activeGpu, generatedReady,
-                generatedReady ? floatCalibration : null, kernel.Kind == ComputationalKernelKind.Reduction);
+                generatedReady ? floatCalibration : null, kernel.Kind == ComputationalKernelKind.SumReduction);
         }
         else
         {
@@ -161,7 +161,7 @@ public sealed partial class Interpreter
                 ComputationalKernelPrecision.Float64, out var calibration,
                 out _, out acceleratorFailure);
             decision = executionPlanner.Decide(activeExecutionIntent, iterationCount, activeGpu, generatedReady64,
-                generatedReady64 ? calibration : null, kernel.Kind == ComputationalKernelKind.Reduction);
+                generatedReady64 ? calibration : null, kernel.Kind == ComputationalKernelKind.SumReduction);
         }
 
         // Here strictness depends only on the intent: a GPU intent with the "error" fallback
@@ -201,7 +201,7 @@ public sealed partial class Interpreter
                     // A reduction gets a zero buffer of length end rather than iterationCount, so
                     // absolute indexes up to end fit. A Map kernel gets a binary32 copy of the
                     // output window.
-                    var inputValues = kernel.Kind == ComputationalKernelKind.Reduction
+                    var inputValues = kernel.Kind == ComputationalKernelKind.SumReduction
                         ? new float[end]
                         : SnapshotComputationalStorage(outputValue, loop.Span).Select(item => Convert.ToSingle(item, CultureInfo.InvariantCulture)).ToArray();
                     // The timed span covers the kernel source emission as well as the native call.
@@ -213,7 +213,7 @@ public sealed partial class Interpreter
                         // Timestamp ticks are scaled to nanoseconds: at a frequency of 10,000,000
                         // ticks per second, 500 ticks give 50,000 ns.
                         var elapsedNativeNanoseconds = (Stopwatch.GetTimestamp() - nativeStopwatch) * (1_000_000_000.0 / Stopwatch.Frequency);
-                        if (kernel.Kind == ComputationalKernelKind.Reduction)
+                        if (kernel.Kind == ComputationalKernelKind.SumReduction)
                         {
                             // This float path rereads the variable as a float instead of using
                             // initialOutputValue, and it adds the first iterationCount results in
@@ -276,7 +276,7 @@ public sealed partial class Interpreter
                             ? new GeneratedKernelArgument(SnapshotComputationalStorage(value, loop.Span).Select(item => Convert.ToDouble(item, CultureInfo.InvariantCulture)).ToArray(), 0)
                             : new GeneratedKernelArgument(null, Convert.ToDouble(value, CultureInfo.InvariantCulture)));
                     }
-                    var inputValues = kernel.Kind == ComputationalKernelKind.Reduction
+                    var inputValues = kernel.Kind == ComputationalKernelKind.SumReduction
                         ? new double[end]
                         : SnapshotComputationalStorage(outputValue, loop.Span).Select(item => Convert.ToDouble(item, CultureInfo.InvariantCulture)).ToArray();
                     var nativeStopwatch = Stopwatch.GetTimestamp();
@@ -286,7 +286,7 @@ public sealed partial class Interpreter
                         out var generatedResults, out var selectedDevice, out var generatedFailure))
                     {
                         var elapsedNativeNanoseconds = (Stopwatch.GetTimestamp() - nativeStopwatch) * (1_000_000_000.0 / Stopwatch.Frequency);
-                        if (kernel.Kind == ComputationalKernelKind.Reduction)
+                        if (kernel.Kind == ComputationalKernelKind.SumReduction)
                         {
                             // Unlike the float path, the double reduction starts from
                             // initialOutputValue read before the loop.
@@ -349,7 +349,7 @@ public sealed partial class Interpreter
         // This timestamp starts the elapsed time reported by both CPU paths.
         var nativeTimer = Stopwatch.GetTimestamp();
 
-        if (kernel.Kind == ComputationalKernelKind.Reduction)
+        if (kernel.Kind == ComputationalKernelKind.SumReduction)
         {
             // The body must match the reduction pattern the evaluator understands; otherwise the
             // method returns false before any term is evaluated.
