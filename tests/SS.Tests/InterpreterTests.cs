@@ -1,0 +1,337 @@
+using System.Net;
+using System.Net.Sockets;
+using SS.Compiler;
+using SS.Execution;
+
+namespace SS.Tests;
+
+/// <summary>
+/// SS programs run through Lexer, Parser, SemanticAnalyzer and Interpreter, read back through their
+/// output and ExecutionResult: one test for each job the interpreter does, then the rules and error
+/// paths those jobs rest on.
+/// </summary>
+public sealed class InterpreterTests : IDisposable
+{
+    private readonly string folder = Directory.CreateTempSubdirectory("ss-interp-").FullName;
+
+    public void Dispose() => Directory.Delete(folder, recursive: true);
+
+    private sealed class Recorder : IExecutionObserver
+    {
+        public List<ExecutionSnapshot> Snapshots { get; } = [];
+        public List<ConcurrencyEvent> Events { get; } = [];
+        public void BeforeStatement(ExecutionSnapshot snapshot) { lock (Snapshots) Snapshots.Add(snapshot); }
+        public void OnConcurrencyEvent(ConcurrencyEvent concurrencyEvent) { lock (Events) Events.Add(concurrencyEvent); }
+    }
+
+    private static Interpreter Create(string source, StringWriter output, string input = "", IExecutionObserver? observer = null)
+    {
+        var semantic = new SemanticAnalyzer(new Parser(new Lexer(source).Lex()).Parse()).Analyze();
+        Assert.True(semantic.IsSuccessful, string.Join("\n", semantic.Diagnostics.Select(item => $"{item.Span}: {item.Code} {item.Message}")));
+        return new Interpreter(semantic.Program, TextWriter.Synchronized(output), new StringReader(input), observer);
+    }
+
+    private static (string Output, ExecutionResult Result) Run(string source, string input = "")
+    {
+        var output = new StringWriter();
+        var result = Create(source, output, input).Execute();
+        return (output.ToString().ReplaceLineEndings("\n"), result);
+    }
+
+    private static string Output(string source)
+    {
+        var (output, result) = Run(source);
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(item => item.Code + " " + item.Message)));
+        return output;
+    }
+
+    private static string Failure(string source) => Assert.Single(Run(source).Result.Diagnostics).Code;
+
+    private string PathFor(string name) => Path.Combine(folder, name).Replace("\\", "/");
+
+    [Fact]
+    public void ArithmeticStringsAndFormatting() => Assert.Equal(
+        "7 2.5 1.5 true\nab 3\nx=0.1 [1, 2]\n",
+        Output("""
+            let a = 3 + 4
+            let b = 5.0 / 2.0
+            let f = 1.5f
+            println(a, b, f, a > 2)
+            let s = "a" + "b"
+            println(s, s.Length + 1)
+            println($"x={0.1}", [1, 2])
+            """));
+
+    [Fact]
+    public void ControlFlowAndFunctions() => Assert.Equal(
+        "120\n1 3 5\n",
+        Output("""
+            function factorial(int n) -> int {
+                if n <= 1 { return 1 }
+                return n * factorial(n - 1)
+            }
+            println(factorial(5))
+            var line = ""
+            for i in 0..6 {
+                if i % 2 == 0 { continue }
+                line = line + (line == "" ? "" : " ") + $"{i}"
+            }
+            println(line)
+            """));
+
+    [Fact]
+    public void ClassesAndRecords() => Assert.Equal(
+        "Point { X = 1, Y = 2 } 3\n2\n",
+        Output("""
+            record Point(int X, int Y)
+            class Counter {
+                int count = 0
+                int Next() {
+                    count = count + 1
+                    return count
+                }
+            }
+            let p = Point(1, 2)
+            println(p, p.X + p.Y)
+            let c = Counter()
+            c.Next()
+            println(c.Next())
+            """));
+
+    [Fact]
+    public void CollectionsAndStatistics() => Assert.Equal(
+        "[1, 2, 3, 4] 10 2.5 4\n1.2909944487358056\n",
+        Output("""
+            var values = [3, 1, 4, 2]
+            values.Sort()
+            println(values, values.Sum(), values.Average(), values.Max())
+            println([1.0, 2.0, 3.0, 4.0].Variance())
+            """));
+
+    [Fact]
+    public void UnitsAndQuantities() => Assert.Equal(
+        "2.5 km\n2500\n",
+        Output("""
+            let d = 2.5 km
+            println(d)
+            println(valueIn(d, "m"))
+            """));
+
+    [Fact]
+    public void FilesJsonAndVersionedSaves()
+    {
+        var output = Output($$"""
+            let dir = combinePath("{{PathFor("data")}}", "sub")
+            createDirectory(dir)
+            let file = combinePath(dir, "a.txt")
+            writeText(file, jsonSerialize([1, 2]))
+            println(readText(file), fileExists(file), listFiles(dir).Length)
+            println(jsonParseDoubleArray("[1.5, 2]"), jsonParseInt("7"))
+            let save = combinePath(dir, "doc.json")
+            println(writeVersionedText(save, 0, "{\"version\":1}"))
+            println(writeVersionedText(save, 1, "{\"version\":2}"))
+            """);
+        Assert.Equal("[1,2] true 1\n[1.5, 2] 7\n1\n2\n", output);
+        Assert.Equal("{\"version\":2}", File.ReadAllText(Path.Combine(folder, "data", "sub", "doc.json")));
+    }
+
+    [Fact]
+    public void BinaryAndChunkedData() => Assert.Equal(
+        "3 [7, 8] 3\n2.5 2\n",
+        Output($$"""
+            let path = "{{PathFor("bytes.bin")}}"
+            writeBytes(path, [1, 7, 8])
+            let stream = openBinary(path, "read", 16)
+            let first = streamReadByte(stream)
+            println(streamLength(stream), streamReadBytes(stream, 2), streamPosition(stream) + first - 1)
+            let chunks = openChunked("{{PathFor("chunks")}}", 2)
+            chunks.Append(1.5)
+            chunks.Append(2.5)
+            println(chunks.Read(1), chunks.Length)
+            """));
+
+    [Fact]
+    public void TcpOnLoopback()
+    {
+        using var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var peer = Task.Run(() =>
+        {
+            using var client = listener.AcceptTcpClient();
+            using var stream = client.GetStream();
+            using var reader = new StreamReader(stream);
+            using var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
+            writer.WriteLine("echo:" + reader.ReadLine());
+        });
+        var output = Output($$"""
+            let client = tcpConnect("127.0.0.1", {{port}}, 5000)
+            networkSendLine(client, "hello")
+            println(networkReadLine(client, 5000))
+            """);
+        peer.Wait();
+        Assert.Equal("echo:hello\n", output);
+    }
+
+    [Fact]
+    public void Concurrency() => Assert.Equal(
+        "42\n100 4950\n",
+        Output("""
+            async function answer() -> Task<int> {
+                return 42
+            }
+            println(await answer())
+            let counter = AtomicInt32(0)
+            Parallel.For(0, 100, (int i) => { counter.FetchAdd(1) }, 4)
+            let total = Parallel.Reduce(0, 100, (int i) => i, (int a, int b) => a + b, 0, 4, "strict")
+            println(counter.Load(), total)
+            """));
+
+    [Fact]
+    public void JacobianAndNonlinearSolve()
+    {
+        var output = Output("""
+            function residual(double[] x) -> double[] {
+                return [x[0] * x[0] - 4.0, x[1] - 1.0]
+            }
+            var x = [3.0, 0.0]
+            println(jacobian(residual(x), x))
+            let (solution, rest, iterations, converged, message) = solveNonlinear(residual(x), x, 1e-12, 1e-12, 50)
+            println(converged, solution)
+            """);
+        Assert.Equal("[6, 0, 0, 1]\ntrue [2, 1]\n", output);
+    }
+
+    [Fact]
+    public void GpuBlockRunsOnTheCpuAndReports()
+    {
+        var output = new StringWriter();
+        var interpreter = Create("""
+            var total = 0.0
+            gpu(fallback = cpu) {
+                total = gpuSum([1.0, 2.0, 3.0, 4.0])
+            }
+            println(total, executionDevice(), gpuWasAccelerated())
+            """, output);
+        var result = interpreter.Execute();
+        Assert.True(result.IsSuccessful);
+        Assert.Equal("10 cpu false\n", output.ToString().ReplaceLineEndings("\n"));
+        var report = Assert.Single(interpreter.GpuExecutionHistory);
+        Assert.Equal(("cpu", false, 4L), (report.Device, report.Accelerated, report.ElementCount));
+    }
+
+    [Fact]
+    public void RuntimeErrorGivesDiagnosticAndStopsTheProgram()
+    {
+        var (output, result) = Run("""
+            function divide(int a, int b) -> int {
+                return a / b
+            }
+            println("before")
+            println(divide(1, 0))
+            println("after")
+            """);
+        Assert.Equal("before\n", output);
+        var diagnostic = Assert.Single(result.Diagnostics);
+        Assert.Equal("SS4001", diagnostic.Code);
+        Assert.Contains(diagnostic.StackTrace, frame => frame.Function == "divide");
+        Assert.False(result.IsSuccessful);
+    }
+
+    [Fact]
+    public void MainReturnsTheExitCode() => Assert.Equal(3, Run("""
+        function main() -> int {
+            return 3
+        }
+        main()
+        """).Result.ExitCode);
+
+    [Fact]
+    public void InteractiveModeEchoesTheLastExpression()
+    {
+        var output = new StringWriter();
+        var result = Create("let x = 20\nx + 1.5", output).ExecuteInteractive();
+        Assert.True(result.IsSuccessful);
+        Assert.Equal("21.5\n", output.ToString().ReplaceLineEndings("\n"));
+    }
+
+    [Fact]
+    public void ObserverSeesStatementsAndTasks()
+    {
+        var recorder = new Recorder();
+        var output = new StringWriter();
+        Create("""
+            let a = 1
+            let t = Task.Run(() => 2)
+            println(a + await t)
+            """, output, observer: recorder).Execute();
+        Assert.Equal("3\n", output.ToString().ReplaceLineEndings("\n"));
+        Assert.Contains(recorder.Snapshots, snapshot => snapshot.Globals.TryGetValue("a", out var value) && value.DisplayValue == "1");
+        Assert.Equal(
+            [ConcurrencyWorkState.Queued, ConcurrencyWorkState.Running, ConcurrencyWorkState.Completed],
+            recorder.Events.Where(item => item.Kind == "task").OrderBy(item => item.Sequence).Select(item => item.State));
+    }
+
+    [Theory]
+    [InlineData("let x = 2147483647\nprintln(x + 1)", "SS4002")]
+    [InlineData("let x = 0\nprintln(10 % x)", "SS4001")]
+    [InlineData("let x = 0L\nprintln(10L / x)", "SS4001")]
+    [InlineData("let e = -1\nprintln(2 ^ e)", "SS4003")]
+    [InlineData("let big = 3000000000L\nprintln(checked((int)big))", "SS4002")]
+    [InlineData("println(1e308 * 10.0)", "SS4003")]
+    public void ArithmeticFailures(string source, string code) => Assert.Equal(code, Failure(source));
+
+    [Fact]
+    public void ArithmeticRules() => Assert.Equal(
+        "2147483647 -2147483648 81\n12 -1 1E-20 1E-20\n",
+        Output("""
+            let x = 2147483647
+            println(x, unchecked(x + 1), 3 ^ 4)
+            println(Math.scaleB(0.75, 4), Math.ilogB(0.75), Math.expm1(1e-20), Math.log1p(1e-20))
+            """));
+
+    [Fact]
+    public void ComplexValues() => Assert.Equal(
+        "0+0i -1-2i 0+2i\n",
+        Output("""
+            var z = complex(0.0, 0.0)
+            let w = complex(1.0, 2.0)
+            println(z, -w, Math.sqrt(complex(-4.0, 0.0)))
+            """));
+
+    [Fact]
+    public void VectorArithmeticKeepsElementTypes() => Assert.Equal(
+        "[4, 6] [8, 12]\n",
+        Output("""
+            let a = vector<float>[1f, 2f]
+            let b = vector<float>[3f, 4f]
+            parallel {
+                println(a + b, (a + b) * 2f)
+            }
+            """));
+
+    [Theory]
+    [InlineData("Parallel.For(5, 1, (int i) => { })", "SSC1001")]
+    [InlineData("Parallel.For(0, 4, (int i) => { }, 2000)", "SSC1002")]
+    [InlineData("Parallel.For(0, 4, (int i) => { }, 2, \"random\")", "SSC1003")]
+    public void ParallelLoopChecks(string source, string code) => Assert.Equal(code, Failure(source));
+
+    [Fact]
+    public void StrictGpuRegionFailsWithoutAGpu() => Assert.Equal("SS4502", Failure("""
+        gpu(fallback = error) {
+            println(gpuSum([1.0, 2.0]))
+        }
+        """));
+
+    [Fact]
+    public void IoFailuresCarryTheirCodes()
+    {
+        Assert.Equal("SS4011", Failure("println(jsonParseInt(\"nope\"))"));
+        Assert.Equal("SS4010", Failure($"println(readText(\"{PathFor("missing.txt")}\"))"));
+        Assert.Equal("VersionConflict", Failure($"println(writeVersionedText(\"{PathFor("v.json")}\", 3, \"{{\\\"version\\\":4}}\"))"));
+        Assert.Equal("SS4010", Failure("println(readLine())"));
+    }
+
+    [Fact]
+    public void ReadLineReadsTheGivenInput() => Assert.Equal("hi!\n", Run("println(readLine() + \"!\")", "hi\n").Output);
+}
