@@ -41,61 +41,38 @@ public sealed partial class Interpreter
     /// negative exponent fails with SS4003. Overflow in a checked context throws
     /// OverflowException for the caller to report as SS4002.
     /// </summary>
-    private object EvaluateInt(int left, TokenKind operation, int right, SourceSpan span, bool isChecked)
-    {
-        if (operation is TokenKind.Slash or TokenKind.Percent && right == 0)
-            throw Failure("SS4001", "Division by zero is not allowed for int values.", span);
-        return operation switch
-        {
-            TokenKind.Plus => isChecked ? checked(left + right) : unchecked(left + right),
-            TokenKind.Minus => isChecked ? checked(left - right) : unchecked(left - right),
-            TokenKind.Star => isChecked ? checked(left * right) : unchecked(left * right),
-            TokenKind.Slash => left / right,
-            TokenKind.Percent => left % right,
-            TokenKind.Caret => (int)IntegerPower(left, right, isChecked, int.MinValue, int.MaxValue, span),
-            _ => throw new InvalidOperationException($"Unsupported int operator '{operation}'.")
-        };
-    }
+    private object EvaluateInt(int left, TokenKind operation, int right, SourceSpan span, bool isChecked) =>
+        EvaluateInteger(left, operation, right, span, isChecked, "int");
 
-    private object EvaluateLong(long left, TokenKind operation, long right, SourceSpan span, bool isChecked)
-    {
-        if (operation is TokenKind.Slash or TokenKind.Percent && right == 0)
-            throw Failure("SS4001", "Division by zero is not allowed for long values.", span);
-        return operation switch
-        {
-            TokenKind.Plus => isChecked ? checked(left + right) : unchecked(left + right),
-            TokenKind.Minus => isChecked ? checked(left - right) : unchecked(left - right),
-            TokenKind.Star => isChecked ? checked(left * right) : unchecked(left * right),
-            TokenKind.Slash => left / right,
-            TokenKind.Percent => left % right,
-            TokenKind.Caret => IntegerPower(left, right, isChecked, long.MinValue, long.MaxValue, span),
-            _ => throw new InvalidOperationException($"Unsupported long operator '{operation}'.")
-        };
-    }
+    private object EvaluateLong(long left, TokenKind operation, long right, SourceSpan span, bool isChecked) =>
+        EvaluateInteger(left, operation, right, span, isChecked, "long");
 
     /// <summary>
-    /// Repeated multiplication in the operand's width: unchecked products wrap as the type would,
-    /// so the int result is narrowed from the running long product at every step.
+    /// One body for both integer widths, so int and long share the same rules; unchecked results
+    /// wrap in the operand's own width.
     /// </summary>
-    private long IntegerPower(long value, long exponent, bool isChecked, long minimum, long maximum, SourceSpan span)
+    private T EvaluateInteger<T>(T left, TokenKind operation, T right, SourceSpan span, bool isChecked, string name)
+        where T : System.Numerics.IBinaryInteger<T>
     {
-        if (exponent < 0)
-            throw Failure("SS4003", "Integer power requires a nonnegative exponent.", span);
-        long result = 1;
-        for (long step = 0; step < exponent; step++)
+        if (operation is TokenKind.Slash or TokenKind.Percent && T.IsZero(right))
+            throw Failure("SS4001", $"Division by zero is not allowed for {name} values.", span);
+        switch (operation)
         {
-            if (isChecked)
-            {
-                result = checked(result * value);
-                if (result < minimum || result > maximum) throw new OverflowException();
-            }
-            else
-            {
-                result = unchecked(result * value);
-                if (maximum == int.MaxValue) result = unchecked((int)result);
-            }
+            case TokenKind.Plus: return isChecked ? checked(left + right) : unchecked(left + right);
+            case TokenKind.Minus: return isChecked ? checked(left - right) : unchecked(left - right);
+            case TokenKind.Star: return isChecked ? checked(left * right) : unchecked(left * right);
+            case TokenKind.Slash: return left / right;
+            case TokenKind.Percent: return left % right;
+            case TokenKind.Caret:
+                if (T.IsNegative(right))
+                    throw Failure("SS4003", "Integer power requires a nonnegative exponent.", span);
+                T result = T.One;
+                for (T step = T.Zero; step < right; step++)
+                    result = isChecked ? checked(result * left) : unchecked(result * left);
+                return result;
+            default:
+                throw new InvalidOperationException($"Unsupported {name} operator '{operation}'.");
         }
-        return result;
     }
 
     private static object EvaluateFloat(float left, TokenKind operation, float right) => operation switch
