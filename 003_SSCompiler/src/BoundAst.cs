@@ -106,7 +106,7 @@ public sealed class BoundQueryOrdering { internal BoundQueryOrdering(BoundExpres
 /// Typed as a tuple of the key type and an array of the element type, so string elements grouped by
 /// an Int key give (Int, array of string).
 /// </summary>
-public sealed class BoundQueryGrouping : BoundExpression { internal BoundQueryGrouping(BoundExpression element, BoundExpression key, SourceSpan span) : base(span, TypeSymbol.TupleOf(key.ResolvedType, TypeSymbol.ArrayOf(element.ResolvedType))) { Element = element; Key = key; } public BoundExpression Element { get; } public BoundExpression Key { get; } }
+public sealed class BoundQueryGrouping : BoundExpression { internal BoundQueryGrouping(BoundExpression element, BoundExpression key, SourceSpan span) : base(span, TypeSymbol.TupleOf([key.ResolvedType, TypeSymbol.ArrayOf(element.ResolvedType)])) { Element = element; Key = key; } public BoundExpression Element { get; } public BoundExpression Key { get; } }
 /// <summary>
 /// Await yields the ElementType of the task's resolved type.
 /// </summary>

@@ -296,8 +296,8 @@ public sealed class ComputationalAnalyzer
     {
         // This check runs on every visited node before the switch, so a tree with several
         // complex-typed nodes adds one SS4525 restriction per node.
-        if ((expression.ResolvedType.Kind is SemanticType.Complex32 or SemanticType.Complex64)
-            || (expression.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex64))
+        if ((expression.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble)
+            || (expression.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
         {
             gpuEligible = false;
             restrictions.Add(new("SS4525", "Complex device lowering is not available in the current CUDA/OpenCL runtime; CPU execution preserves the declared component precision.", ComputationalDependencyKind.HostEffect, expression.Span));
@@ -416,7 +416,7 @@ public sealed class ComputationalAnalyzer
         // External, async or body-less functions, and any with out or inout parameters, are
         // rejected before their body is looked at.
         if (function.IsExternal || function.IsAsync
-            || function.Parameters.Any(parameter => parameter.ParameterMode is ParameterMode.InOut or ParameterMode.Out)
+            || function.Parameters.Any(parameter => parameter.ParameterMode is ParameterMode.Ref or ParameterMode.Out)
             || function.Body is null)
         {
             restrictions.Add(new("SS4518", $"Function '{function.Name}' is external, asynchronous, unavailable, or can mutate caller-visible state.", ComputationalDependencyKind.HostEffect, function.DeclarationSpan));

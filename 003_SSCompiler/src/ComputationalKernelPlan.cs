@@ -49,14 +49,14 @@ public sealed class ComputationalKernel
 		OutputIndex = outputIndex;
 		Expression = expression;
 		Span = span;
-		// Map kernels take their precision from the output's element type and other kernels from
-		// the output type itself; only Float gives Single.
-		var elementType = kind is ComputationalKernelKind.Map
+		// Elementwise kernels take their precision from the output's element type and other kernels from
+		// the output type itself; only Float gives Float32.
+		var elementType = kind is ComputationalKernelKind.Elementwise
 			? output.ResolvedType.ElementType
 			: output.ResolvedType;
 		Precision = elementType.Kind is SemanticType.Float
-			? ComputationalKernelPrecision.Single
-			: ComputationalKernelPrecision.Double;
+			? ComputationalKernelPrecision.Float32
+			: ComputationalKernelPrecision.Float64;
 		var encoding = Encoding.UTF8;
 		// NUL separators keep adjacent fields from running together, and code strings win over
 		// numeric bounds. Later changes to StartCode or ExtentCode do not change the fingerprint.

@@ -82,6 +82,8 @@ public sealed class FunctionSymbol
     public TypeSymbol? ExtensionReceiverType { get; }
     public string? ExtensionMemberName { get; }
     public ExtensionMemberKind ExtensionMemberKind { get; }
+    /// <summary>Marks a function the compiler itself provides rather than one declared in source.</summary>
+    public bool IsIntrinsic { get; internal set; }
     public bool IsAsync { get; internal set; }
     public bool IsConstructor { get; internal set; }
     public bool IsVirtual { get; internal set; }

@@ -15,106 +15,6 @@ namespace SS.Compiler;
 using System.Globalization;
 using System.Text;
 
-/// <summary>
-/// Elementwise writes one array element per iteration; SumReduction stores each iteration's summand
-/// at a zero-based slot, and the emitted kernel text itself performs no summing.
-/// </summary>
-public enum ComputationalKernelKind
-{
-    Elementwise,
-    SumReduction
-}
-
-/// <summary>
-/// Selects float or double as the one scalar type used for the output and every parameter in the
-/// emitted source.
-/// </summary>
-public enum ComputationalKernelPrecision
-{
-    Float32,
-    Float64
-}
-
-/// <summary>
-/// One kernel argument found while translating; Name is the generated pN identifier, and an array
-/// use and a scalar use of the same variable become two separate parameters.
-/// </summary>
-public sealed class ComputationalKernelParameter
-{
-    public ComputationalKernelParameter(VariableSymbol variable, bool isArray, string name)
-    {
-        Variable = variable;
-        IsArray = isArray;
-        Name = name;
-    }
-    public VariableSymbol Variable { get; }
-    public bool IsArray { get; }
-    public string Name { get; }
-}
-
-/// <summary>
-/// One loop level of the nest. Start and Extent are set only when both bounds are integer literals;
-/// otherwise StartCode and ExtentCode fall back to the kernel arguments start and end-start, and
-/// TryBuild rewrites both codes for nests deeper than one level.
-/// </summary>
-public sealed class ComputationalKernelDimension
-{
-    public ComputationalKernelDimension(VariableSymbol variable, string name, int? start, int? extent)
-    {
-        Variable = variable;
-        Name = name;
-        Start = start;
-        Extent = extent;
-        StartCode = start?.ToString(CultureInfo.InvariantCulture) ?? "start";
-        ExtentCode = extent?.ToString(CultureInfo.InvariantCulture) ?? "end-start";
-    }
-    public VariableSymbol? Variable { get; }
-    public string Name { get; }
-    public int? Start { get; }
-    public int? Extent { get; }
-    public string StartCode { get; set; }
-    public string ExtentCode { get; set; }
-    /// <summary>
-    /// The source bound expressions and whether the condition used &lt;= are kept so a non-literal
-    /// extent can be rebuilt as C text.
-    /// </summary>
-    internal BoundExpression? SourceStart { get; init; }
-    internal BoundExpression? SourceEnd { get; init; }
-    internal bool Inclusive { get; init; }
-}
-
-public sealed class ComputationalKernel
-{
-    public ComputationalKernel(ComputationalKernelKind kind,
-        IReadOnlyList<ComputationalKernelDimension> dimensions, VariableSymbol? output,
-        IReadOnlyList<ComputationalKernelParameter> parameters,
-        string outputIndex, string expression, SourceSpan span)
-    {
-        Kind = kind;
-        Dimensions = dimensions;
-        Output = output;
-        Parameters = parameters;
-        OutputIndex = outputIndex;
-        Expression = expression;
-        Span = span;
-    }
-    public ComputationalKernelKind Kind { get; }
-    public IReadOnlyList<ComputationalKernelDimension> Dimensions { get; }
-    public VariableSymbol? Output { get; }
-    public IReadOnlyList<ComputationalKernelParameter> Parameters { get; }
-    public string OutputIndex { get; }
-    public string Expression { get; }
-    public SourceSpan Span { get; }
-    /// <summary>
-    /// Float32 only when the output variable's own resolved type is Float; any other type,
-    /// including a null output, selects Float64.
-    /// </summary>
-    public ComputationalKernelPrecision Precision
-        => Output?.ResolvedType.Kind == SemanticType.Float
-            ? ComputationalKernelPrecision.Float32
-            : ComputationalKernelPrecision.Float64;
-}
-
 /// <summary>Recognizes a canonical serial loop induction before device emission.</summary>
 public sealed class ComputationalKernelBuilder
 {
@@ -572,7 +472,7 @@ public sealed class ComputationalKernelBuilder
         if (call.Function.IsExternal || call.Function.IsAsync
             || call.Function.Body is null
             || call.Function.Parameters.Any(parameter => parameter.ParameterMode
-                is ParameterMode.InOut or ParameterMode.Out)
+                is ParameterMode.Ref or ParameterMode.Out)
             || !functionsBeingEmitted.Add(call.Function))
             return MarkFailure();
         try

@@ -631,7 +631,7 @@ public sealed class Lexer
             '.' => Match('.') ? Match('=') ? TokenKind.DotDotEquals : TokenKind.DotDot : TokenKind.Dot,
             ':' => TokenKind.Colon,
             ';' => TokenKind.Semicolon,
-            '?' => Match('?') ? TokenKind.QuestionQuestion : TokenKind.Question,
+            '?' => Match('?') ? Match('=') ? TokenKind.QuestionQuestionEquals : TokenKind.QuestionQuestion : TokenKind.QuestionMark,
             '+' => Match('+') ? TokenKind.PlusPlus : Match('=') ? TokenKind.PlusEquals : TokenKind.Plus,
             '-' => Match('-') ? TokenKind.MinusMinus : Match('=') ? TokenKind.MinusEquals : Match('>') ? TokenKind.Arrow : TokenKind.Minus,
             '*' => Match('=') ? TokenKind.StarEquals : TokenKind.Star,
@@ -642,8 +642,8 @@ public sealed class Lexer
             '=' => Match('=') ? TokenKind.EqualsEquals : Match('>') ? TokenKind.FatArrow : TokenKind.Equals,
             '!' => Match('=') ? TokenKind.BangEquals : TokenKind.Bang,
             '~' => TokenKind.Tilde,
-            '<' => Match('<') ? TokenKind.LessLess : Match('=') ? TokenKind.LessEquals : TokenKind.LessThan,
-            '>' => Match('>') ? (Match('>') ? TokenKind.GreaterGreaterGreater : TokenKind.GreaterGreater) : Match('=') ? TokenKind.GreaterEquals : TokenKind.GreaterThan,
+            '<' => Match('<') ? TokenKind.LessLess : Match('=') ? TokenKind.LessEquals : TokenKind.Less,
+            '>' => Match('>') ? (Match('>') ? TokenKind.GreaterGreaterGreater : TokenKind.GreaterGreater) : Match('=') ? TokenKind.GreaterEquals : TokenKind.Greater,
             '|' => Match('|') ? TokenKind.PipePipe : TokenKind.Pipe,
             _ => null
         };

@@ -358,7 +358,7 @@ public sealed partial class Parser
 
         if (Current.Kind == TokenKind.TryKeyword)
             return ParseTryStatement();
-        if (Current.Kind is TokenKind.GpeuKeyword or TokenKind.GpuKeyword or TokenKind.GpxKeyword)
+        if (Current.Kind is TokenKind.ParallelKeyword or TokenKind.GpuKeyword or TokenKind.AccelerateKeyword)
             return ParseGpuStatement();
         // A bare throw, where the next token is a separator, '}' or end of file, has no operands.
         // Otherwise the form is 'throw code, message', and the message may start on the following
@@ -367,7 +367,7 @@ public sealed partial class Parser
         {
             var keyword = NextToken();
             if (Current.Kind is TokenKind.EndOfFile or TokenKind.NewLine or TokenKind.CloseBrace or TokenKind.Semicolon)
-                return new ThrowStatementSyntax(keyword);
+                return new ThrowStatementSyntax(keyword, null, null, null);
 
             var code = ParseExpression();
             var comma = MatchToken(TokenKind.Comma, "SS2003", "Expected ',' between the thrown error code and message.");
@@ -1886,7 +1886,7 @@ public sealed partial class Parser
     }
 
     /// <summary>
-    /// gpu, gpeu or gpx, then an optional '(name = value, ...)' option list and a required block.
+    /// gpu, parallel or accelerate, then an optional '(name = value, ...)' option list and a required block.
     /// Values may be identifiers, numbers, strings or one of the three keywords, and the keyword's
     /// own text names the block in a missing-brace message.
     /// </summary>
@@ -1910,9 +1910,9 @@ public sealed partial class Parser
                 var value = Current.Kind is TokenKind.Identifier
                     or TokenKind.Number
                     or TokenKind.String
-                    or TokenKind.GpeuKeyword
+                    or TokenKind.ParallelKeyword
                     or TokenKind.GpuKeyword
-                    or TokenKind.GpxKeyword
+                    or TokenKind.AccelerateKeyword
                     ? NextToken()
                     : MatchToken(
                         TokenKind.Identifier,
@@ -2774,7 +2774,7 @@ public sealed partial class Parser
         {
             var operatorToken = NextToken();
             if (Current.Kind != TokenKind.OpenParenthesis)
-                return new DefaultValueExpressionSyntax(operatorToken);
+                return new DefaultValueExpressionSyntax(operatorToken, null, null, null);
 
             var open = NextToken();
             var type = ParseType();
@@ -2841,7 +2841,7 @@ public sealed partial class Parser
                 ExpressionSyntax? length = Current.Kind == TokenKind.CloseBracket ? null : ParseExpression();
                 var closeBracket = MatchClosingToken(TokenKind.CloseBracket, "]");
                 var initializers = new List<ExpressionSyntax>();
-                SyntaxToken? closeBrace = null;
+                SyntaxToken? initializerCloseBrace = null;
                 if (Current.Kind == TokenKind.OpenBrace)
                 {
                     NextToken(); SkipNewLines();
@@ -2852,10 +2852,10 @@ public sealed partial class Parser
                         if (Current.Kind != TokenKind.Comma) break;
                         NextToken(); SkipNewLines();
                     }
-                    closeBrace = MatchClosingToken(TokenKind.CloseBrace, "}");
+                    initializerCloseBrace = MatchClosingToken(TokenKind.CloseBrace, "}");
                 }
                 return new NewArrayExpressionSyntax(keyword, elementType, openBracket, length,
-                                                    closeBracket, initializers.AsReadOnly(), closeBrace);
+                                                    closeBracket, initializers.AsReadOnly(), initializerCloseBrace);
             }
 
             // Any other new requires 'Name(args)', optionally followed by an initializer block.
@@ -3242,11 +3242,11 @@ public sealed partial class Parser
             var missingEnd = MissingToken(TokenKind.CloseBrace);
             var missingBody = new BlockStatementSyntax(missingStart, [], missingEnd);
             return new LambdaExpressionSyntax(parameters.AsReadOnly(), keyword, null, missingBody,
-                new SourceSpan(keyword.Span.Start, keyword.Span.End), IsParenthesized: hasParameterList);
+                new SourceSpan(keyword.Span.Start, keyword.Span.End), hasExplicitParameterList: hasParameterList);
         }
         var block = ParseBlockStatement();
         return new LambdaExpressionSyntax(parameters.AsReadOnly(), keyword, null, block,
-            new SourceSpan(keyword.Span.Start, block.Span.End), IsParenthesized: hasParameterList);
+            new SourceSpan(keyword.Span.Start, block.Span.End), hasExplicitParameterList: hasParameterList);
     }
 
     /// <summary>
@@ -3481,12 +3481,12 @@ public sealed partial class Parser
         {
             var body = ParseBlockStatement();
             return new LambdaExpressionSyntax(parameters, arrow, null, body,
-                new SourceSpan(start, body.Span.End), IsParenthesized: true);
+                new SourceSpan(start, body.Span.End), hasExplicitParameterList: true);
         }
 
         var expression = ParseExpression();
         return new LambdaExpressionSyntax(parameters, arrow, expression, null,
-            new SourceSpan(start, expression.Span.End), IsParenthesized: true);
+            new SourceSpan(start, expression.Span.End), hasExplicitParameterList: true);
     }
 
     /// <summary>

@@ -319,7 +319,7 @@ public sealed partial class SemanticAnalyzer
         // recursion message asks for an explicit return type.
         if (syntax.Callee is NameExpressionSyntax calledName && functions.TryGetValue(calledName.IdentifierToken.Text, out var sameModuleCandidates))
         {
-            var function = ResolveOverload(calledName.IdentifierToken.Text, sameModuleCandidates, arguments, syntax.Span, reportErrors: true, argumentModes: syntax.ArgumentModes);
+            var function = ResolveOverload(calledName.IdentifierToken.Text, sameModuleCandidates, arguments, syntax.Span, reportFailure: true, argumentModes: syntax.ArgumentModes);
             if (function is null) { return new BoundError(syntax.Span); }
             if (function.ReturnType.Kind == SemanticType.Unknown) { Report("SS3018", ReferenceEquals(function, currentFunction) ? $"Recursive function '{function.Name}' requires an explicit return type." : $"Function '{function.Name}' needs a resolved return type before this call.", syntax.Callee.Span); return new BoundError(syntax.Span); }
             return BindFunctionArguments(function, arguments, syntax);
@@ -470,7 +470,7 @@ public sealed partial class SemanticAnalyzer
             var reachable = FindFunctions(directCallee.IdentifierToken.Text);
             if (reachable is not null && reachable.Count > 0)
             {
-                var function = ResolveOverload(directCallee.IdentifierToken.Text, reachable, arguments, syntax.Span, reportErrors: true, argumentModes: syntax.ArgumentModes);
+                var function = ResolveOverload(directCallee.IdentifierToken.Text, reachable, arguments, syntax.Span, reportFailure: true, argumentModes: syntax.ArgumentModes);
                 if (function is null) { return new BoundError(syntax.Span); }
                 if (function.ReturnType.Kind == SemanticType.Unknown) { var message = ReferenceEquals(function, currentFunction) ? $"Recursive function '{function.Name}' requires an explicit return type." : $"Function '{function.Name}' needs a resolved return type before this call."; Report("SS3018", message, syntax.Callee.Span); return new BoundError(syntax.Span); }
                 return BindFunctionArguments(function, arguments, syntax);
@@ -481,7 +481,7 @@ public sealed partial class SemanticAnalyzer
         // through a call, and abstract classes are refused.
         if (syntax.Callee is NameExpressionSyntax typeCall && userTypes.TryGetValue(typeCall.IdentifierToken.Text, out var constructedType))
         {
-            if (constructedType.Kind is UserTypeKind.Struct or UserTypeKind.Enum) { Report("SS3044", $"Type '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
+            if (constructedType.Kind is UserTypeKind.Structure or UserTypeKind.Enumeration) { Report("SS3044", $"Type '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
             if (constructedType.IsAbstract) { Report("SS3061", $"Abstract class '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
 
             // Candidates are the type's declared constructors plus free functions named Type_new
@@ -502,7 +502,7 @@ public sealed partial class SemanticAnalyzer
                     // with it. reportErrors is false, so a failed match falls back silently.
                     List<BoundExpression> prefixedArguments = [new BoundLiteral(null, constructionType, syntax.Span), .. arguments];
                     List<SyntaxToken?> constructorModes = [null, .. syntax.ArgumentModes];
-                    var prefixedConstructor = ResolveOverload(constructedType.Name, declaredConstructors, prefixedArguments, syntax.Span, reportErrors: false, constructorModes);
+                    var prefixedConstructor = ResolveOverload(constructedType.Name, declaredConstructors, prefixedArguments, syntax.Span, reportFailure: false, constructorModes);
                     if (prefixedConstructor is not null)
                     {
                         // The call syntax is rebuilt with the prefixed mode list so that the modes
@@ -524,7 +524,7 @@ public sealed partial class SemanticAnalyzer
 
                 // The Type_new factories are resolved silently too, so a type whose constructors
                 // and factories all fail to match falls through to the field-based rules below.
-                var methodResolved = ResolveOverload(constructedType.Name, constructors.Where(item => !item.IsConstructor).ToArray(), arguments, syntax.Span, reportErrors: false, syntax.ArgumentModes);
+                var methodResolved = ResolveOverload(constructedType.Name, constructors.Where(item => !item.IsConstructor).ToArray(), arguments, syntax.Span, reportFailure: false, syntax.ArgumentModes);
                 if (methodResolved is not null)
                 {
                     return BindFunctionArguments(methodResolved, arguments, syntax);
@@ -714,7 +714,7 @@ public sealed partial class SemanticAnalyzer
                 var previousDiagnosticCount = diagnostics.Count;
                 var receiverMethod = receiverMethods.Length == 0
                     ? null
-                    : ResolveOverload(instanceMember.Name.Text, receiverMethods, arguments, syntax.Span, reportErrors: false);
+                    : ResolveOverload(instanceMember.Name.Text, receiverMethods, arguments, syntax.Span, reportFailure: false);
                 if (receiverMethod is null && diagnostics.Count == previousDiagnosticCount)
                 {
                     receiverMethod = ResolveOverload(instanceMember.Name.Text, memberOverloads, arguments, syntax.Span);
@@ -740,7 +740,7 @@ public sealed partial class SemanticAnalyzer
             // reported.
             if (moduleExports.TryGetFunctions(calleeMember.Name.Text, out var functionOverloads))
             {
-                var function = ResolveOverload(calleeMember.Name.Text, functionOverloads, arguments, syntax.Span, reportErrors: true, argumentModes: syntax.ArgumentModes);
+                var function = ResolveOverload(calleeMember.Name.Text, functionOverloads, arguments, syntax.Span, reportFailure: true, argumentModes: syntax.ArgumentModes);
                 if (function is null) { return new BoundError(syntax.Span); }
                 return BindFunctionArguments(function, arguments, syntax);
             }

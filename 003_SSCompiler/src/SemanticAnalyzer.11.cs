@@ -6,8 +6,6 @@
  * BindConcurrencyCall returns null when the call is not one of its forms, leaving the call to
  * other binding.
  */
-using SS.Lexer;
-using SS.Parser;
 using System.Numerics;
 
 namespace SS.Compiler;
@@ -22,7 +20,7 @@ public sealed partial class SemanticAnalyzer
     {
         // The member name must equal "For" exactly, while the receiver name is compared through
         // NameEquals.
-        if (syntax.Callee is MemberAccessExpressionSyntax { Target: NameExpressionSyntax target, Name.Text: "For" } && NameEquals(target.IdentifierToken.Text, "Parallel"))
+        if (syntax.Callee is MemberAccessExpressionSyntax { Target: NameExpressionSyntax receiverName, Name.Text: "For" } && NameEquals(receiverName.IdentifierToken.Text, "Parallel"))
         {
             // Accepts 3 to 5 arguments: for example Parallel.For(0, n, body) has 3, and adding a
             // worker count and a schedule makes 5.
@@ -299,7 +297,7 @@ public sealed partial class SemanticAnalyzer
         var text = argument switch
         {
             NameExpressionSyntax name when scope.TryLookup(name.IdentifierToken.Text, out _) || userTypes.ContainsKey(name.IdentifierToken.Text) || FindFunctions(name.IdentifierToken.Text).Count > 0 => name.IdentifierToken.Text,
-            MemberAccessExpressionSyntax member when BindExpression(member, null).Type != TypeIdentity.Error => member.Name.Text,
+            MemberAccessExpressionSyntax member when BindExpression(member, null).Type != SemanticType.Error => member.Name.Text,
             _ => null
         };
         if (text == null)
@@ -328,7 +326,7 @@ public sealed partial class SemanticAnalyzer
         var payloadType = resultType.ElementTypes[success ? 0 : 1];
         var payload = BindConversion(BindExpression(syntax.Arguments[0], payloadType), payloadType, syntax.Arguments[0].Span);
         // An Error payload is returned as is, without wrapping it or adding another diagnostic.
-        if (payload.Type == TypeIdentity.Error)
+        if (payload.Type == SemanticType.Error)
         {
             return payload;
         }

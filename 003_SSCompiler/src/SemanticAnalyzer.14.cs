@@ -377,7 +377,7 @@ public sealed partial class SemanticAnalyzer
         {
             List<BoundExpression> indexerArguments = [target, index];
             if (ResolveOverload("this[]",
-                ExtensionMembers(ExtensionMemberKind.IndexerGetter).ToArray(),
+                ExtensionMembers(ExtensionMemberKind.IndexGetter).ToArray(),
                 indexerArguments, syntax.Span) is { } indexerFunction)
                 return BindConventionCall(indexerFunction, indexerArguments, syntax.Span);
             Report("SS3010", "Only arrays, views, and strings can be indexed.", syntax.Target.Span);

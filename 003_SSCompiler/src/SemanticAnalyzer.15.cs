@@ -366,8 +366,7 @@ public sealed partial class SemanticAnalyzer
                 expression.ResolvedType.UserType.Name) is { Count: > 0 } implicitConversions)
         {
             var representation = ResolveOverload($"implicit {target}",
-                implicitConversions, [expression], span,
-                allowPrivate: true);
+                implicitConversions, [expression], span);
             // A null means no overload fitted; BoundError is returned here without a message of
             // its own.
             if (representation is null)

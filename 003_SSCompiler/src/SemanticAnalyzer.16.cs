@@ -184,7 +184,7 @@ public sealed partial class SemanticAnalyzer
 
         // Both sides carry units that do not cancel, so a new linear quantity is built. For
         // example, length times length gives area.
-        return TypeSymbol.Quantity(dimension, QuantityKind.Linear, ElementType: scalar);
+        return TypeSymbol.Quantity(dimension, QuantityKind.Linear, scalarType: scalar);
     }
 
     private BoundExpression ScientificProductMismatch(TypeSymbol left, TypeSymbol right, SourceSpan operatorSpan, SourceSpan span)
@@ -506,18 +506,22 @@ public sealed partial class SemanticAnalyzer
     internal static TypeSymbol InferArrayElementType(BoundExpression expression)
     {
         var operands = FlattenArrayElements(expression).ToArray();
-        var quantity = operands.Select(static operand => operand.Type).FirstOrDefault(static type => type.Kind == SemanticType.Quantity);
+        var quantity = operands.Select(static operand => operand.ResolvedType).FirstOrDefault(static type => type.Kind == SemanticType.Quantity);
         // When every quantity element shares the first quantity's dimension, that first quantity
         // type is used, including its precision. Plain numbers mixed in do not block this.
-        if (quantity is not null && operands.All(operand => operand.Type.Kind != SemanticType.Quantity || operand.Type.Dimension == quantity.Dimension))
+        if (quantity is not null && operands.All(operand => operand.ResolvedType.Kind != SemanticType.Quantity || operand.ResolvedType.Dimension == quantity.Dimension))
         {
             return quantity;
         }
 
         // Mixed dimensions, or the absence of any quantity, fall back to ComplexDouble if any
         // element is complex, and to Double otherwise.
-        return operands.Any(static operand => IsComplex(operand.Type)) ? TypeSymbol.ComplexDouble : TypeSymbol.Double;
+        return operands.Any(static operand => IsComplex(operand.ResolvedType)) ? TypeSymbol.ComplexDouble : TypeSymbol.Double;
     }
+
+    /// <summary>A complex scalar, or a quantity whose scalar is complex.</summary>
+    private static bool IsComplex(TypeSymbol type) =>
+        (type.Kind == SemanticType.Quantity ? type.ElementType?.Kind : type.Kind) is SemanticType.ComplexFloat or SemanticType.ComplexDouble;
 
     /// <summary>
     /// Flattens depth-first in source order. A node that is not an array yields itself.

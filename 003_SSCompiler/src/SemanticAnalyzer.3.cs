@@ -48,7 +48,7 @@ public sealed partial class SemanticAnalyzer
             // Only in-mode parameters are immutable; value, ref and out parameters bind as
             // mutable.
             var symbol = new VariableSymbol(parameter.Identifier.Text, type,
-                mode == ParameterMode.In ? BindingKind.Immutable : BindingKind.Mutable, parameter.Identifier.Span, parameterMode: mode);
+                mode == ParameterMode.In ? BindingKind.ReadOnly : BindingKind.Mutable, parameter.Identifier.Span, parameterMode: mode);
             if (!parameterNames.Add(symbol.Name))
                 Report("SS3014", $"Parameter '{symbol.Name}' is declared more than once.", parameter.Identifier.Span);
             resolvedParameters.Add(symbol);
@@ -66,7 +66,7 @@ public sealed partial class SemanticAnalyzer
         if (constructor)
         {
             if (!userTypes.TryGetValue(syntax.Identifier.Text, out var target) ||
-                target.Kind is UserTypeKind.Enum or UserTypeKind.Record)
+                target.Kind is UserTypeKind.Enumeration or UserTypeKind.Record)
                 Report("SS3044", $"Constructor target '{syntax.Identifier.Text}' is not a constructible type.", syntax.Identifier.Span);
             else
                 returnType = instanceConstructor ? TypeSymbol.Unit : TypeSymbol.User(target);
@@ -247,7 +247,7 @@ public sealed partial class SemanticAnalyzer
             // Each out parameter is traced through the body; the check fails when no normal exit
             // is reachable or when some exit leaves it unassigned.
             var exitState = OutParameterAssignedOnEveryExit(body, outParameter, false);
-            if (!exitState.Reachable || (!DefinitelyReturns(body) && !exitState.Assigned))
+            if (!exitState.AssignedOnEveryExit || (!DefinitelyReturns(body) && !exitState.DefinitelyAssigned))
                 Report("SS3053", $"Out parameter '{outParameter.Name}' must be assigned before every normal return.", outParameter.DeclarationSpan);
         }
         // The same restore sequence as the abstract path; removing the syntax from

@@ -283,7 +283,7 @@ public sealed partial class SemanticAnalyzer
         {
             // Extension setters are collected once and reused by the plain path, the compound path
             // and the read-only check below.
-            FunctionSymbol[] setters = [.. ExtensionMembers(ExtensionMemberKind.IndexerSetter)];
+            FunctionSymbol[] setters = [.. ExtensionMembers(ExtensionMemberKind.IndexSetter)];
             if (setters.Length > 0)
             {
                 if (syntax.OperatorToken.Kind == TokenKind.Equals)
@@ -308,27 +308,27 @@ public sealed partial class SemanticAnalyzer
                     List<BoundExpression> getterArguments = [targetVariable, indexVariable];
                     // The getter is resolved against the hidden locals, so the same target and
                     // index values are passed to the setter afterwards.
-                    FunctionSymbol? getter = ResolveOverload("this[]", [.. ExtensionMembers(ExtensionMemberKind.IndexerGetter)], getterArguments, syntax.Target.Span, false);
+                    FunctionSymbol? getter = ResolveOverload("this[]", [.. ExtensionMembers(ExtensionMemberKind.IndexGetter)], getterArguments, syntax.Target.Span, false);
                     if (getter is not null)
                     {
                         BoundExpression currentValue = BindConventionCall(getter, getterArguments, syntax.Target.Span);
                         BoundExpression right = BindExpression(syntax.Expression);
                         BoundExpression combined = BindBinaryOperation(currentValue, AssignmentBinaryOperator(syntax.OperatorToken.Kind), right, syntax.OperatorToken.Span, syntax.Span, currentValue.ResolvedType.Kind);
                         List<BoundExpression> setterArguments = [targetVariable, indexVariable, combined];
-                        FunctionSymbol? setter = ResolveOverload("this[]", setters, setterArguments, syntax.Span, false);
-                        if (setter is not null)
+                        FunctionSymbol? extensionSetter = ResolveOverload("this[]", setters, setterArguments, syntax.Span, false);
+                        if (extensionSetter is not null)
                         {
                             return new BoundBlock([
                                 new BoundVariableDeclaration(targetValue, target, syntax.Target.Target.Span),
                                 new BoundVariableDeclaration(indexValue, index, syntax.Target.Index.Span),
-                                new BoundExpressionStatement(BindConventionCall(setter, setterArguments, syntax.Span))
+                                new BoundExpressionStatement(BindConventionCall(extensionSetter, setterArguments, syntax.Span))
                             ], syntax.Span);
                         }
                     }
                 }
             }
             List<BoundExpression> getArguments = [target, index];
-            FunctionSymbol? getResolution = ResolveOverload("this[]", [.. ExtensionMembers(ExtensionMemberKind.IndexerGetter)], getArguments, syntax.Target.Span, false);
+            FunctionSymbol? getResolution = ResolveOverload("this[]", [.. ExtensionMembers(ExtensionMemberKind.IndexGetter)], getArguments, syntax.Target.Span, false);
             // The read-only diagnostic requires an applicable getter and no extension setters at
             // all. When setters exist but none fits, the general SS3010 diagnostic is reported
             // instead, and the statement becomes the getter call.

@@ -802,7 +802,7 @@ public sealed partial class SemanticAnalyzer
             return ReportInvalidBinary(left, operatorKind, right, span);
         // Decimal and complex are excluded from % and relational operators.
         if (
-            promoted is SemanticType.Decimal or SemanticType.Complex
+            promoted is SemanticType.Decimal or SemanticType.ComplexFloat or SemanticType.ComplexDouble
             && (
                 operatorKind == TokenKind.Percent
                 || operatorKind

@@ -204,7 +204,7 @@ public sealed partial class SemanticAnalyzer
             : TypeSymbol.Double;
         // A quantity times or divided by a scalar, or a scalar times a quantity, keeps that
         // quantity's type and unit. Any other product or quotient, such as metres divided by
-        // seconds, builds a new quantity with no unit, marked Temperature only when its dimension
+        // seconds, builds a new quantity with no unit, marked a temperature difference only when its dimension
         // is exactly temperature.
         var commutedResult = resultDimension == PhysicalDimension.Dimensionless
             ? elementType
@@ -215,8 +215,8 @@ public sealed partial class SemanticAnalyzer
                     : TypeSymbol.Quantity(
                         resultDimension,
                         resultDimension == PhysicalDimension.TemperatureDimension
-                            ? QuantityKind.Temperature
-                            : QuantityKind.Generic,
+                            ? QuantityKind.TemperatureDifference
+                            : QuantityKind.Linear,
                         null,
                         elementType);
         return new BoundBinary(
@@ -230,16 +230,16 @@ public sealed partial class SemanticAnalyzer
     }
 
     /// <summary>
-    /// Builds a unitless quantity type whose kind is Temperature for the pure temperature dimension
-    /// and Generic for every other dimension.
+    /// Builds a unitless quantity type whose kind is TemperatureDifference for the pure temperature dimension
+    /// and Linear for every other dimension.
     /// </summary>
     private static TypeSymbol DerivedQuantity(PhysicalDimension dimension)
     {
         return TypeSymbol.Quantity(
             dimension,
             dimension == PhysicalDimension.TemperatureDimension
-                ? QuantityKind.Temperature
-                : QuantityKind.Generic);
+                ? QuantityKind.TemperatureDifference
+                : QuantityKind.Linear);
     }
 
     /// <summary>

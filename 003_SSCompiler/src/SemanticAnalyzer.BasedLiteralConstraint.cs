@@ -66,7 +66,7 @@ public sealed partial class SemanticAnalyzer
             // positional values in member order.
             type = new UserTypeSymbol(name, UserTypeKind.Record, AccessModifier.Private, syntax.Span, assemblyBoundary) { HasPrimaryConstructor = true, IsSealed = true };
             for (var i = 0; i < syntax.Members.Count; i++)
-                type.AddField(new FieldSymbol(syntax.Members[i].Name.Text, values[i].ResolvedType, IsMutable: false, IsWritable: false, AccessModifier.Public, syntax.Members[i].Name.Span));
+                type.AddField(new FieldSymbol(syntax.Members[i].Name.Text, values[i].ResolvedType, isMutable: false, isStatic: false, AccessModifier.Public, syntax.Members[i].Name.Span));
 
             anonymousTypes.Add(type);
         }

@@ -9,7 +9,6 @@
  * OutParameterAssignedOnEveryExit walks bound statements carrying an "assigned so far" flag.
  */
 using System.Numerics;
-using SS.Diagnostics;
 
 namespace SS.Compiler;
 
@@ -259,7 +258,7 @@ public sealed partial class SemanticAnalyzer
             "value" => type.Kind is not SemanticType.String and not SemanticType.Array && type.UserType?.IsReferenceType != true,
             "any" => true,
             _ => type.UserType is not null && userTypes.TryGetValue(constraint, out var interfaceType) &&
-                interfaceType.Kind == UserTypeKind.Interface && AllInterfaces(type).Any(item => item.Equals(TypeSymbol.Interface(interfaceType)))
+                interfaceType.Kind == UserTypeKind.Interface && AllInterfaces(type).Any(item => item.Equals(TypeSymbol.User(interfaceType)))
         };
     }
 

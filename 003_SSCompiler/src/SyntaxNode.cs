@@ -161,7 +161,7 @@ public sealed class DefaultValueExpressionSyntax : ExpressionSyntax
     /// reach the Type node: a keyword at 4..11 with no parentheses gives 4..11. With parentheses,
     /// the span ends at the closing one.
     /// </summary>
-    internal DefaultValueExpressionSyntax(SyntaxToken keyword, SyntaxToken? openParenthesis, TypeSyntax type, SyntaxToken? closeParenthesis)
+    internal DefaultValueExpressionSyntax(SyntaxToken keyword, SyntaxToken? openParenthesis, TypeSyntax? type, SyntaxToken? closeParenthesis)
         : base(new SourceSpan(keyword.Span.Start, closeParenthesis is not null ? closeParenthesis.Span.End : keyword.Span.End))
     {
         this.Keyword = keyword;
@@ -172,7 +172,7 @@ public sealed class DefaultValueExpressionSyntax : ExpressionSyntax
 
     public SyntaxToken Keyword { get; }
 
-    public TypeSyntax Type { get; }
+    public TypeSyntax? Type { get; }
 
     public SyntaxToken? OpenParenthesis { get; }
 
