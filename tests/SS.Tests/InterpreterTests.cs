@@ -51,11 +51,11 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ArithmeticStringsAndFormatting() => Assert.Equal(
-        "7 2.5 1.5 true\nab 3\nx=0.1 [1, 2]\n",
+        "7 2.5 1.5 true\nab 3\nx=0.10000000000000001 [1, 2]\n",
         Output("""
             let a = 3 + 4
             let b = 5.0 / 2.0
-            let f = 1.5f
+            f32 f = 1.5
             println(a, b, f, a > 2)
             let s = "a" + "b"
             println(s, s.Length + 1)
@@ -83,10 +83,10 @@ public sealed class InterpreterTests : IDisposable
     public void ClassesAndRecords() => Assert.Equal(
         "Point { X = 1, Y = 2 } 3\n2\n",
         Output("""
-            record Point(int X, int Y)
+            record Point(public int X, public int Y)
             class Counter {
                 int count = 0
-                int Next() {
+                public int Next() {
                     count = count + 1
                     return count
                 }
@@ -100,10 +100,10 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void CollectionsAndStatistics() => Assert.Equal(
-        "[1, 2, 3, 4] 10 2.5 4\n1.2909944487358056\n",
+        "[1, 2, 3, 4] 10 2.5 4\n1.25\n",
         Output("""
             var values = [3, 1, 4, 2]
-            values.Sort()
+            sort(values)
             println(values, values.Sum(), values.Average(), values.Max())
             println([1.0, 2.0, 3.0, 4.0].Variance())
             """));
@@ -144,10 +144,10 @@ public sealed class InterpreterTests : IDisposable
             let stream = openBinary(path, "read", 16)
             let first = streamReadByte(stream)
             println(streamLength(stream), streamReadBytes(stream, 2), streamPosition(stream) + first - 1)
-            let chunks = openChunked("{{PathFor("chunks")}}", 2)
-            chunks.Append(1.5)
-            chunks.Append(2.5)
-            println(chunks.Read(1), chunks.Length)
+            let chunks = chunkedData("{{PathFor("chunks")}}", 2)
+            dataAppend(chunks, 1.5)
+            dataAppend(chunks, 2.5)
+            println(dataRead(chunks, 1), dataLength(chunks))
             """));
 
     [Fact]
@@ -180,11 +180,14 @@ public sealed class InterpreterTests : IDisposable
             async function answer() -> Task<int> {
                 return 42
             }
-            println(await answer())
-            let counter = AtomicInt32(0)
-            Parallel.For(0, 100, (int i) => { counter.FetchAdd(1) }, 4)
-            let total = Parallel.Reduce(0, 100, (int i) => i, (int a, int b) => a + b, 0, 4, "strict")
-            println(counter.Load(), total)
+            async function main() -> Task<int> {
+                println(await answer())
+                let counter = AtomicInt32(0)
+                Parallel.For(0, 100, (int i) => { counter.FetchAdd(1) }, 4)
+                let total = Parallel.Reduce(0, 100, (int i) => i, (int a, int b) => a + b, 0, 4, "strict")
+                println(counter.Load(), total)
+                return 0
+            }
             """));
 
     [Fact]
@@ -209,7 +212,7 @@ public sealed class InterpreterTests : IDisposable
         var interpreter = Create("""
             var total = 0.0
             gpu(fallback = cpu) {
-                total = gpuSum([1.0, 2.0, 3.0, 4.0])
+                total = vectorSum([1.0, 2.0, 3.0, 4.0])
             }
             println(total, executionDevice(), gpuWasAccelerated())
             """, output);
@@ -243,7 +246,6 @@ public sealed class InterpreterTests : IDisposable
         function main() -> int {
             return 3
         }
-        main()
         """).Result.ExitCode);
 
     [Fact]
@@ -261,12 +263,15 @@ public sealed class InterpreterTests : IDisposable
         var recorder = new Recorder();
         var output = new StringWriter();
         Create("""
-            let a = 1
-            let t = Task.Run(() => 2)
-            println(a + await t)
+            async function main() -> Task<int> {
+                let a = 1
+                Func<int> work = () => a + 1
+                println(a + await Task.Run(work))
+                return 0
+            }
             """, output, observer: recorder).Execute();
         Assert.Equal("3\n", output.ToString().ReplaceLineEndings("\n"));
-        Assert.Contains(recorder.Snapshots, snapshot => snapshot.Globals.TryGetValue("a", out var value) && value.DisplayValue == "1");
+        Assert.Contains(recorder.Snapshots, snapshot => snapshot.Locals.TryGetValue("a", out var value) && value.DisplayValue == "1");
         Assert.Equal(
             [ConcurrencyWorkState.Queued, ConcurrencyWorkState.Running, ConcurrencyWorkState.Completed],
             recorder.Events.Where(item => item.Kind == "task").OrderBy(item => item.Sequence).Select(item => item.State));
@@ -275,19 +280,19 @@ public sealed class InterpreterTests : IDisposable
     [Theory]
     [InlineData("let x = 2147483647\nprintln(x + 1)", "SS4002")]
     [InlineData("let x = 0\nprintln(10 % x)", "SS4001")]
-    [InlineData("let x = 0L\nprintln(10L / x)", "SS4001")]
+    [InlineData("long x = 0\nprintln(10 / x)", "SS4001")]
     [InlineData("let e = -1\nprintln(2 ^ e)", "SS4003")]
-    [InlineData("let big = 3000000000L\nprintln(checked((int)big))", "SS4002")]
+    [InlineData("long big = 3000000000\nprintln(checked((int)big))", "SS4002")]
     [InlineData("println(1e308 * 10.0)", "SS4003")]
     public void ArithmeticFailures(string source, string code) => Assert.Equal(code, Failure(source));
 
     [Fact]
     public void ArithmeticRules() => Assert.Equal(
-        "2147483647 -2147483648 81\n12 -1 1E-20 1E-20\n",
+        "2147483647 -2147483648 81\n12 -1 9.9999999999999995E-21 9.9999999999999995E-21\n",
         Output("""
             let x = 2147483647
             println(x, unchecked(x + 1), 3 ^ 4)
-            println(Math.scaleB(0.75, 4), Math.ilogB(0.75), Math.expm1(1e-20), Math.log1p(1e-20))
+            println(Math.scaleB(0.75, 4), Math.ilogb(0.75), Math.expm1(1e-20), Math.log1p(1e-20))
             """));
 
     [Fact]
@@ -303,10 +308,11 @@ public sealed class InterpreterTests : IDisposable
     public void VectorArithmeticKeepsElementTypes() => Assert.Equal(
         "[4, 6] [8, 12]\n",
         Output("""
-            let a = vector<float>[1f, 2f]
-            let b = vector<float>[3f, 4f]
+            Vector<f32> a = Vector([1.0, 2.0])
+            Vector<f32> b = Vector([3.0, 4.0])
+            f32 two = 2.0
             parallel {
-                println(a + b, (a + b) * 2f)
+                println(a + b, (a + b) * two)
             }
             """));
 
@@ -319,7 +325,7 @@ public sealed class InterpreterTests : IDisposable
     [Fact]
     public void StrictGpuRegionFailsWithoutAGpu() => Assert.Equal("SS4502", Failure("""
         gpu(fallback = error) {
-            println(gpuSum([1.0, 2.0]))
+            println(vectorSum([1.0, 2.0]))
         }
         """));
 

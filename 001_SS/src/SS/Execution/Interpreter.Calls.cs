@@ -78,18 +78,18 @@ public sealed partial class Interpreter
             CollectionOperation.CumulativeProduct =>
                 NumericCumulativeProduct(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind),
             CollectionOperation.CumulativeMaximum =>
-                NumericCumulativeExtreme(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind, true),
-            CollectionOperation.CumulativeMinimum =>
                 NumericCumulativeExtreme(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind, false),
+            CollectionOperation.CumulativeMinimum =>
+                NumericCumulativeExtreme(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind, true),
             CollectionOperation.PeakToPeak =>
                 NumericPeakToPeak(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, expression.Span),
             CollectionOperation.Differences =>
                 NumericDifferences(CollectionValues(collection, expression.Span), expression.Arguments[0].ResolvedType.ElementType.Kind),
             CollectionOperation.Average => NumericAverage(CollectionValues(collection, expression.Span), expression.Span),
-            CollectionOperation.Max => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, true, expression.Span),
-            CollectionOperation.Min => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, false, expression.Span),
-            CollectionOperation.ArgMax => NumericExtremeIndex(CollectionValues(collection, expression.Span), true, expression.Span),
-            CollectionOperation.ArgMin => NumericExtremeIndex(CollectionValues(collection, expression.Span), false, expression.Span),
+            CollectionOperation.Max => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, false, expression.Span),
+            CollectionOperation.Min => NumericExtreme(CollectionValues(collection, expression.Span), expression.ResolvedType.Kind, true, expression.Span),
+            CollectionOperation.ArgMax => NumericExtremeIndex(CollectionValues(collection, expression.Span), false, expression.Span),
+            CollectionOperation.ArgMin => NumericExtremeIndex(CollectionValues(collection, expression.Span), true, expression.Span),
             CollectionOperation.Mode => CollectionMode(CollectionValues(collection, expression.Span), expression.Span),
             CollectionOperation.Sort when collection is RuntimeArray array => SortArray(array, expression.Arguments[0].ResolvedType.ElementType.Kind),
             CollectionOperation.BinarySearch when collection is RuntimeArray array => BinarySearchArray(array, Evaluate(expression.Arguments[1]), expression.Arguments[0].ResolvedType.ElementType.Kind),
@@ -112,9 +112,9 @@ public sealed partial class Interpreter
             CollectionOperation.OrderBy =>
                 OrderByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
             CollectionOperation.MaxBy =>
-                ExtremeByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, true),
-            CollectionOperation.MinBy =>
                 ExtremeByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, false),
+            CollectionOperation.MinBy =>
+                ExtremeByCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span, true),
             CollectionOperation.Reduce =>
                 ReduceCollection(CollectionValues(collection, expression.Span), Evaluate(expression.Arguments[1]), expression.Span),
             CollectionOperation.Scan =>

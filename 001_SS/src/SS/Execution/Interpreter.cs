@@ -415,7 +415,9 @@ public sealed partial class Interpreter
                     var previousGpu = activeGpu;
                     var previousIntent = activeExecutionIntent;
                     var previousAnalysis = activeComputationalAnalysis;
-                    activeGpu = gpuBlock.Options;
+                    // The compiler leaves Device null for "any device", which the executors
+                    // spell "auto".
+                    activeGpu = gpuBlock.Options with { Device = gpuBlock.Options.Device ?? "auto" };
                     activeExecutionIntent = gpuBlock.Intent;
                     activeComputationalAnalysis = gpuBlock.Analysis;
                     // The element count collected for the planner is reset for each region.
