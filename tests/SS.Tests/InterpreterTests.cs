@@ -297,11 +297,15 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ComplexValues() => Assert.Equal(
-        "0+0i -1-2i 0+2i\n",
+        "[0+0i, 0+0i] -0-0i -1-2i 0+2i\n-7.78999996+6.60000038i\n",
         Output("""
-            var z = complex(0.0, 0.0)
+            let zs = new complex[2]
             let w = complex(1.0, 2.0)
-            println(z, -w, Math.sqrt(complex(-4.0, 0.0)))
+            println(zs, -zs[0], -w, Math.sqrt(complex(-4.0, 0.0)))
+            f32 re = 1.1
+            f32 im = 3.0
+            complex<f32> s = complex(re, im)
+            println(s * s)
             """));
 
     [Fact]
