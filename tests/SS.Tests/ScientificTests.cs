@@ -36,6 +36,35 @@ public class ScientificTests
         Assert.Equal("SS5120", Assert.Throws<UncertaintyException>(() => GeneralAutomaticDifferentiation.Reverse(v => v[0] / v[1], [1, 0])).Code);
     }
 
+    private static SemanticResult Analyze(string source)
+    {
+        var result = new SemanticAnalyzer(new Parser(new Lexer(source).Lex()).Parse()).Analyze();
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(d => d.Message)));
+        return result;
+    }
+
+    [Fact]
+    public void Forward_differentiation_follows_sqrt_and_user_functions()
+    {
+        var model = Analyze("function g(double x) -> double { return sqrt(x) * x }\nfunction h(double x, double y) -> double { return g(x) + x * y }\n").ScientificModel;
+        var graphs = model.Relationships.Select(r => r.Graph!).ToArray();
+        var d = new AutomaticDifferentiator(graphs).Differentiate(graphs[1], [4, 5]);
+        Assert.Equal(28, d.Value, 12);
+        Assert.Equal([8, 4], d.Gradient);
+    }
+
+    [Fact]
+    public void Procedural_differentiation_gives_the_jacobian_and_names_the_failing_function()
+    {
+        var program = Analyze("function r(double[] x) -> double[] {\n    if contains(x, 2.0) {\n        return [x[0] * x[1], x[1]]\n    }\n    return [x[0], acos(x[0])]\n}\n").Program;
+        var function = program.Statements.OfType<BoundFunctionDeclaration>().Single();
+        var differentiator = new ProceduralAutomaticDifferentiator(program);
+        var result = differentiator.Jacobian(function, [new List<object?> { 3.0, 2.0 }], 0);
+        Assert.Equal([6.0, 2.0], result.Residual);
+        Assert.Equal(new double[,] { { 2, 3 }, { 0, 1 } }, result.Jacobian);
+        Assert.Contains("Acos", Assert.Throws<ArithmeticException>(() => differentiator.Jacobian(function, [new List<object?> { 1.0, 5.0 }], 0)).Message);
+    }
+
     [Fact]
     public void Fem_bar_matches_the_closed_form()
     {
@@ -218,12 +247,11 @@ public class ScientificTests
         Assert.Equal(json, codec.SerializeResult(back));
         Assert.Throws<ArgumentException>(() => codec.DeserializeResult(json.Replace("\"states\":[\"Converged\"]", "\"states\":[\"Converged\",\"Nonconverged\"]")));
         Assert.Throws<ArgumentException>(() => codec.DeserializeResult(json.Replace("ss-scientific-model-v1", "ss-scientific-model-v2")));
-        var document = new ScientificDocument("ss-scientific-model-v1",
-            [new ScientificVariableContract("T", ScientificValueRole.State, "double", ScientificPrecision.Binary64, ScientificShape.Scalar, "K", new ScientificDomainContract("T", 0, null, true, false, "K"))],
-            [new ScientificEquationContract("balance", "balance", ScientificRelationshipStatus.GraphAvailable, null)],
-            [new ScientificConstraintContract("positive", ScientificConstraintKind.Inequality, "balance", 0)]);
+        var model = Analyze("let T = 2.0\nfunction balance(double x) -> double { return x * T }\n").ScientificModel;
+        var document = new ScientificDocumentBuilder().Build(model, [new ScientificDomainContract("T", 0, null, true, false, "K")], [new ScientificConstraintContract("positive", ScientificConstraintKind.Inequality, "balance", 0)]);
         var text = codec.SerializeDocument(document);
         Assert.Equal(text, codec.SerializeDocument(codec.DeserializeDocument(text)));
+        Assert.Contains("\"precision\":\"Binary64\"", text);
         Assert.Contains("\"kind\":\"Inequality\"", text);
         Assert.Throws<ArgumentException>(() => codec.DeserializeDocument(text.Replace("\"variable\":\"T\"", "\"variable\":\"U\"")));
     }
