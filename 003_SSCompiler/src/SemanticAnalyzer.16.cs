@@ -319,7 +319,7 @@ public sealed partial class SemanticAnalyzer
         (source == SemanticType.ComplexFloat && target == SemanticType.ComplexDouble);
 
     /// <summary>
-    /// Throws for any token that is not one of the five compound operators, so callers must filter
+    /// Throws for any token that is not one of the compound operators, so callers must filter
     /// first. A caret compound form is not mapped here.
     /// </summary>
     private TokenKind AssignmentBinaryOperator(TokenKind kind) => kind switch
@@ -329,6 +329,7 @@ public sealed partial class SemanticAnalyzer
         TokenKind.StarEquals => TokenKind.Star,
         TokenKind.SlashEquals => TokenKind.Slash,
         TokenKind.PercentEquals => TokenKind.Percent,
+        TokenKind.QuestionQuestionEquals => TokenKind.QuestionQuestion,
         _ => throw new InvalidOperationException($"'{kind}' is not a compound assignment operator.")
     };
 

@@ -109,6 +109,9 @@ public sealed partial class SemanticAnalyzer
 
         foreach (var field in syntax.Fields)
         {
+            // A field whose name is missing was already reported by the parser.
+            if (field.Name.IsMissing || string.IsNullOrWhiteSpace(field.Name.Text))
+                continue;
             if (!names.Add(field.Name.Text))
             {
                 Report("SS3041", $"Field '{field.Name.Text}' is declared more than once in '{symbol.Name}'.", field.Name.Span);

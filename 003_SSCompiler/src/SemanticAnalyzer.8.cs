@@ -278,6 +278,17 @@ public sealed partial class SemanticAnalyzer
         // report a diagnostic on top of an existing one.
         if (left.Type == SemanticType.Error || right.Type == SemanticType.Error)
             return new BoundError(span);
+        // `??` reached here from `??=`: the fallback converts to the optional's element type.
+        if (operatorKind == TokenKind.QuestionQuestion)
+        {
+            if (left.ResolvedType.Kind != SemanticType.Optional)
+            {
+                Report("SS3073", "The left operand of ?? must be optional.", span);
+                return new BoundError(span);
+            }
+            BoundExpression fallback = BindConversion(right, left.ResolvedType.ElementType!, right.Span);
+            return fallback.Type == SemanticType.Error ? fallback : new BoundCoalesce(left, fallback, left.ResolvedType.ElementType!, span);
+        }
         // Enum comparison and bit operations
         if (left.ResolvedType.UserType is not null || right.ResolvedType.UserType is not null)
         {
