@@ -1,0 +1,123 @@
+using SS.Compiler;
+
+namespace SS.Tests;
+
+public sealed class CompilerFrontEndTests
+{
+    private static SemanticResult Analyze(string source) => new SemanticAnalyzer(new Parser(new Lexer(source).Lex()).Parse()).Analyze();
+
+    private static SemanticResult AnalyzeProject(params (string Name, string Text)[] files) =>
+        new ProjectCompilation([.. files.Select(file => new SourceDocument(file.Name, file.Text))], files[0].Name).Analyze();
+
+    [Fact]
+    public void ProgramWithComparisonsConditionalAndFunctionBinds()
+    {
+        var result = Analyze("""
+            function larger(int a, int b) -> int {
+                return a > b ? a : b
+            }
+            int? missing = null
+            var fallback = missing ?? 2
+            missing ??= 3
+            if larger(1, 7) < 10 {
+                println("small")
+            }
+            """);
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        Assert.Equal(
+            ["BoundFunctionDeclaration", "BoundVariableDeclaration", "BoundVariableDeclaration", "BoundAssignment", "BoundIf"],
+            result.Program.Statements.Select(item => item.GetType().Name));
+        var function = (BoundFunctionDeclaration)result.Program.Statements[0];
+        Assert.IsType<BoundConditionalExpression>(Assert.IsType<BoundReturn>(function.Body.Statements[0]).Values[0]);
+    }
+
+    [Fact]
+    public void ErrorProgramReportsCodeAndSpan()
+    {
+        var result = Analyze("let x = 1\nlet y = x + missing\n");
+
+        var error = Assert.Single(result.Diagnostics);
+        Assert.Equal(("SS3002", DiagnosticSeverity.Error), (error.Code, error.Severity));
+        Assert.Equal((2, 13, 2, 20), (error.Span.Start.Line, error.Span.Start.Column, error.Span.End.Line, error.Span.End.Column));
+    }
+
+    [Fact]
+    public void MemberWithoutNameIsReportedNotThrown()
+    {
+        var result = Analyze("class B { int }\n");
+
+        Assert.Equal("SS2002", Assert.Single(result.Diagnostics).Code);
+    }
+
+    [Fact]
+    public void ProjectBindsImportedModule()
+    {
+        var result = AnalyzeProject(
+            ("main.ss", "import Geometry as G\nlet a = G.area(2.0)\n"),
+            ("geometry.ss", "module Geometry\nexport function area(double r) -> double {\n    return 3.0 * r * r\n}\n"));
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        Assert.Equal(SemanticType.Double, Assert.IsType<BoundVariableDeclaration>(result.Program.Statements[^1]).Variable.Type);
+    }
+
+    [Fact]
+    public void ProjectReportsDuplicateMissingAndRepeatedModules()
+    {
+        var result = AnalyzeProject(
+            ("main.ss", "import Missing\nimport Geometry\nimport Geometry\n"),
+            ("geometry.ss", "module Geometry\n"),
+            ("copy.ss", "module Geometry\n"));
+
+        Assert.Equal(
+            ["SS3021 copy.ss 1:8", "SS3022 main.ss 1:8", "SS3023 main.ss 3:8"],
+            result.Diagnostics.Select(item => $"{item.Code} {item.SourceName} {item.Span.Start.Line}:{item.Span.Start.Column}").Order());
+    }
+
+    [Fact]
+    public void DocumentationCommentsAreExtractedAndChecked()
+    {
+        var result = DocumentationCommentProcessor.Process("""
+            /// <summary>Adds two numbers.</summary>
+            /// <param name="a">First.</param>
+            /// <param name="c">Not a parameter.</param>
+            function add(int a, int b) -> int {
+                return a + b
+            }
+            """);
+
+        Assert.Equal("F:add(int,int)", Assert.Single(result.Entries).Id);
+        Assert.Contains("<summary>Adds two numbers.</summary>", result.Xml);
+        Assert.Equal("SS2011", Assert.Single(result.Diagnostics).Code);
+    }
+
+    [Theory]
+    [InlineData("gpu", ExecutionIntent.Gpu)]
+    [InlineData("parallel", ExecutionIntent.Parallel)]
+    [InlineData("accelerate", ExecutionIntent.Accelerate)]
+    public void ExecutionRegionCarriesItsLoopAnalysis(string keyword, ExecutionIntent intent)
+    {
+        var result = Analyze($$"""
+            let a = [1.0, 2.0, 3.0]
+            let c = new double[3]
+            {{keyword}} {
+                for (var i = 0; i < 3; i++) {
+                    c[i] = a[i] * 2.0
+                }
+            }
+            """);
+
+        Assert.True(result.IsSuccessful);
+        var region = Assert.IsType<BoundGpuBlock>(result.Program.Statements[^1]);
+        Assert.Equal(intent, region.Intent);
+        Assert.True(Assert.Single(region.Analysis.Loops).IsParallelEligible);
+    }
+
+    [Fact]
+    public void StandardLibraryListsSquareRoot()
+    {
+        Assert.True(StandardLibrary.TryGetMathFunction("sqrt", out var api));
+        Assert.Equal(MathOperation.SquareRoot, api.MathOperation);
+        Assert.Contains(api, StandardLibrary.Members(api.Namespace));
+    }
+}
