@@ -28,8 +28,8 @@ public sealed partial class ManagedCompiler
     private sealed partial class Emitter
     {
         /// <summary>
-        /// The source path is serialized with JsonSerializer so the #line directive and the
-        /// __sourceFile assignment both get a quoted, escaped string literal. Statements with no
+        /// The #line directive takes the source path as written, because the C# compiler reads no
+        /// escapes there; the __sourceFile assignment gets a JSON-escaped literal. Statements with no
         /// SourceName fall back to sourcePath. These position lines are written even for
         /// declarations that emit no other code.
         /// </summary>
@@ -37,8 +37,8 @@ public sealed partial class ManagedCompiler
         {
             var p = new string(' ', indent);
             var nodeSource = statement.SourceName ?? sourcePath;
-            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(' ')
-                .Append(JsonSerializer.Serialize(nodeSource)).AppendLine();
+            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(" \"")
+                .Append(nodeSource).AppendLine("\"");
             text.Append(p).Append("__sourceFile = ").Append(JsonSerializer.Serialize(nodeSource))
                 .Append("; __line = ").Append(statement.Span.Start.Line)
                 .Append("; __column = ").Append(statement.Span.Start.Column).AppendLine(";");
@@ -246,17 +246,17 @@ public sealed partial class ManagedCompiler
             var deviceIntent=executionBlock!.Intent is ExecutionIntent.Gpu or ExecutionIntent.Accelerate||
                 executionBlock.Options.Strategy=="gpu";
             // Multi-dimensional loops under a device intent go to a nested GPU kernel, but only
-            // for the auto, opencl or cuda backends and only when the builder yields a MapIndex
+            // for the auto, opencl or cuda backends and only when the builder yields an Elementwise
             // kernel.
             if(candidate.Dimensions>1&&deviceIntent&&
                 (executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl"||
                 executionBlock.Options.Backend=="cuda")&&
                 new ComputationalKernelBuilder().TryBuild(candidate,out var nestedGpu,out _)&&
-                nestedGpu!=null&&nestedGpu.Kind==ComputationalKernelKind.MapIndex)
+                nestedGpu!=null&&nestedGpu.Kind==ComputationalKernelKind.Elementwise)
                 return EmitNestedComputationalGpu(loop,nestedGpu,indent);
             // Under strict reproducibility a device reduction is never emitted. With fallback
             // "error" a throw statement replaces the loop; otherwise the loop is left sequential.
-            // If no Reduce kernel can be built, control falls through to the map-loop checks
+            // If no SumReduction kernel can be built, control falls through to the map-loop checks
             // below.
             if(candidate.HasReduction&&(executionBlock.Intent==ExecutionIntent.Gpu||
                 executionBlock.Intent==ExecutionIntent.Accelerate||
@@ -271,7 +271,7 @@ public sealed partial class ManagedCompiler
                 }else if((executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl" ||
                     executionBlock.Options.Backend=="cuda")&&
                     new ComputationalKernelBuilder().TryBuild(candidate,out var reduction,out _)&&reduction!=null&&
-                    reduction.Kind==ComputationalKernelKind.Reduce)return EmitComputationalGpuReduction(loop,reduction,indent);
+                    reduction.Kind==ComputationalKernelKind.SumReduction)return EmitComputationalGpuReduction(loop,reduction,indent);
             }
             // The map path requires `var i = start; i < end` or `i <= end`, where the condition's
             // left side is the declared loop variable.
@@ -332,7 +332,7 @@ public sealed partial class ManagedCompiler
                 (executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl"||
                 executionBlock.Options.Backend=="cuda")&&
                 new ComputationalKernelBuilder().TryBuild(candidate,out var gpu,out _)&&gpu!=null&&
-                gpu.Kind==ComputationalKernelKind.MapIndex)
+                gpu.Kind==ComputationalKernelKind.Elementwise)
             {
                 // RequiresNativeRuntime is raised once a native kernel is emitted. CUDA is chosen
                 // only when the backend is explicitly "cuda"; auto and opencl both use OpenCL.

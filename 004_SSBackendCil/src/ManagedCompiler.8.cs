@@ -2,7 +2,7 @@
  * Translates bound collection, text, statistics and matrix calls into C# source strings that
  * invoke helper routines by name, and builds the text of deep-copy expressions. Collection renders
  * the first argument once through Expression, then picks a template by operation, sometimes also
- * by the argument's semantic type or its static shape. For CloneRoot it hands off to DeepCopyRoot,
+ * by the argument's semantic type or its static shape. For DeepCopy it hands off to DeepCopyRoot,
  * which wraps DeepCopyValue. DeepCopyValue recurses over list element types, names each nested
  * lambda parameter by depth and passes one shared copy-map name through every level. Nothing here
  * keeps state between calls; each call returns a fresh string.
@@ -20,9 +20,9 @@ public sealed partial class ManagedCompiler
         /// rendered by recursive Expression calls, so nested source calls become nested helper
         /// invocations, and operations not listed fall through to UnsupportedExpression. Each arm
         /// indexes call.Arguments directly, so it relies on the bound call having as many arguments
-        /// as its template reads. Count, Contains, InsertAt, Reverse, IndexOf and LastIndexOf check
+        /// as its template reads. Length, Contains, Insert, Reverse, IndexOf and LastIndexOf check
         /// whether the first argument's semantic type is Text and then pick a string helper.
-        /// Contains, StartsWith and EndsWith on text request ordinal comparison. JoinText puts
+        /// Contains, StartsWith and EndsWith on text request ordinal comparison. Join puts
         /// Arguments[1] first because string.Join takes the separator before the values.
         /// </summary>
         private string Collection(BoundCollectionCall call)
@@ -32,23 +32,23 @@ public sealed partial class ManagedCompiler
             // in rather than bound to a temporary, so an arm that names it twice, such as
             // IsDiagonal, puts the receiver expression into the generated code twice.
             string value = Expression(call.Arguments[0]);
-            // Arms match top to bottom, so the rank-1 guards on SumAlongAxis and Index must stay
+            // Arms match top to bottom, so the rank-1 guards on SumAlong and SliceAlong must stay
             // above their general arms; those cases emit SumValues or a plain subscript by
             // Arguments[2] and leave out the axis argument. Matrix arms bake ResolvedType.Shape in
             // as literals: for a 3-by-4 matrix m, Nullity emits (4-MatrixRank(m, 3, 4)).
-            // MatrixMultiply picks the vector helper when the second operand's container is
+            // Multiply picks the vector helper when the second operand's container is
             // Vector. Triangular arms pass the optional diagonal offset, or the literal 0 when
             // there is only one argument. In ConcatAlong the doubled braces emit literal braces,
             // giving new int[]{2,3}.
             return call.Operation switch
             {
-                CollectionOperation.Count => call.Arguments[0].Type == SemanticType.Text ? $"StringLength({value})" : $"{value}.Count",
-                CollectionOperation.ToList => $"new {Type(call.ResolvedType)}({value})",
-                CollectionOperation.CloneRoot => DeepCopyRoot(call.ResolvedType, value),
+                CollectionOperation.Length => call.Arguments[0].Type == SemanticType.Text ? $"StringLength({value})" : $"{value}.Count",
+                CollectionOperation.Copy => $"new {Type(call.ResolvedType)}({value})",
+                CollectionOperation.DeepCopy => DeepCopyRoot(call.ResolvedType, value),
                 CollectionOperation.Append => $"Append({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.Extend => $"AddRange({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.AddRange => $"AddRange({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Contains => call.Arguments[0].Type == SemanticType.Text ? $"{value}.Contains({Expression(call.Arguments[1])}, StringComparison.Ordinal)" : $"{value}.Contains({Expression(call.Arguments[1])})",
-                CollectionOperation.InsertAt => call.Arguments[0].Type == SemanticType.Text ? $"InsertText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})" : $"Insert({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                CollectionOperation.Insert => call.Arguments[0].Type == SemanticType.Text ? $"InsertText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})" : $"Insert({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.InsertRange => $"InsertRange({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.RemoveRange => $"RemoveRange({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.RemoveAt => $"RemoveAt({value}, {Expression(call.Arguments[1])})",
@@ -58,35 +58,35 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.AddUnique => $"AddUnique({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Reserve => $"Reserve({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Capacity => $"{value}.Capacity",
-                CollectionOperation.AsView => $"new SsView<{Type(call.ResolvedType.ElementType!)}>({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                CollectionOperation.View => $"new SsView<{Type(call.ResolvedType.ElementType!)}>({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.Dispose => $"{value}.Dispose()",
                 CollectionOperation.Sum => $"SumValues({value})",
                 CollectionOperation.Product => $"ProductValues({value})",
                 CollectionOperation.CumulativeSum => $"CumulativeSum({value})",
                 CollectionOperation.CumulativeProduct => $"CumulativeProduct({value})",
-                CollectionOperation.CumulativeMax => $"CumulativeExtreme({value}, true)",
-                CollectionOperation.CumulativeMin => $"CumulativeExtreme({value}, false)",
+                CollectionOperation.CumulativeMinimum => $"CumulativeExtreme({value}, true)",
+                CollectionOperation.CumulativeMaximum => $"CumulativeExtreme({value}, false)",
                 CollectionOperation.PeakToPeak => $"PeakToPeak({value})",
                 CollectionOperation.Differences => $"Differences({value})",
                 CollectionOperation.Average => $"AverageOrFail({value})",
                 CollectionOperation.Min => $"MinOrFail({value})",
                 CollectionOperation.Max => $"MaxOrFail({value})",
-                CollectionOperation.ArgMax => $"ExtremeIndex({value}, true)",
-                CollectionOperation.ArgMin => $"ExtremeIndex({value}, false)",
+                CollectionOperation.ArgMin => $"ExtremeIndex({value}, true)",
+                CollectionOperation.ArgMax => $"ExtremeIndex({value}, false)",
                 CollectionOperation.Mode => $"CollectionMode({value})",
                 CollectionOperation.Sort => $"SortValues({value})",
                 CollectionOperation.BinarySearch => $"BinarySearch({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Dot => $"Dot({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Outer => $"Outer({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.VectorParallelComponent => $"VectorComponents({value}, {Expression(call.Arguments[1])}, false)",
-                CollectionOperation.VectorPerpendicularComponent => $"VectorComponents({value}, {Expression(call.Arguments[1])}, true)",
-                CollectionOperation.VectorAngle => $"VectorAngle({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.ProjectionOnto => $"VectorComponents({value}, {Expression(call.Arguments[1])}, false)",
+                CollectionOperation.RejectionFrom => $"VectorComponents({value}, {Expression(call.Arguments[1])}, true)",
+                CollectionOperation.AngleTo => $"VectorAngle({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Filter => $"Filter({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Map => $"Map({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.DistinctBy => $"DistinctBy({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.OrderBy => $"OrderByKey({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.MaxBy => $"ExtremeBy({value}, {Expression(call.Arguments[1])}, true)",
-                CollectionOperation.MinBy => $"ExtremeBy({value}, {Expression(call.Arguments[1])}, false)",
+                CollectionOperation.MinBy => $"ExtremeBy({value}, {Expression(call.Arguments[1])}, true)",
+                CollectionOperation.MaxBy => $"ExtremeBy({value}, {Expression(call.Arguments[1])}, false)",
                 CollectionOperation.Reduce => $"Reduce({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Scan => $"Scan({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Order => $"Order({value})",
@@ -109,16 +109,16 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.Transpose => $"Transpose({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
                 CollectionOperation.Flatten => $"Flatten({value})",
                 CollectionOperation.ReverseAxes => $"ReverseAxes({value}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
-                CollectionOperation.RavelCMajor => $"Flatten({value})",
+                CollectionOperation.Reshape => $"Flatten({value})",
                 CollectionOperation.PermuteAxes => $"PermuteAxes({value}, {Expression(call.Arguments[1])}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
-                CollectionOperation.SumAlongAxis when call.Arguments[0].ResolvedType.Shape.Count == 1 => $"SumValues({value})",
-                CollectionOperation.SumAlongAxis => $"SumAlong({value}, {Expression(call.Arguments[1])}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
-                CollectionOperation.Index when call.Arguments[0].ResolvedType.Shape.Count == 1 => $"{value}[{Expression(call.Arguments[2])}]",
-                CollectionOperation.Index => $"SliceAlong({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
+                CollectionOperation.SumAlong when call.Arguments[0].ResolvedType.Shape.Count == 1 => $"SumValues({value})",
+                CollectionOperation.SumAlong => $"SumAlong({value}, {Expression(call.Arguments[1])}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
+                CollectionOperation.SliceAlong when call.Arguments[0].ResolvedType.Shape.Count == 1 => $"{value}[{Expression(call.Arguments[2])}]",
+                CollectionOperation.SliceAlong => $"SliceAlong({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {string.Join(", ", call.Arguments[0].ResolvedType.Shape)})",
                 CollectionOperation.ConcatAlong => $"ConcatAlong({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, new int[]{{{string.Join(",", call.Arguments[0].ResolvedType.Shape)}}}, new int[]{{{string.Join(",", call.Arguments[1].ResolvedType.Shape)}}})",
                 CollectionOperation.Median => $"Median({value})",
                 CollectionOperation.Variance => $"Variance({value}, false)",
-                CollectionOperation.SampleVariance => $"Variance({value}, true)",
+                CollectionOperation.StandardDeviation => $"Variance({value}, true)",
                 CollectionOperation.MeanAbsoluteDeviation => $"MeanAbsoluteDeviation({value})",
                 CollectionOperation.GeometricMean => $"GeometricMean({value})",
                 CollectionOperation.HarmonicMean => $"HarmonicMean({value})",
@@ -128,13 +128,13 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.ExponentialMovingAverage => $"ExponentialMovingAverage({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.IndexOf => call.Arguments[0].Type == SemanticType.Text ? $"StringIndexOf({value}, {Expression(call.Arguments[1])})" : $"IndexOf({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.LastIndexOf => call.Arguments[0].Type == SemanticType.Text ? $"StringLastIndexOf({value}, {Expression(call.Arguments[1])})" : $"LastIndexOf({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.Unique => $"Distinct({value})",
+                CollectionOperation.Distinct => $"Distinct({value})",
                 CollectionOperation.Replace => $"ReplaceText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-                CollectionOperation.SplitText => $"SplitText({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.JoinText => $"string.Join({Expression(call.Arguments[1])}, {value})",
-                CollectionOperation.EuclideanNorm => $"CollectionNorm({value})",
-                CollectionOperation.ManhattanNorm => $"L1Norm({value})",
-                CollectionOperation.MaxNorm => $"InfinityNorm({value})",
+                CollectionOperation.Split => $"SplitText({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.Join => $"string.Join({Expression(call.Arguments[1])}, {value})",
+                CollectionOperation.Norm => $"CollectionNorm({value})",
+                CollectionOperation.L1Norm => $"L1Norm({value})",
+                CollectionOperation.InfinityNorm => $"InfinityNorm({value})",
                 CollectionOperation.RootMeanSquare => $"RootMeanSquare({value})",
                 CollectionOperation.Normalize => $"Normalize({value})",
                 CollectionOperation.Center => $"Center({value})",
@@ -151,15 +151,15 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.Chunk => $"Chunk({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Window => $"Window({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.SequenceEqual => $"SequenceEqual({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.IsSubsetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 0)",
-                CollectionOperation.IsProperSubsetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 1)",
-                CollectionOperation.IsSupersetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 2)",
-                CollectionOperation.IsProperSupersetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 3)",
-                CollectionOperation.IsDisjointWith => $"SetRelation({value}, {Expression(call.Arguments[1])}, 4)",
-                CollectionOperation.Overlaps => $"SetRelation({value}, {Expression(call.Arguments[1])}, 5)",
+                CollectionOperation.SetEquals => $"SetRelation({value}, {Expression(call.Arguments[1])}, 0)",
+                CollectionOperation.Overlaps => $"SetRelation({value}, {Expression(call.Arguments[1])}, 1)",
+                CollectionOperation.IsSubsetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 2)",
+                CollectionOperation.IsProperSubsetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 3)",
+                CollectionOperation.IsSupersetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 4)",
+                CollectionOperation.IsProperSupersetOf => $"SetRelation({value}, {Expression(call.Arguments[1])}, 5)",
                 CollectionOperation.Union => $"SetAlgebra({value}, {Expression(call.Arguments[1])}, 0)",
                 CollectionOperation.Intersect => $"SetAlgebra({value}, {Expression(call.Arguments[1])}, 1)",
-                CollectionOperation.Difference => $"SetAlgebra({value}, {Expression(call.Arguments[1])}, 2)",
+                CollectionOperation.Except => $"SetAlgebra({value}, {Expression(call.Arguments[1])}, 2)",
                 CollectionOperation.SymmetricDifference => $"SetAlgebra({value}, {Expression(call.Arguments[1])}, 3)",
                 CollectionOperation.Repeat => $"RepeatText({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Remove => $"RemoveText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
@@ -169,41 +169,41 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.Quantile => $"Quantile({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Covariance => $"Covariance({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Correlation => $"Correlation({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.MatrixRow => $"MatrixRow({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {Expression(call.Arguments[1])})",
-                CollectionOperation.MatrixColumn => $"MatrixColumn({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {Expression(call.Arguments[1])})",
-                CollectionOperation.EuclideanDistance => $"Distance({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.Row => $"MatrixRow({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {Expression(call.Arguments[1])})",
+                CollectionOperation.Column => $"MatrixColumn({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {Expression(call.Arguments[1])})",
+                CollectionOperation.Distance => $"Distance({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.ManhattanDistance => $"ManhattanDistance({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.ChebyshevDistance => $"ChebyshevDistance({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.MeanAbsoluteError => $"MeanError({value}, {Expression(call.Arguments[1])}, false)",
                 CollectionOperation.MeanSquaredError => $"MeanError({value}, {Expression(call.Arguments[1])}, true)",
                 CollectionOperation.CosineSimilarity => $"CosineSimilarity({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Hadamard => $"Hadamard({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.MatrixDiagonal => $"MatrixDiagonal({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
+                CollectionOperation.Diagonal => $"MatrixDiagonal({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
                 CollectionOperation.Solve => $"MatrixSolve({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]})",
-                CollectionOperation.MatrixMultiply when call.Arguments[1].ResolvedType.ScientificContainer == ScientificContainerKind.Vector => $"MatrixVectorMultiply({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
-                CollectionOperation.MatrixMultiply => $"MatrixMultiply({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {call.Arguments[1].ResolvedType.Shape[1]})",
+                CollectionOperation.Multiply when call.Arguments[1].ResolvedType.ScientificContainer == ScientificContainerKind.Vector => $"MatrixVectorMultiply({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
+                CollectionOperation.Multiply => $"MatrixMultiply({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {call.Arguments[1].ResolvedType.Shape[1]})",
                 CollectionOperation.Kronecker => $"MatrixKronecker({value}, {Expression(call.Arguments[1])}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {call.Arguments[1].ResolvedType.Shape[0]}, {call.Arguments[1].ResolvedType.Shape[1]})",
                 CollectionOperation.MatrixPower => $"MatrixPower({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Cholesky => $"MatrixCholesky({value}, {call.Arguments[0].ResolvedType.Shape[0]})",
-                CollectionOperation.Rank => $"MatrixRank({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
+                CollectionOperation.MatrixRank => $"MatrixRank({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
                 CollectionOperation.Nullity => $"({call.Arguments[0].ResolvedType.Shape[1]}-MatrixRank({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}))",
-                CollectionOperation.UpperTriangular => $"MatrixTriangle({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, true)",
-                CollectionOperation.LowerTriangular => $"MatrixTriangle({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, false)",
-                CollectionOperation.IsUpperTriangular => $"IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, true)",
-                CollectionOperation.IsLowerTriangular => $"IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, false)",
+                CollectionOperation.LowerTriangle => $"MatrixTriangle({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, true)",
+                CollectionOperation.UpperTriangle => $"MatrixTriangle({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, false)",
+                CollectionOperation.IsLowerTriangular => $"IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, true)",
+                CollectionOperation.IsUpperTriangular => $"IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, {(call.Arguments.Count == 2 ? Expression(call.Arguments[1]) : "0")}, false)",
                 CollectionOperation.IsSymmetric => $"IsSymmetricMatrix({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]})",
                 CollectionOperation.IsDiagonal => $"(IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, 0, true)&&IsMatrixTriangular({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, 0, false))",
                 CollectionOperation.FrobeniusNorm => $"CollectionNorm({value})",
-                CollectionOperation.OneNorm => $"MatrixInducedNorm({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
-                CollectionOperation.InfinityNorm => $"MatrixInducedNorm({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
-                CollectionOperation.ColumnSums => $"MatrixAxisSums({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
-                CollectionOperation.RowSums => $"MatrixAxisSums({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
-                CollectionOperation.ColumnMeans => $"MatrixAxisMeans({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
-                CollectionOperation.RowMeans => $"MatrixAxisMeans({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
-                CollectionOperation.ColumnMax => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true, true)",
-                CollectionOperation.RowMax => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false, true)",
-                CollectionOperation.ColumnMin => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true, false)",
-                CollectionOperation.RowMin => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false, false)",
+                CollectionOperation.MatrixOneNorm => $"MatrixInducedNorm({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
+                CollectionOperation.MatrixInfinityNorm => $"MatrixInducedNorm({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
+                CollectionOperation.RowSums => $"MatrixAxisSums({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
+                CollectionOperation.ColumnSums => $"MatrixAxisSums({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
+                CollectionOperation.RowMeans => $"MatrixAxisMeans({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true)",
+                CollectionOperation.ColumnMeans => $"MatrixAxisMeans({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false)",
+                CollectionOperation.RowMinima => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true, true)",
+                CollectionOperation.ColumnMinima => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false, true)",
+                CollectionOperation.RowMaxima => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, true, false)",
+                CollectionOperation.ColumnMaxima => $"MatrixAxisExtrema({value}, {call.Arguments[0].ResolvedType.Shape[0]}, {call.Arguments[0].ResolvedType.Shape[1]}, false, false)",
                 _ => UnsupportedExpression(call)
             };
         }
@@ -246,7 +246,7 @@ public sealed partial class ManagedCompiler
         }
 
         /// <summary>
-        /// Used by the CloneRoot operation. It wraps the whole copy in a CloneRoot call whose
+        /// Used by the DeepCopy operation. It wraps the whole copy in a CloneRoot call whose
         /// lambda receives the root as copyRoot and the map as copyMap, and builds the body by
         /// calling DeepCopyValue with those two names at depth 0. The lambda's parameter names must
         /// match the strings passed to DeepCopyValue, since the body is spliced in as text. For a

@@ -341,7 +341,7 @@ public sealed partial class ManagedCompiler
             SemanticType.CancellationTokenSource => "CancellationTokenSource",
             SemanticType.CancellationToken => "CancellationToken",
             SemanticType.AtomicInt32 => "SsAtomicInt32",
-            SemanticType.User => UserTypeName((UserTypeSymbol)type),
+            SemanticType.User => UserTypeName(type),
             SemanticType.TypeParameter => Sanitize(type.ParameterName!),
             SemanticType.DataMap => "SsMemoryMap",
             SemanticType.DataChunks => "SsChunkedData",
