@@ -1,0 +1,114 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.Loader;
+using SS.Backend.Cil;
+using SS.Compiler;
+
+namespace SS.Tests;
+
+public sealed class CilBackendTests : IDisposable
+{
+    private readonly string directory = Path.Combine(Path.GetTempPath(), "ss-cil-" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        if (Directory.Exists(directory)) Directory.Delete(directory, true);
+    }
+
+    private static BoundProgram Bind(string source)
+    {
+        var result = new SemanticAnalyzer(new Parser(new Lexer(source).Lex()).Parse()).Analyze();
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
+        return result.Program;
+    }
+
+    private static (int ExitCode, string Output) Run(string assembly)
+    {
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+        start.ArgumentList.Add(assembly);
+        using var process = Process.Start(start)!;
+        var output = process.StandardOutput.ReadToEndAsync();
+        var error = process.StandardError.ReadToEndAsync();
+        process.WaitForExit();
+        return (process.ExitCode, output.Result + error.Result);
+    }
+
+    private const string Program = """
+        function square(int x) -> int {
+            return x * x
+        }
+        let values = [1, 2, 3, 4]
+        var total = 0
+        for v in values {
+            total = total + square(v)
+        }
+        var count = 0
+        count++
+        let twice = (int n) => n * 2
+        println("total", total, count, twice(21))
+        """;
+
+    [Fact]
+    public void BuiltExecutablePrintsWhatTheProgramComputes()
+    {
+        var result = new ManagedCompiler().BuildExecutable(Bind(Program), directory, "squares");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")) + "\n" + result.GeneratedSource);
+        var (exitCode, output) = Run(result.AssemblyPath!);
+        Assert.Equal(0, exitCode);
+        Assert.Equal("total 30 1 42\n", output);
+    }
+
+    [Fact]
+    public void BuiltLibraryExportsItsFunctions()
+    {
+        var program = Bind("""
+            export function cube(int x) -> int {
+                return x * x * x
+            }
+            """);
+
+        var result = new ManagedCompiler().BuildLibrary(program, directory, "cubes");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
+        var context = new AssemblyLoadContext("cubes", isCollectible: true);
+        try
+        {
+            var module = context.LoadFromAssemblyPath(result.AssemblyPath!).GetType("SS.Generated.SsModule")!;
+            Assert.Null(module.GetMethod("Main", BindingFlags.Public | BindingFlags.Static));
+            Assert.Equal(27, module.GetMethod("cube")!.Invoke(null, [3]));
+        }
+        finally
+        {
+            context.Unload();
+        }
+    }
+
+    [Fact]
+    public void PackageReferenceIsRestoredIntoTheOutput()
+    {
+        var options = new ManagedBuildOptions { Packages = [new ManagedPackageReference("Newtonsoft.Json", "13.0.3")] };
+
+        var result = new ManagedCompiler().BuildLibrary(Bind("export function one() -> int => 1"), directory, "packaged", options);
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
+        Assert.True(File.Exists(Path.Combine(directory, "Newtonsoft.Json.dll")));
+    }
+
+    [Fact]
+    public void CSharpCompileFailureIsReportedAtTheSsLine()
+    {
+        var program = Bind("""
+            println("start")
+            extern function missing(double x) -> double = "dotnet::System.Math.NoSuchMethod"
+            println(missing(2.0))
+            """);
+
+        var result = new ManagedCompiler().BuildExecutable(program, directory, "broken");
+
+        Assert.False(result.IsSuccessful);
+        Assert.Null(result.AssemblyPath);
+        var diagnostic = Assert.Single(result.Diagnostics, d => d.Code == "CS0117");
+        Assert.Equal(3, diagnostic.Span.Start.Line);
+    }
+}
