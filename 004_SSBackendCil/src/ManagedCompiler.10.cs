@@ -37,9 +37,9 @@ public sealed partial class ManagedCompiler
         private static string DifferentiatedType(TypeSymbol type)
             => type.Kind switch
             {
-                SemanticType.Real or SemanticType.Integer or SemanticType.Dual => "Dual",
-                SemanticType.List => $"List<{DifferentiatedType(type.ElementType!)}>",
-                SemanticType.ImmutableView => $"SsView<{DifferentiatedType(type.ElementType!)}>",
+                SemanticType.Double or SemanticType.Int or SemanticType.Dual => "Dual",
+                SemanticType.Array => $"List<{DifferentiatedType(type.ElementType!)}>",
+                SemanticType.View => $"SsView<{DifferentiatedType(type.ElementType!)}>",
                 SemanticType.Optional => $"SsOptional<{DifferentiatedType(type.ElementType!)}>",
                 SemanticType.Result => $"SsResult<{DifferentiatedType(type.ElementTypes[0])}, {DifferentiatedType(type.ElementTypes[1])}>",
                 SemanticType.Tuple => $"({string.Join(", ", type.ElementTypes.Select(DifferentiatedType))})",
@@ -113,14 +113,14 @@ public sealed partial class ManagedCompiler
         /// is used so the declaration matches every later use of the parameter.
         /// </summary>
         private string ParameterDeclaration(VariableSymbol parameter)
-            => $"{parameter.ParameterMode switch { ParameterMode.Input => "in ", ParameterMode.Reference => "ref ", ParameterMode.Output => "out ", _ => string.Empty }}{Type(parameter.ResolvedType)} {Name(parameter)}";
+            => $"{parameter.ParameterMode switch { ParameterMode.In => "in ", ParameterMode.Ref => "ref ", ParameterMode.Out => "out ", _ => string.Empty }}{Type(parameter.ResolvedType)} {Name(parameter)}";
 
         /// <summary>
         /// The same modifier text is repeated at call sites, because C# requires ref and out on the
         /// argument as well as on the parameter.
         /// </summary>
         private static string ParameterModePrefix(VariableSymbol parameter)
-            => parameter.ParameterMode switch { ParameterMode.Input => "in ", ParameterMode.Reference => "ref ", ParameterMode.Output => "out ", _ => string.Empty };
+            => parameter.ParameterMode switch { ParameterMode.In => "in ", ParameterMode.Ref => "ref ", ParameterMode.Out => "out ", _ => string.Empty };
 
         /// <summary>
         /// Each argument takes the mode of the parameter at the same index, so the call must not

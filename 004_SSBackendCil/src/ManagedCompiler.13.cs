@@ -290,7 +290,7 @@ public sealed partial class ManagedCompiler
             FunctionSymbol function = call.Function;
             if (function.IsExternal) return ExternalCall(call, name);
             if (call.IsBaseDispatch || function.DeclaringType is null || function.IsStatic || function.IsConstructor ||
-                IsPropertyAccessor(function) || function.DeclaringType.Kind is not (UserTypeKind.Class or UserTypeKind.Struct))
+                IsPropertyAccessor(function) || function.DeclaringType.Kind is not (UserTypeKind.Class or UserTypeKind.Structure))
                 return $"{name}({CallArguments(call)})";
             string member = function.Name[(function.DeclaringType.Name.Length + 1)..];
             string arguments = string.Join(", ", call.Arguments.Skip(1).Select((argument, index) =>

@@ -48,7 +48,7 @@ public sealed partial class ManagedCompiler
                 text.AppendLine("  }");
                 return;
             }
-            if (type.Kind == UserTypeKind.Enum)
+            if (type.Kind == UserTypeKind.Enumeration)
             {
                 text.Append("  ").Append(visibility).Append(" enum ").Append(declaredType).Append(" { ")
                     .Append(string.Join(", ", type.EnumMembers.Select(Sanitize))).AppendLine(" }");
@@ -130,7 +130,7 @@ public sealed partial class ManagedCompiler
                     .Append("; ");
                 // A void event simply skips the call when there are no subscribers. Any other
                 // event returns default! in that case.
-                if (@event.Type.ElementType.Kind == SemanticType.Void)
+                if (@event.Type.ElementType.Kind == SemanticType.Unit)
                     text.Append("if (handler is not null) handler(").Append(string.Join(", ",
                         @event.Type.ElementTypes.Select((_, index) => $"value{index}"))).AppendLine("); }");
                 else
@@ -194,7 +194,7 @@ public sealed partial class ManagedCompiler
 
             // Structs get value equality over every field. Records skip this step because the
             // record struct already provides it.
-            if (type.Kind == UserTypeKind.Struct)
+            if (type.Kind == UserTypeKind.Structure)
             {
                 // Each field is compared with EqualityComparer<T>.Default, which also handles
                 // generic and nullable field types that == could not.
@@ -410,7 +410,7 @@ public sealed partial class ManagedCompiler
             string arguments = string.Join(", ", argumentNames);
             // Void functions get a block body; all others return the generated function's result
             // through an expression body.
-            if (function.ReturnType.Kind == SemanticType.Void)
+            if (function.ReturnType.Kind == SemanticType.Unit)
                 text.Append(" { ").Append(functions[function]).Append('(').Append(arguments).AppendLine("); }");
             else text.Append(" => ").Append(functions[function]).Append('(').Append(arguments).AppendLine(");");
             // The __ss_call_ entry repeats the virtual, override or sealed override modifier, so
@@ -426,7 +426,7 @@ public sealed partial class ManagedCompiler
                     .Append(" __ss_call_").Append(Sanitize(memberName)).Append('(')
                     .Append(string.Join(", ", parameters.Select((item, index) =>
                         $"{ParameterModePrefix(item)}{NormalType(item.ResolvedType)} value{index}"))).Append(')');
-                if (function.ReturnType.Kind == SemanticType.Void)
+                if (function.ReturnType.Kind == SemanticType.Unit)
                     text.Append(" { ").Append(functions[function]).Append('(').Append(arguments).AppendLine("); }");
                 else text.Append(" => ").Append(functions[function]).Append('(').Append(arguments).AppendLine(");");
             }

@@ -67,7 +67,7 @@ public sealed partial class ManagedCompiler
 
             // For function types, ElementTypes holds the parameter types and ElementType holds the
             // return type, and both are substituted.
-            if (type.Kind == SemanticType.Function)
+            if (type.Kind == SemanticType.Callable)
             {
                 return TypeSymbol.Callable(
                     type.ElementTypes.Select(item => SubstituteType(item, substitutions)).ToArray(),
@@ -107,7 +107,7 @@ public sealed partial class ManagedCompiler
             BoundExpressionStatement? integerEntryPoint = entryCall is not null
                 && (entryCall.Function.ReturnType.Kind == SemanticType.Int
                     || (entryCall.Function.IsAsync && entryCall.Function.ReturnType.Kind == SemanticType.Task
-                        && entryCall.Function.ReturnType.ElementType.Kind is SemanticType.Int or SemanticType.Void))
+                        && entryCall.Function.ReturnType.ElementType.Kind is SemanticType.Int or SemanticType.Unit))
                 ? entry
                 : null;
             // The generated Main is async only when a chosen entry point exists and its function
@@ -277,7 +277,7 @@ public sealed partial class ManagedCompiler
                 // other argument is passed unchanged.
                 arguments.Add(parameter.ResolvedType.Equals(TypeSymbol.ArrayOf(TypeSymbol.Double))
                     ? (i == request.ActiveArgumentIndex ? "Seed(" + value + ")" : "Constants(" + value + ", width)")
-                    : (parameter.ResolvedType.Kind is SemanticType.Real or SemanticType.Integer
+                    : (parameter.ResolvedType.Kind is SemanticType.Double or SemanticType.Int
                         ? "new Dual(" + value + ", width)" : value));
             }
 
@@ -315,7 +315,7 @@ public sealed partial class ManagedCompiler
                 // call rather than being fixed once.
                 derivativeArguments.Add(i == request.ActiveArgumentIndex ? "Seed(current)"
                     : (p.ResolvedType.Equals(TypeSymbol.ArrayOf(TypeSymbol.Double)) ? "Constants(" + value + ", current.Count)"
-                        : (p.ResolvedType.Kind is SemanticType.Real or SemanticType.Integer ? "new Dual(" + value + ", current.Count)" : value)));
+                        : (p.ResolvedType.Kind is SemanticType.Double or SemanticType.Int ? "new Dual(" + value + ", current.Count)" : value)));
             }
 
             // SolveNonlinear receives the start value, a plain evaluator, a dual-number evaluator

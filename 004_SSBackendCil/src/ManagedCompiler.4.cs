@@ -201,7 +201,7 @@ public sealed partial class ManagedCompiler
             text.Append(p).AppendLine("{");
             text.Append(p).Append("  var ").Append(collection).Append(" = ").Append(Expression(loop.Collection)).AppendLine(";");
             switch(loop.Collection.Type){
-                case SemanticType.Array:case SemanticType.List:
+                case SemanticType.Array:
                     // For arrays and lists the count is read once before the loop, so the body
                     // iterates over the original length.
                     text.Append(p).Append("  int ").Append(count).Append(" = ").Append(collection).AppendLine(".Count;");
@@ -298,7 +298,7 @@ public sealed partial class ManagedCompiler
             // restored, or removed if there was none.
             var runtimeInputsView=new Dictionary<VariableSymbol,string?>();
             var inputCount=0;
-            foreach(var input in candidate.Reads.Where(item=>item.ResolvedType.Kind is SemanticType.Array or SemanticType.List).Distinct()){
+            foreach(var input in candidate.Reads.Where(item=>item.ResolvedType.Kind is SemanticType.Array).Distinct()){
                 var name="__computationalInput"+identifier+"_"+inputCount++;
                 runtimeInputsView[input]=variables.TryGetValue(input,out var mapped)?mapped:null;
                 text.Append(indent0).Append("  var ").Append(name).Append(" = ")
@@ -311,7 +311,7 @@ public sealed partial class ManagedCompiler
             // Storage overlap is checked only for inputs other than the output that share its
             // element type. Any overlap clears the runtime-safe flag.
             foreach(var input in candidate.Reads.Where(item=>item!=output.Variable&&
-                item.ResolvedType.Kind is SemanticType.Array or SemanticType.List&&item.ResolvedType.ElementType.Equals(
+                item.ResolvedType.Kind is SemanticType.Array&&item.ResolvedType.ElementType.Equals(
                     output.Variable.ResolvedType.ElementType)).Distinct())
                 text.Append(indent0).Append("  __runtimeSafe").Append(identifier).Append("=__runtimeSafe").Append(identifier)
                     .Append("&&!StorageOverlap(").Append(Name(output.Variable)).Append(',').Append(Name(input))

@@ -89,8 +89,8 @@ public sealed partial class ManagedCompiler
                     SemanticType.Long => $"LongPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
                     SemanticType.Float => $"Finite((float)Math.Pow({left}, {right}))",
                     SemanticType.Double => $"Finite(Math.Pow({left}, {right}))",
-                    SemanticType.Complex32 => $"RoundComplex32(CheckedComplex(Complex.Pow({left}, {right})))",
-                    SemanticType.Complex => $"CheckedComplex(Complex.Pow({left}, {right}))",
+                    SemanticType.ComplexFloat => $"RoundComplex32(CheckedComplex(Complex.Pow({left}, {right})))",
+                    SemanticType.ComplexDouble => $"CheckedComplex(Complex.Pow({left}, {right}))",
                     SemanticType.Half => $"Finite(Math.Pow({left}, {right}))",
                     SemanticType.Decimal => $"DecimalPow({left}, {right})",
                     _ => UnsupportedExpression(binary)
@@ -123,9 +123,9 @@ public sealed partial class ManagedCompiler
             // operand, or a Half whose element is complex, becomes ComplexDivide. Every other case
             // becomes a parenthesised infix expression.
             var complexDivisionExpression = binary.OperatorKind == TokenKind.Division
-                                            && (binary.Left.Type is SemanticType.Complex32 or SemanticType.Complex
+                                            && (binary.Left.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
                                                 || (binary.Left.ResolvedType.Kind == SemanticType.Half
-                                                    && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex))
+                                                    && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
                 ? $"ComplexDivide({left}, {right})"
                 : $"({left} {Operator(binary.OperatorKind)} {right})";
             // During differentiation, floating results are returned without the Finite wrapper.
@@ -134,11 +134,11 @@ public sealed partial class ManagedCompiler
             // Complex results are always passed through CheckedComplex. Complex32 results,
             // including a Half over Complex32, are then rounded with RoundComplex32 around that
             // check.
-            if (binary.Type is SemanticType.Complex32 or SemanticType.Complex
+            if (binary.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
                 || (binary.ResolvedType.Kind == SemanticType.Half
-                    && binary.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex))
-                return binary.Type == SemanticType.Complex32 ||
-                       (binary.ResolvedType.Kind == SemanticType.Half && binary.ResolvedType.ElementType?.Kind == SemanticType.Complex32)
+                    && binary.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
+                return binary.Type == SemanticType.ComplexFloat ||
+                       (binary.ResolvedType.Kind == SemanticType.Half && binary.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat)
                     ? $"RoundComplex32(CheckedComplex({complexDivisionExpression}))"
                     : $"CheckedComplex({complexDivisionExpression})";
             // The remaining Int and Long arithmetic goes into a C# checked or unchecked context
@@ -303,25 +303,25 @@ public sealed partial class ManagedCompiler
             }
         }
         /// <summary>
-        /// Maps each accelerator query to an identifier or call in the generated code. Available
+        /// Maps each accelerator query to an identifier or call in the generated code. DeviceCount
         /// turns the bool __executionAccelerated into 1 or 0 through ?:. That text has no
         /// surrounding parentheses, so its meaning depends on where the caller inserts it.
         /// </summary>
         private string GpuQuery(BoundGpuQuery query) => query.Operation switch
         {
-            GpuQueryOperation.Available => "__executionAccelerated?1:0",
-            GpuQueryOperation.RequestDevice => "GpuDeviceUnavailable()",
-            GpuQueryOperation.Device => "__executionDevice",
-            GpuQueryOperation.Fallback => "__executionFallback",
-            GpuQueryOperation.Accelerated => "__executionAccelerated",
-            GpuQueryOperation.Mode => "__executionMode",
-            GpuQueryOperation.Reason => "__executionReason",
-            GpuQueryOperation.Workers => "__executionWorkers",
+            GpuQueryOperation.DeviceCount => "__executionAccelerated?1:0",
+            GpuQueryOperation.DeviceId => "GpuDeviceUnavailable()",
+            GpuQueryOperation.ExecutionDevice => "__executionDevice",
+            GpuQueryOperation.FallbackReason => "__executionFallback",
+            GpuQueryOperation.WasAccelerated => "__executionAccelerated",
+            GpuQueryOperation.ExecutionMode => "__executionMode",
+            GpuQueryOperation.SelectionReason => "__executionReason",
+            GpuQueryOperation.WorkerCount => "__executionWorkers",
             _ => UnsupportedExpression(query)
         };
         /// <summary>
         /// All arguments are emitted before the operation is chosen, including any beyond those the
-        /// operation uses. Reduce passes null as the second argument. ReduceWith uses the first two
+        /// operation uses. VectorSum passes null as the second argument. VectorDot uses the first two
         /// arguments, and the matrix operations pass every argument in order. Fewer arguments than
         /// an operation indexes would throw IndexOutOfRangeException.
         /// </summary>
@@ -330,13 +330,13 @@ public sealed partial class ManagedCompiler
             var arguments = call.Arguments.Select(Expression).ToArray();
             return call.Operation switch
             {
-                HeterogeneousOperation.Reduce =>
+                HeterogeneousOperation.VectorSum =>
                     $"VectorReduce({arguments[0]}, null)",
-                HeterogeneousOperation.ReduceWith =>
+                HeterogeneousOperation.VectorDot =>
                     $"VectorReduce({arguments[0]}, {arguments[1]})",
-                HeterogeneousOperation.MatrixVectorMultiply =>
+                HeterogeneousOperation.DenseMatrixVector =>
                     $"DenseMatrixVector({string.Join(", ", arguments)})",
-                HeterogeneousOperation.MatrixMultiply =>
+                HeterogeneousOperation.DenseMatrixMultiply =>
                     $"DenseMatrixMultiply({string.Join(", ", arguments)})",
                 _ => UnsupportedExpression(call)
             };

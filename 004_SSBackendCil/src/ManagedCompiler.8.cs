@@ -42,13 +42,13 @@ public sealed partial class ManagedCompiler
             // giving new int[]{2,3}.
             return call.Operation switch
             {
-                CollectionOperation.Length => call.Arguments[0].Type == SemanticType.Text ? $"StringLength({value})" : $"{value}.Count",
+                CollectionOperation.Length => call.Arguments[0].Type == SemanticType.String ? $"StringLength({value})" : $"{value}.Count",
                 CollectionOperation.Copy => $"new {Type(call.ResolvedType)}({value})",
                 CollectionOperation.DeepCopy => DeepCopyRoot(call.ResolvedType, value),
                 CollectionOperation.Append => $"Append({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.AddRange => $"AddRange({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.Contains => call.Arguments[0].Type == SemanticType.Text ? $"{value}.Contains({Expression(call.Arguments[1])}, StringComparison.Ordinal)" : $"{value}.Contains({Expression(call.Arguments[1])})",
-                CollectionOperation.Insert => call.Arguments[0].Type == SemanticType.Text ? $"InsertText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})" : $"Insert({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                CollectionOperation.Contains => call.Arguments[0].Type == SemanticType.String ? $"{value}.Contains({Expression(call.Arguments[1])}, StringComparison.Ordinal)" : $"{value}.Contains({Expression(call.Arguments[1])})",
+                CollectionOperation.Insert => call.Arguments[0].Type == SemanticType.String ? $"InsertText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})" : $"Insert({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.InsertRange => $"InsertRange({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.RemoveRange => $"RemoveRange({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.RemoveAt => $"RemoveAt({value}, {Expression(call.Arguments[1])})",
@@ -98,7 +98,7 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.SkipWhile => $"SkipWhileValues({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.First => $"FirstOrFail({value})",
                 CollectionOperation.Last => $"LastOrFail({value})",
-                CollectionOperation.Reverse => call.Arguments[0].Type == SemanticType.Text ? $"ReverseText({value})" : $"Reverse({value})",
+                CollectionOperation.Reverse => call.Arguments[0].Type == SemanticType.String ? $"ReverseText({value})" : $"Reverse({value})",
                 CollectionOperation.Rotate => $"Rotate({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.StartsWith => $"{value}.StartsWith({Expression(call.Arguments[1])}, StringComparison.Ordinal)",
                 CollectionOperation.EndsWith => $"{value}.EndsWith({Expression(call.Arguments[1])}, StringComparison.Ordinal)",
@@ -126,8 +126,8 @@ public sealed partial class ManagedCompiler
                 CollectionOperation.ExcessKurtosis => $"(StandardizedMoment({value}, 4)-3.0)",
                 CollectionOperation.MovingAverage => $"MovingAverage({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.ExponentialMovingAverage => $"ExponentialMovingAverage({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.IndexOf => call.Arguments[0].Type == SemanticType.Text ? $"StringIndexOf({value}, {Expression(call.Arguments[1])})" : $"IndexOf({value}, {Expression(call.Arguments[1])})",
-                CollectionOperation.LastIndexOf => call.Arguments[0].Type == SemanticType.Text ? $"StringLastIndexOf({value}, {Expression(call.Arguments[1])})" : $"LastIndexOf({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.IndexOf => call.Arguments[0].Type == SemanticType.String ? $"StringIndexOf({value}, {Expression(call.Arguments[1])})" : $"IndexOf({value}, {Expression(call.Arguments[1])})",
+                CollectionOperation.LastIndexOf => call.Arguments[0].Type == SemanticType.String ? $"StringLastIndexOf({value}, {Expression(call.Arguments[1])})" : $"LastIndexOf({value}, {Expression(call.Arguments[1])})",
                 CollectionOperation.Distinct => $"Distinct({value})",
                 CollectionOperation.Replace => $"ReplaceText({value}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 CollectionOperation.Split => $"SplitText({value}, {Expression(call.Arguments[1])})",
@@ -218,12 +218,12 @@ public sealed partial class ManagedCompiler
         /// </summary>
         private static string DeepCopyValue(TypeSymbol type, string value, string copies, int depth = 0)
         {
-            // Only the List kind recurses. The element type decides what each item's copy looks
+            // Only the Array kind recurses. The element type decides what each item's copy looks
             // like, so a list of numbers still gets a CloneList call whose lambda returns each
             // item unchanged, while a list of user values wraps each item in Clone. ElementType is
             // read with the null-forgiving operator, so a list type is expected to carry an
             // element type.
-            if (type.Kind == SemanticType.List)
+            if (type.Kind == SemanticType.Array)
             {
                 // The depth suffix keeps each nesting level's lambda parameter distinct, so an
                 // inner lambda never reuses the name of the parameter of the lambda it sits in:

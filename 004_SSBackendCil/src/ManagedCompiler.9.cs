@@ -33,8 +33,8 @@ public sealed partial class ManagedCompiler
             // ignores it. Arms that read Arguments[1] or [2] depend on the bound call carrying
             // that many arguments, or the index throws.
             string argument = call.Arguments.Count == 0 ? string.Empty : Expression(call.Arguments[0]);
-            // Absolute and Normalize produce the same Path.GetFullPath text. Position, Length and
-            // Port are emitted as property reads, not calls.
+            // AbsolutePath and NormalizePath produce the same Path.GetFullPath text. StreamPosition,
+            // StreamLength and TcpPort are emitted as property reads, not calls.
             return call.Operation switch
             {
                 IoOperation.ReadLine => "ReadLine()",
@@ -48,31 +48,31 @@ public sealed partial class ManagedCompiler
                 IoOperation.ListFiles => $"ListFiles({argument})",
                 IoOperation.DirectoryExists => $"Directory.Exists({argument})",
                 IoOperation.ListDirectories => $"ListDirectories({argument})",
-                IoOperation.Combine => $"Path.Combine({argument}, {Expression(call.Arguments[1])})",
-                IoOperation.Absolute => $"Path.GetFullPath({argument})",
-                IoOperation.Normalize => $"Path.GetFullPath({argument})",
+                IoOperation.CombinePath => $"Path.Combine({argument}, {Expression(call.Arguments[1])})",
+                IoOperation.AbsolutePath => $"Path.GetFullPath({argument})",
+                IoOperation.NormalizePath => $"Path.GetFullPath({argument})",
                 IoOperation.FileName => $"Path.GetFileName({argument})",
                 IoOperation.DirectoryName => $"DirectoryName({argument})",
-                IoOperation.OpenBinaryStream => $"new SsBinaryStream({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-                IoOperation.ReadByte => $"{argument}.ReadByte()",
-                IoOperation.WriteByte => $"{argument}.WriteByte({Expression(call.Arguments[1])})",
-                IoOperation.ReadBytesAt => $"{argument}.ReadBytes({Expression(call.Arguments[1])})",
-                IoOperation.WriteBytesAt => $"{argument}.WriteBytes({Expression(call.Arguments[1])})",
-                IoOperation.Flush => $"{argument}.Flush()",
-                IoOperation.Position => $"{argument}.Position",
-                IoOperation.Length => $"{argument}.Length",
+                IoOperation.OpenBinary => $"new SsBinaryStream({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                IoOperation.StreamReadByte => $"{argument}.ReadByte()",
+                IoOperation.StreamWriteByte => $"{argument}.WriteByte({Expression(call.Arguments[1])})",
+                IoOperation.StreamReadBytes => $"{argument}.ReadBytes({Expression(call.Arguments[1])})",
+                IoOperation.StreamWriteBytes => $"{argument}.WriteBytes({Expression(call.Arguments[1])})",
+                IoOperation.StreamFlush => $"{argument}.Flush()",
+                IoOperation.StreamPosition => $"{argument}.Position",
+                IoOperation.StreamLength => $"{argument}.Length",
                 IoOperation.JsonSerialize => $"JsonSerializer.Serialize({argument})",
-                IoOperation.ParseJsonText => $"ParseJson<string>({argument})",
-                IoOperation.ParseJsonInteger => $"ParseJson<int>({argument})",
-                IoOperation.ParseJsonFloatingPoint => $"ParseJson<double>({argument})",
-                IoOperation.ParseJsonBoolean => $"ParseJson<bool>({argument})",
-                IoOperation.ParseJsonListFloatingPoint => $"ParseJson<List<double>>({argument})",
-                IoOperation.ConnectTcp => $"new SsTcpClient({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-                IoOperation.ListenTcp => $"new SsTcpListener({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                IoOperation.JsonParseString => $"ParseJson<string>({argument})",
+                IoOperation.JsonParseInt => $"ParseJson<int>({argument})",
+                IoOperation.JsonParseDouble => $"ParseJson<double>({argument})",
+                IoOperation.JsonParseBool => $"ParseJson<bool>({argument})",
+                IoOperation.JsonParseDoubleArray => $"ParseJson<List<double>>({argument})",
+                IoOperation.TcpConnect => $"new SsTcpClient({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+                IoOperation.TcpListen => $"new SsTcpListener({argument}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 IoOperation.TcpPort => $"{argument}.Port",
                 IoOperation.TcpAccept => $"{argument}.Accept({Expression(call.Arguments[1])})",
-                IoOperation.TcpSendLine => $"{argument}.SendLine({Expression(call.Arguments[1])})",
-                IoOperation.TcpReadLine => $"{argument}.ReadLine({Expression(call.Arguments[1])})",
+                IoOperation.NetworkSendLine => $"{argument}.SendLine({Expression(call.Arguments[1])})",
+                IoOperation.NetworkReadLine => $"{argument}.ReadLine({Expression(call.Arguments[1])})",
                 _ => UnsupportedExpression(call),
             };
         }
@@ -87,21 +87,21 @@ public sealed partial class ManagedCompiler
             // Every data operation has at least one argument, because Arguments[0] is read before
             // the operation is checked.
             string destination = Expression(call.Arguments[0]);
-            // The guarded Read arm must stay above the plain Read arm. A DataReader receiver reads
-            // with no index, while any other receiver is read with Arguments[1]. Close becomes
+            // The guarded Read arm must stay above the plain Read arm. A DataStream receiver reads
+            // with no index, while any other receiver is read with Arguments[1]. Dispose calls
             // Dispose.
             return call.Operation switch
             {
-                DataOperation.Map => $"new SsMemoryMap({destination}, {Expression(call.Arguments[1])})",
-                DataOperation.Chunked => $"new SsChunkedData({destination}, {Expression(call.Arguments[1])})",
-                DataOperation.Open => $"new SsDataStream({destination})",
-                DataOperation.Read when call.Arguments[0].Type == SemanticType.DataReader => $"{destination}.Read()",
+                DataOperation.OpenMemoryMap => $"new SsMemoryMap({destination}, {Expression(call.Arguments[1])})",
+                DataOperation.OpenChunked => $"new SsChunkedData({destination}, {Expression(call.Arguments[1])})",
+                DataOperation.OpenStream => $"new SsDataStream({destination})",
+                DataOperation.Read when call.Arguments[0].Type == SemanticType.DataStream => $"{destination}.Read()",
                 DataOperation.Read => $"{destination}.Read({Expression(call.Arguments[1])})",
                 DataOperation.Write => $"{destination}.Write({Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
                 DataOperation.Append => $"{destination}.Append({Expression(call.Arguments[1])})",
                 DataOperation.HasNext => $"{destination}.HasNext()",
-                DataOperation.Count => $"{destination}.Count",
-                DataOperation.Close => $"{destination}.Dispose()",
+                DataOperation.Length => $"{destination}.Count",
+                DataOperation.Dispose => $"{destination}.Dispose()",
                 _ => UnsupportedExpression(call),
             };
         }
@@ -125,9 +125,9 @@ public sealed partial class ManagedCompiler
             // arguments. Serialize passes the already converted canonical value.
             return call.Operation switch
             {
-                QuantityOperation.Raw => canonical,
-                QuantityOperation.String => $"FormatQuantity({Expression(call.Quantity)}, {call.Unit.Scale.ToString("R", CultureInfo.InvariantCulture)}D, {call.Unit.Offset.ToString("R", CultureInfo.InvariantCulture)}D, {symbol})",
-                QuantityOperation.Serialize => $"SerializeQuantity({canonical}, {symbol})",
+                QuantityOperation.ValueIn => canonical,
+                QuantityOperation.Format => $"FormatQuantity({Expression(call.Quantity)}, {call.Unit.Scale.ToString("R", CultureInfo.InvariantCulture)}D, {call.Unit.Offset.ToString("R", CultureInfo.InvariantCulture)}D, {symbol})",
+                QuantityOperation.Convert => $"SerializeQuantity({canonical}, {symbol})",
                 _ => UnsupportedExpression(call),
             };
         }
@@ -150,8 +150,8 @@ public sealed partial class ManagedCompiler
                 return call.Operation switch
                 {
                     MathOperation.Square => $"Dual.Square({values[0]})",
-                    MathOperation.Sqrt => $"Dual.Sqrt({values[0]})",
-                    MathOperation.Cbrt => $"Dual.Cbrt({values[0]})",
+                    MathOperation.SquareRoot => $"Dual.Sqrt({values[0]})",
+                    MathOperation.CubeRoot => $"Dual.Cbrt({values[0]})",
                     MathOperation.Sin => $"Dual.Sin({values[0]})",
                     MathOperation.Cos => $"Dual.Cos({values[0]})",
                     MathOperation.Tan => $"Dual.Tan({values[0]})",
@@ -162,11 +162,11 @@ public sealed partial class ManagedCompiler
                     MathOperation.Cosh => $"Dual.Cosh({values[0]})",
                     MathOperation.Tanh => $"Dual.Tanh({values[0]})",
                     MathOperation.Exp => $"Dual.Exp({values[0]})",
-                    MathOperation.Expm1 => $"Dual.Expm1({values[0]})",
+                    MathOperation.ExpMinusOne => $"Dual.Expm1({values[0]})",
                     MathOperation.Log => $"Dual.Log({values[0]})",
                     MathOperation.Log10 => $"Dual.Log10({values[0]})",
                     MathOperation.Log2 => $"Dual.Log2({values[0]})",
-                    MathOperation.Log1p => $"Dual.Log1p({values[0]})",
+                    MathOperation.LogOnePlus => $"Dual.Log1p({values[0]})",
                     MathOperation.Abs => $"Dual.Abs({values[0]})",
                     _ => UnsupportedExpression(call),
                 };
@@ -175,25 +175,24 @@ public sealed partial class ManagedCompiler
             // A call counts as complex if any argument is Complex or ComplexF32, or is a vector of
             // either.
             bool complex = call.Arguments.Any(argument =>
-                argument.ResolvedType.Kind is SemanticType.Complex or SemanticType.ComplexF32 ||
-                (argument.ResolvedType.Kind == SemanticType.Vector && argument.ResolvedType.ElementType?.Kind is SemanticType.Complex or SemanticType.ComplexF32));
-            // This test relies on the enum order Complex through Conjugate. It forces the complex
-            // path for those operations even when every argument is real, so Complex(1.0, 2.0)
-            // still produces new Complex(...).
-            if (!complex && call.Operation is >= MathOperation.Complex and <= MathOperation.Conjugate)
+                argument.ResolvedType.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ||
+                (argument.ResolvedType.Kind == SemanticType.Vector && argument.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat));
+            // The construction and part operations take the complex path even when every argument
+            // is real, so Complex(1.0, 2.0) still produces new Complex(...).
+            if (!complex && call.Operation is MathOperation.ComplexConstruct or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument or MathOperation.Conjugate)
                 complex = true;
             if (complex)
             {
                 string expression = call.Operation switch
                 {
-                    MathOperation.Complex => $"new Complex({values[0]}, {values[1]})",
-                    MathOperation.Real => $"({values[0]}).Real",
-                    MathOperation.Imaginary => $"({values[0]}).Imaginary",
-                    MathOperation.Phase => $"({values[0]}).Phase",
+                    MathOperation.ComplexConstruct => $"new Complex({values[0]}, {values[1]})",
+                    MathOperation.RealPart => $"({values[0]}).Real",
+                    MathOperation.ImaginaryPart => $"({values[0]}).Imaginary",
+                    MathOperation.Argument => $"({values[0]}).Phase",
                     MathOperation.Conjugate => $"Complex.Conjugate({values[0]})",
                     MathOperation.Square => $"(({values[0]})*({values[0]}))",
-                    MathOperation.Sqrt => $"ComplexSqrt({values[0]})",
-                    MathOperation.Pow => $"Complex.Pow({values[0]},{values[1]})",
+                    MathOperation.SquareRoot => $"ComplexSqrt({values[0]})",
+                    MathOperation.Power => $"Complex.Pow({values[0]},{values[1]})",
                     MathOperation.Sin => $"Complex.Sin({values[0]})",
                     MathOperation.Cos => $"Complex.Cos({values[0]})",
                     MathOperation.Tan => $"Complex.Tan({values[0]})",
@@ -209,21 +208,21 @@ public sealed partial class ManagedCompiler
                     MathOperation.Abs => $"Complex.Abs({values[0]})",
                     MathOperation.IsFinite => $"(double.IsFinite(({values[0]}).Real)&&double.IsFinite(({values[0]}).Imaginary))",
                     MathOperation.IsNaN => $"(double.IsNaN(({values[0]}).Real)||double.IsNaN(({values[0]}).Imaginary))",
-                    MathOperation.IsInfinite => $"(double.IsInfinity(({values[0]}).Real)||double.IsInfinity(({values[0]}).Imaginary))",
+                    MathOperation.IsInfinity => $"(double.IsInfinity(({values[0]}).Real)||double.IsInfinity(({values[0]}).Imaginary))",
                     _ => UnsupportedExpression(call),
                 };
                 // Rounded means the result is single-precision complex, or a vector of it.
-                bool rounded = call.ResolvedType.Kind == SemanticType.ComplexF32 || (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind == SemanticType.ComplexF32);
+                bool rounded = call.ResolvedType.Kind == SemanticType.ComplexFloat || (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat);
                 // Arithmetic means the result is itself complex-valued, not a real part, magnitude
                 // or predicate taken from one.
-                bool arithmetic = call.ResolvedType.Kind is SemanticType.Complex or SemanticType.ComplexF32 ||
-                    (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind is SemanticType.Complex or SemanticType.ComplexF32);
+                bool arithmetic = call.ResolvedType.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ||
+                    (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat);
                 if (arithmetic)
                 {
                     // Every complex-valued result passes through CheckedComplex.
                     expression = $"CheckedComplex({expression})";
                 }
-                else if (call.Operation == MathOperation.Abs || call.Operation is >= MathOperation.Real and <= MathOperation.Phase)
+                else if (call.Operation == MathOperation.Abs || call.Operation is MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument)
                 {
                     // The Abs, Real, Imaginary and Phase arms return double, so they are wrapped
                     // in Finite like the real path. The IsFinite, IsNaN and IsInfinite predicates
@@ -241,13 +240,13 @@ public sealed partial class ManagedCompiler
             // Min, Max, Clamp, Floor, the predicates and bit stepping.
             return call.Operation switch
             {
-                MathOperation.Sqrt =>
+                MathOperation.SquareRoot =>
                     differentiating ? $"Dual.Sqrt({values[0]})" : $"Finite(Math.Sqrt({values[0]}))",
                 MathOperation.Square =>
                     $"Finite(({values[0]})*({values[0]}))",
-                MathOperation.Cbrt => $"Finite(Math.Cbrt({values[0]}))",
-                MathOperation.Pow => $"Finite(Math.Pow({values[0]},{values[1]}))",
-                MathOperation.Hypot => $"Finite(Math.Sqrt(({values[0]})*({values[0]})+({values[1]})*({values[1]})))",
+                MathOperation.CubeRoot => $"Finite(Math.Cbrt({values[0]}))",
+                MathOperation.Power => $"Finite(Math.Pow({values[0]},{values[1]}))",
+                MathOperation.Hypotenuse => $"Finite(Math.Sqrt(({values[0]})*({values[0]})+({values[1]})*({values[1]})))",
                 MathOperation.Sin => $"Finite(Math.Sin({values[0]}))",
                 MathOperation.Cos => $"Finite(Math.Cos({values[0]}))",
                 MathOperation.Tan => $"Finite(Math.Tan({values[0]}))",
@@ -262,13 +261,13 @@ public sealed partial class ManagedCompiler
                 MathOperation.Acosh => $"Finite(Math.Acosh({values[0]}))",
                 MathOperation.Atanh => $"Finite(Math.Atanh({values[0]}))",
                 MathOperation.Exp => $"Finite(Math.Exp({values[0]}))",
-                MathOperation.Expm1 => $"Finite(Math.Exp({values[0]})-1.0)",
+                MathOperation.ExpMinusOne => $"Finite(Math.Exp({values[0]})-1.0)",
                 MathOperation.Log => $"Finite(Math.Log({values[0]}))",
                 MathOperation.Log10 => $"Finite(Math.Log10({values[0]}))",
                 MathOperation.Log2 => $"Finite(Math.Log2({values[0]}))",
-                MathOperation.Log1p => $"Finite(Math.Log(1.0+({values[0]})))",
+                MathOperation.LogOnePlus => $"Finite(Math.Log(1.0+({values[0]})))",
                 MathOperation.Abs => $"Math.Abs({values[0]})",
-                MathOperation.SignNumber => $"(double)Math.Sign({values[0]})",
+                MathOperation.Sign => $"(double)Math.Sign({values[0]})",
                 MathOperation.Min => $"Math.Min({values[0]},{values[1]})",
                 MathOperation.Max => $"Math.Max({values[0]},{values[1]})",
                 MathOperation.Clamp => $"Math.Clamp({values[0]},{values[1]},{values[2]})",
@@ -277,27 +276,27 @@ public sealed partial class ManagedCompiler
                 MathOperation.Round => $"Math.Round({values[0]},MidpointRounding.ToEven)",
                 MathOperation.Truncate => $"Math.Truncate({values[0]})",
                 MathOperation.Remainder => $"Finite(Math.IEEERemainder({values[0]},{values[1]}))",
-                MathOperation.Modulo => $"Finite(({values[0]})%({values[1]}))",
+                MathOperation.Modulus => $"Finite(({values[0]})%({values[1]}))",
                 MathOperation.IsFinite => $"double.IsFinite({values[0]})",
                 MathOperation.IsNaN => $"double.IsNaN({values[0]})",
-                MathOperation.IsInfinite => $"double.IsInfinity({values[0]})",
-                MathOperation.Exponent => $"BinaryExponent({values[0]})",
-                MathOperation.ScaleExponent => $"Math.ScaleB({values[0]},{values[1]})",
+                MathOperation.IsInfinity => $"double.IsInfinity({values[0]})",
+                MathOperation.GetExponent => $"BinaryExponent({values[0]})",
+                MathOperation.ScaleB => $"Math.ScaleB({values[0]},{values[1]})",
                 MathOperation.CopySign => $"Math.CopySign({values[0]},{values[1]})",
                 MathOperation.NextAfter => $"NextAfter({values[0]},{values[1]})",
-                MathOperation.BitIncrement => $"Math.BitIncrement({values[0]})",
-                MathOperation.BitDecrement => $"Math.BitDecrement({values[0]})",
+                MathOperation.NextUp => $"Math.BitIncrement({values[0]})",
+                MathOperation.NextDown => $"Math.BitDecrement({values[0]})",
                 MathOperation.Ulp => $"Ulp({values[0]})",
-                MathOperation.MultiplyAdd => $"Finite(Math.FusedMultiplyAdd({values[0]},{values[1]},{values[2]}))",
+                MathOperation.FusedMultiplyAdd => $"Finite(Math.FusedMultiplyAdd({values[0]},{values[1]},{values[2]}))",
                 MathOperation.MinMagnitude => $"Math.MinMagnitude({values[0]},{values[1]})",
                 MathOperation.MaxMagnitude => $"Math.MaxMagnitude({values[0]},{values[1]})",
                 MathOperation.ILogB => $"Math.ILogB({values[0]})",
                 MathOperation.Frexp => $"Frexp({values[0]})",
-                MathOperation.CopySignOne => $"(({values[0]})>0?1.0:({values[0]})<0?-1.0:({values[0]}))",
-                MathOperation.Degrees => $"Finite(({values[0]})*(Math.PI/180.0))",
-                MathOperation.Radians => $"Finite(({values[0]})*(180.0/Math.PI))",
+                MathOperation.Signum => $"(({values[0]})>0?1.0:({values[0]})<0?-1.0:({values[0]}))",
+                MathOperation.DegreesToRadians => $"Finite(({values[0]})*(Math.PI/180.0))",
+                MathOperation.RadiansToDegrees => $"Finite(({values[0]})*(180.0/Math.PI))",
                 MathOperation.SinCos => $"Math.SinCos({values[0]})",
-                MathOperation.Xor => $"(({values[0]})^({values[1]}))",
+                MathOperation.BitwiseXor => $"(({values[0]})^({values[1]}))",
                 _ => UnsupportedExpression(call),
             };
         }
@@ -321,34 +320,34 @@ public sealed partial class ManagedCompiler
             SemanticType.Long => "long",
             SemanticType.Float => "float",
             SemanticType.Double => "double",
-            SemanticType.Complex or SemanticType.ComplexF32 => "Complex",
+            SemanticType.ComplexDouble or SemanticType.ComplexFloat => "Complex",
             SemanticType.Decimal => "decimal",
             SemanticType.Bool => "bool",
-            SemanticType.Text => "string",
+            SemanticType.String => "string",
             SemanticType.TypeInfo => "SsTypeInfo",
-            SemanticType.Void => "void",
-            SemanticType.Vector => type.ElementType?.Kind == SemanticType.Float ? "float" : type.ElementType?.Kind is SemanticType.Complex or SemanticType.ComplexF32 ? "Complex" : "double",
+            SemanticType.Unit => "void",
+            SemanticType.Vector => type.ElementType?.Kind == SemanticType.Float ? "float" : type.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ? "Complex" : "double",
             SemanticType.Array => "List<" + NormalType(type.ElementType!) + ">",
             SemanticType.View => "SsView<" + NormalType(type.ElementType!) + ">",
             SemanticType.Optional => "SsOptional<" + NormalType(type.ElementType!) + ">",
             SemanticType.Result => $"SsResult<{NormalType(type.ElementTypes[0])}, {NormalType(type.ElementTypes[1])}>",
             SemanticType.Tuple => "(" + string.Join(", ", type.ElementTypes.Select(NormalType)) + ")",
-            SemanticType.Function when type.ElementType!.Kind == SemanticType.Void && type.ElementTypes.Count == 0 => "Action",
-            SemanticType.Function when type.ElementType!.Kind == SemanticType.Void => "Action<" + string.Join(", ", type.ElementTypes.Select(NormalType)) + ">",
-            SemanticType.Function => "Func<" + string.Join(", ", type.ElementTypes.Append(type.ElementType!).Select(NormalType)) + ">",
-            SemanticType.Task when type.ElementType!.Kind == SemanticType.Void => "Task",
+            SemanticType.Callable when type.ElementType!.Kind == SemanticType.Unit && type.ElementTypes.Count == 0 => "Action",
+            SemanticType.Callable when type.ElementType!.Kind == SemanticType.Unit => "Action<" + string.Join(", ", type.ElementTypes.Select(NormalType)) + ">",
+            SemanticType.Callable => "Func<" + string.Join(", ", type.ElementTypes.Append(type.ElementType!).Select(NormalType)) + ">",
+            SemanticType.Task when type.ElementType!.Kind == SemanticType.Unit => "Task",
             SemanticType.Task => "Task<" + NormalType(type.ElementType!) + ">",
             SemanticType.CancellationTokenSource => "CancellationTokenSource",
             SemanticType.CancellationToken => "CancellationToken",
             SemanticType.AtomicInt32 => "SsAtomicInt32",
             SemanticType.User => UserTypeName(type),
             SemanticType.TypeParameter => Sanitize(type.ParameterName!),
-            SemanticType.DataMap => "SsMemoryMap",
-            SemanticType.DataChunks => "SsChunkedData",
-            SemanticType.DataReader => "SsDataStream",
+            SemanticType.MemoryMap => "SsMemoryMap",
+            SemanticType.ChunkedData => "SsChunkedData",
+            SemanticType.DataStream => "SsDataStream",
             SemanticType.BinaryStream => "SsBinaryStream",
             SemanticType.TcpClient => "SsTcpClient",
-            SemanticType.TcpServer => "SsTcpListener",
+            SemanticType.TcpListener => "SsTcpListener",
             _ => "object",
         };
         /// <summary>
