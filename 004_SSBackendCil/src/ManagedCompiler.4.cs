@@ -278,7 +278,7 @@ public sealed partial class ManagedCompiler
             if(loop.Initializer is not BoundVariableDeclaration initializer||
                 loop.Condition is not BoundBinary condition||condition.Left is not BoundVariable conditionVariable||
                 conditionVariable.Variable!=initializer.Variable||
-                condition.OperatorKind is not(TokenKind.LessThan or TokenKind.LessThanOrEqual))return false;
+                condition.OperatorKind is not(TokenKind.Less or TokenKind.LessEquals))return false;
             // The body must be exactly one indexed assignment into a named variable, which becomes
             // the output.
             if(loop.Body.Statements.Count!=1||loop.Body.Statements[0] is not BoundIndexAssignment assignment||
@@ -291,7 +291,7 @@ public sealed partial class ManagedCompiler
             // An inclusive bound is turned into an exclusive end. For example, `i <= 9` starting
             // at 0 gives end 10, which is ten iterations.
             text.Append(indent0).Append("  int ").Append(end).Append(" = ").Append(Expression(condition.Right));
-            if(condition.OperatorKind==TokenKind.LessThanOrEqual)text.Append(" + 1");
+            if(condition.OperatorKind==TokenKind.LessEquals)text.Append(" + 1");
             text.AppendLine(";");
             // Each array or list input is copied with ToArray, and the variables map is pointed at
             // the copy while the body index and value are rendered. The earlier mapping is then

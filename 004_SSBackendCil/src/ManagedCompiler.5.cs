@@ -76,7 +76,7 @@ public sealed partial class ManagedCompiler
         /// </summary>
         private bool EmitComputationalGpuReduction(BoundCStyleFor loop,ComputationalKernel kernel,int indent)
         {
-            if(loop.Initializer is not BoundVariableDeclaration declaration||loop.Condition is not BoundBinary comparison||comparison.OperatorKind!=TokenKind.LessToken&&comparison.OperatorKind!=TokenKind.LessEqualToken)return false;
+            if(loop.Initializer is not BoundVariableDeclaration declaration||loop.Condition is not BoundBinary comparison||comparison.OperatorKind!=TokenKind.Less&&comparison.OperatorKind!=TokenKind.LessEquals)return false;
             var pad=new string(' ',indent);var id=nextLoop++;var startName=$"__reductionStart{id}";var endName=$"__reductionEnd{id}";
             var output=Name(kernel.Output);var backend=executionBlock!.Options.Backend=="cuda";var gpuBackend=backend?"cuda":"opencl";
             var float32=kernel.Precision==ComputationalKernelPrecision.Float32;var method=float32?"ExecuteGpuF32":"ExecuteGpu";
@@ -87,7 +87,7 @@ public sealed partial class ManagedCompiler
             text.Append(pad).Append("  int ").Append(endName).Append('=').Append(Expression(comparison.Right));
             // The +1 makes an inclusive bound exclusive. For example, i<=9 from 0 gives end 10 and
             // ten terms.
-            if(comparison.OperatorKind==TokenKind.LessEqualToken)text.Append("+1");
+            if(comparison.OperatorKind==TokenKind.LessEquals)text.Append("+1");
             text.AppendLine(";");
             // The per-term buffer is filled with zeros of the kernel's precision and always holds
             // at least one element.

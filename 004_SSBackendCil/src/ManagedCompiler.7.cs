@@ -26,16 +26,16 @@ public sealed partial class ManagedCompiler
             var right = Expression(binary.Right);
             // Equality on optionals goes through EqualityComparer of the left operand's type
             // instead of the == operator. NotEqual is the same comparison negated.
-            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.OperatorKind is TokenKind.Equality or TokenKind.NotEqual)
+            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals)
             {
                 var comparison =
                     $"EqualityComparer<{Type(binary.Left.ResolvedType)}>.Default.Equals({left}, {right})";
-                return binary.OperatorKind == TokenKind.Equality ? comparison : $"!({comparison})";
+                return binary.OperatorKind == TokenKind.EqualsEquals ? comparison : $"!({comparison})";
             }
             // Optional bool And and Or become calls to OptionalAnd or OptionalOr. Both operands
             // are method arguments, so both are evaluated and nothing short-circuits.
-            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && binary.OperatorKind is TokenKind.LogicalAnd or TokenKind.LogicalOr)
-                return $"{(binary.OperatorKind == TokenKind.LogicalAnd ? "OptionalAnd" : "OptionalOr")}({left}, {right})";
+            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && binary.OperatorKind is TokenKind.Ampersand or TokenKind.Pipe)
+                return $"{(binary.OperatorKind == TokenKind.Ampersand ? "OptionalAnd" : "OptionalOr")}({left}, {right})";
             // Any other operation with an optional result is lifted through Bind and Map. The
             // operation text uses the lambda parameter names ss_left and ss_right, which must
             // match the names passed to LiftedNumericOperation. For int? a + b this gives
@@ -54,9 +54,9 @@ public sealed partial class ManagedCompiler
             // computed on int.
             if (binary.Left.ResolvedType.UserType is { Kind: UserTypeKind.Enumeration })
             {
-                var operation = binary.OperatorKind == TokenKind.Power ? "^" : Operator(binary.OperatorKind);
+                var operation = binary.OperatorKind == TokenKind.Caret ? "^" : Operator(binary.OperatorKind);
                 var raw = $"((int)({left}) {operation} (int)({right}))";
-                return binary.OperatorKind is TokenKind.Power or TokenKind.LogicalAnd or TokenKind.LogicalOr
+                return binary.OperatorKind is TokenKind.Caret or TokenKind.Ampersand or TokenKind.Pipe
                     ? $"({Type(binary.Left.ResolvedType)})({raw})"
                     : raw;
             }
@@ -71,18 +71,18 @@ public sealed partial class ManagedCompiler
                         : $"VectorScale({left}, {right})";
             // While the differentiating flag is set, power goes to Dual.Pow before the
             // type-specific power helpers below are considered.
-            if (differentiating && binary.OperatorKind == TokenKind.Power)
+            if (differentiating && binary.OperatorKind == TokenKind.Caret)
                 return $"Dual.Pow({left}, {right})";
-            if (binary.Left.ResolvedType.Kind == SemanticType.StackValue && binary.OperatorKind is TokenKind.Equality or TokenKind.NotEqual)
+            if (binary.Left.ResolvedType.Kind == SemanticType.StackValue && binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals)
             {
                 var comparison =
                     $"EqualityComparer<{Type(binary.Left.ResolvedType)}>.Default.Equals({left}, {right})";
-                return binary.OperatorKind == TokenKind.Equality ? comparison : $"!({comparison})";
+                return binary.OperatorKind == TokenKind.EqualsEquals ? comparison : $"!({comparison})";
             }
             // Power is chosen by result type. IntPow and LongPow receive IsChecked as a literal
             // true or false. Float casts the double from Math.Pow back to float before the
             // finiteness check. Complex32 is rounded only after CheckedComplex has run.
-            if (binary.OperatorKind == TokenKind.Power)
+            if (binary.OperatorKind == TokenKind.Caret)
                 return binary.Type switch
                 {
                     SemanticType.Int => $"IntPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
@@ -97,10 +97,10 @@ public sealed partial class ManagedCompiler
                 };
             // Integer and decimal division and remainder always go to a helper, whatever IsChecked
             // is. For example, a long remainder becomes LongRemainder(a, b).
-            if ((binary.OperatorKind is TokenKind.Division or TokenKind.Remainder) &&
+            if ((binary.OperatorKind is TokenKind.Slash or TokenKind.Percent) &&
                 (binary.Type is SemanticType.Int or SemanticType.Long or SemanticType.Decimal))
             {
-                var operation = binary.OperatorKind == TokenKind.Division ? "Divide" : "Remainder";
+                var operation = binary.OperatorKind == TokenKind.Slash ? "Divide" : "Remainder";
                 var helper = binary.Type == SemanticType.Int ? "Int" : binary.Type == SemanticType.Long ? "Long" : "Decimal";
                 return $"{helper}{operation}({left}, {right})";
             }
@@ -122,7 +122,7 @@ public sealed partial class ManagedCompiler
             // This is the base text that the remaining branches wrap. Division with a complex left
             // operand, or a Half whose element is complex, becomes ComplexDivide. Every other case
             // becomes a parenthesised infix expression.
-            var complexDivisionExpression = binary.OperatorKind == TokenKind.Division
+            var complexDivisionExpression = binary.OperatorKind == TokenKind.Slash
                                             && (binary.Left.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
                                                 || (binary.Left.ResolvedType.Kind == SemanticType.Half
                                                     && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
@@ -145,23 +145,23 @@ public sealed partial class ManagedCompiler
             // according to IsChecked. Overflow therefore either throws OverflowException or wraps
             // around.
             if (binary.Type is SemanticType.Int or SemanticType.Long && binary.OperatorKind is TokenKind.Plus
-                or TokenKind.Minus or TokenKind.Star or TokenKind.Division or TokenKind.Remainder)
+                or TokenKind.Minus or TokenKind.Star or TokenKind.Slash or TokenKind.Percent)
                 return
                     $"{(binary.IsChecked ? "checked" : "unchecked")}({complexDivisionExpression})";
             // Decimal arithmetic is always emitted in a checked context, independent of IsChecked.
             if (binary.Type == SemanticType.Decimal && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division or TokenKind.Remainder)
+                or TokenKind.Star or TokenKind.Slash or TokenKind.Percent)
                 return $"checked({complexDivisionExpression})";
             // Float, Double and Half use Finite only for Plus, Minus, Star and Division. Remainder
             // on these types falls through to the plain infix text.
             if (binary.Type == SemanticType.Float && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             if (binary.Type == SemanticType.Double && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             if (binary.Type == SemanticType.Half && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             // All remaining operators, such as comparisons, come back as the bare parenthesised
             // infix expression.
@@ -176,7 +176,7 @@ public sealed partial class ManagedCompiler
         /// </summary>
         private string LiftedNumericOperation(BoundBinary binary, string left, string right, SemanticType payload)
         {
-            if (binary.OperatorKind == TokenKind.Power)
+            if (binary.OperatorKind == TokenKind.Caret)
                 return payload switch
                 {
                     SemanticType.Int => $"IntPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
@@ -186,10 +186,10 @@ public sealed partial class ManagedCompiler
                     SemanticType.Decimal => $"DecimalPow({left}, {right})",
                     _ => "default!"
                 };
-            if (binary.OperatorKind is TokenKind.Division or TokenKind.Remainder &&
+            if (binary.OperatorKind is TokenKind.Slash or TokenKind.Percent &&
                 payload is SemanticType.Int or SemanticType.Long or SemanticType.Decimal)
             {
-                var operation = binary.OperatorKind == TokenKind.Division ? "Divide" : "Remainder";
+                var operation = binary.OperatorKind == TokenKind.Slash ? "Divide" : "Remainder";
                 var helper = payload == SemanticType.Int ? "Int" : payload == SemanticType.Long ? "Long" : "Decimal";
                 return $"{helper}{operation}({left}, {right})";
             }
