@@ -54,10 +54,11 @@ public sealed class ManagedBuildResult
 public sealed partial class ManagedCompiler
 {
     /// <summary>
-    /// Matches one MSBuild error line such as "/x/<ss>(12,5): error CS0103: text [/x/p.csproj]".
+    /// Matches one MSBuild error line such as "/x/<ss>(12,5): error CS0103: text [/x/p.csproj]",
+    /// or one without a location such as "CSC : error CS5001: text".
     /// </summary>
     private static readonly Regex CompilerError = new(
-        @"^(?<file>.*?)\((?<line>\d+),(?<column>\d+)\): error (?<code>[A-Z]+\d+): (?<message>.*?)(?: \[[^\]]*\])?$",
+        @"^(?:(?<file>.*?)\((?<line>\d+),(?<column>\d+)\)|[^:\r\n]*?) ?: error (?<code>[A-Z]+\d+): (?<message>.*?)(?: \[[^\]]*\])?\r?$",
         RegexOptions.Multiline);
 
     private ManagedBuildResult Build(
@@ -115,13 +116,18 @@ public sealed partial class ManagedCompiler
                 ["publish", projectFile, "-c", "Release", "-o", output, "--nologo"]);
             foreach (Match match in CompilerError.Matches(log))
             {
-                int line = int.Parse(match.Groups["line"].Value);
-                int column = int.Parse(match.Groups["column"].Value);
-                var position = new SourcePosition(0, Math.Max(1, line), Math.Max(1, column));
+                // An error without a location is reported at the program.
+                var span = program.Span;
+                if (match.Groups["line"].Success)
+                {
+                    var position = new SourcePosition(
+                        0,
+                        Math.Max(1, int.Parse(match.Groups["line"].Value)),
+                        Math.Max(1, int.Parse(match.Groups["column"].Value)));
+                    span = new SourceSpan(position, position);
+                }
                 var diagnostic = new ManagedDiagnostic(
-                    match.Groups["code"].Value,
-                    match.Groups["message"].Value.Trim(),
-                    new SourceSpan(position, position));
+                    match.Groups["code"].Value, match.Groups["message"].Value.Trim(), span);
                 // MSBuild repeats each error in its summary, so duplicates are dropped.
                 if (!diagnostics.Contains(diagnostic)) diagnostics.Add(diagnostic);
             }
@@ -163,8 +169,11 @@ public sealed partial class ManagedCompiler
         text.AppendLine("    <RootNamespace>SS.Generated</RootNamespace>");
         text.AppendLine("    <ImplicitUsings>enable</ImplicitUsings>");
         text.AppendLine("    <Nullable>disable</Nullable>");
+        // The project sits inside the publish folder, which the default globs leave out.
+        text.AppendLine("    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>");
         text.AppendLine("  </PropertyGroup>");
         text.AppendLine("  <ItemGroup>");
+        text.AppendLine("    <Compile Include=\"SsModule.cs\" />");
         foreach (var package in packages)
             text.Append("    <PackageReference Include=\"").Append(EscapeXml(package.Id))
                 .Append("\" Version=\"").Append(EscapeXml(package.Version)).AppendLine("\" />");

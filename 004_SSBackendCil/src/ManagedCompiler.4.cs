@@ -37,11 +37,12 @@ public sealed partial class ManagedCompiler
         {
             var p = new string(' ', indent);
             var nodeSource = statement.SourceName ?? sourcePath;
-            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(" \"")
-                .Append(nodeSource).AppendLine("\"");
             text.Append(p).Append("__sourceFile = ").Append(JsonSerializer.Serialize(nodeSource))
                 .Append("; __line = ").Append(statement.Span.Start.Line)
                 .Append("; __column = ").Append(statement.Span.Start.Column).AppendLine(";");
+            // #line names the line that follows it, so it goes directly before the statement.
+            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(" \"")
+                .Append(nodeSource).AppendLine("\"");
             switch(statement)
             {
                 case BoundVariableDeclaration d:
