@@ -322,6 +322,8 @@ public sealed partial class ManagedCompiler
             SemanticType.Double => "double",
             SemanticType.ComplexDouble or SemanticType.ComplexFloat => "Complex",
             SemanticType.Decimal => "decimal",
+            // A quantity is held as its coherent scalar, as quantity literals are written.
+            SemanticType.Quantity => type.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ? "Complex" : "double",
             SemanticType.Bool => "bool",
             SemanticType.String => "string",
             SemanticType.TypeInfo => "SsTypeInfo",
