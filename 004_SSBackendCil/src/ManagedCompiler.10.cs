@@ -29,7 +29,7 @@ public sealed partial class ManagedCompiler
                 : $"{UserTypeName(type.UserType)}<{string.Join(", ", type.TypeArguments.Select(NormalType))}>";
 
         /// <summary>
-        /// Real, Integer and Dual all become Dual, and containers are rebuilt around differentiated
+        /// Double and Int both become Dual, and containers are rebuilt around differentiated
         /// element types, so a List of Real gives "List&lt;Dual&gt;" and a tuple of Real and
         /// Integer gives "(Dual, Dual)". ElementType is assumed non-null for List, ImmutableView
         /// and Optional; every other kind keeps its normal type.
@@ -37,7 +37,7 @@ public sealed partial class ManagedCompiler
         private static string DifferentiatedType(TypeSymbol type)
             => type.Kind switch
             {
-                SemanticType.Double or SemanticType.Int or SemanticType.Dual => "Dual",
+                SemanticType.Double or SemanticType.Int => "Dual",
                 SemanticType.Array => $"List<{DifferentiatedType(type.ElementType!)}>",
                 SemanticType.View => $"SsView<{DifferentiatedType(type.ElementType!)}>",
                 SemanticType.Optional => $"SsOptional<{DifferentiatedType(type.ElementType!)}>",

@@ -63,22 +63,16 @@ public sealed partial class ManagedCompiler
             // Two vectors go to VectorBinary with '+' for Plus and '-' otherwise. A vector mixed
             // with a scalar always calls VectorScale with the vector first, so 2 * v and v * 2
             // both become VectorScale(v, 2).
-            if (binary.ResolvedType.Kind == SemanticType.Vector)
-                return binary.Left.ResolvedType.Kind == SemanticType.Vector && binary.Right.ResolvedType.Kind == SemanticType.Vector
+            if (binary.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
+                return binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && binary.Right.ResolvedType.ScientificContainer == ScientificContainerKind.Vector
                     ? $"VectorBinary({left}, {right}, '{(binary.OperatorKind == TokenKind.Plus ? '+' : '-')}')"
-                    : binary.Left.ResolvedType.Kind != SemanticType.Vector
+                    : binary.Left.ResolvedType.ScientificContainer != ScientificContainerKind.Vector
                         ? $"VectorScale({right}, {left})"
                         : $"VectorScale({left}, {right})";
             // While the differentiating flag is set, power goes to Dual.Pow before the
             // type-specific power helpers below are considered.
             if (differentiating && binary.OperatorKind == TokenKind.Caret)
                 return $"Dual.Pow({left}, {right})";
-            if (binary.Left.ResolvedType.Kind == SemanticType.StackValue && binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals)
-            {
-                var comparison =
-                    $"EqualityComparer<{Type(binary.Left.ResolvedType)}>.Default.Equals({left}, {right})";
-                return binary.OperatorKind == TokenKind.EqualsEquals ? comparison : $"!({comparison})";
-            }
             // Power is chosen by result type. IntPow and LongPow receive IsChecked as a literal
             // true or false. Float casts the double from Math.Pow back to float before the
             // finiteness check. Complex32 is rounded only after CheckedComplex has run.
@@ -91,7 +85,7 @@ public sealed partial class ManagedCompiler
                     SemanticType.Double => $"Finite(Math.Pow({left}, {right}))",
                     SemanticType.ComplexFloat => $"RoundComplex32(CheckedComplex(Complex.Pow({left}, {right})))",
                     SemanticType.ComplexDouble => $"CheckedComplex(Complex.Pow({left}, {right}))",
-                    SemanticType.Half => $"Finite(Math.Pow({left}, {right}))",
+                    SemanticType.Quantity => $"Finite(Math.Pow({left}, {right}))",
                     SemanticType.Decimal => $"DecimalPow({left}, {right})",
                     _ => UnsupportedExpression(binary)
                 };
@@ -120,25 +114,25 @@ public sealed partial class ManagedCompiler
                 return $"{helper}{operation}({left}, {right})";
             }
             // This is the base text that the remaining branches wrap. Division with a complex left
-            // operand, or a Half whose element is complex, becomes ComplexDivide. Every other case
+            // operand, or a quantity whose element is complex, becomes ComplexDivide. Every other case
             // becomes a parenthesised infix expression.
             var complexDivisionExpression = binary.OperatorKind == TokenKind.Slash
                                             && (binary.Left.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
-                                                || (binary.Left.ResolvedType.Kind == SemanticType.Half
+                                                || (binary.Left.ResolvedType.Kind == SemanticType.Quantity
                                                     && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
                 ? $"ComplexDivide({left}, {right})"
                 : $"({left} {Operator(binary.OperatorKind)} {right})";
             // During differentiation, floating results are returned without the Finite wrapper.
-            if (differentiating && binary.Type is SemanticType.Float or SemanticType.Double or SemanticType.Half)
+            if (differentiating && binary.Type is SemanticType.Float or SemanticType.Double or SemanticType.Quantity)
                 return complexDivisionExpression;
             // Complex results are always passed through CheckedComplex. Complex32 results,
-            // including a Half over Complex32, are then rounded with RoundComplex32 around that
+            // including a quantity over ComplexFloat, are then rounded with RoundComplex32 around that
             // check.
             if (binary.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
-                || (binary.ResolvedType.Kind == SemanticType.Half
+                || (binary.ResolvedType.Kind == SemanticType.Quantity
                     && binary.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
                 return binary.Type == SemanticType.ComplexFloat ||
-                       (binary.ResolvedType.Kind == SemanticType.Half && binary.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat)
+                       (binary.ResolvedType.Kind == SemanticType.Quantity && binary.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat)
                     ? $"RoundComplex32(CheckedComplex({complexDivisionExpression}))"
                     : $"CheckedComplex({complexDivisionExpression})";
             // The remaining Int and Long arithmetic goes into a C# checked or unchecked context
@@ -152,7 +146,7 @@ public sealed partial class ManagedCompiler
             if (binary.Type == SemanticType.Decimal && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
                 or TokenKind.Star or TokenKind.Slash or TokenKind.Percent)
                 return $"checked({complexDivisionExpression})";
-            // Float, Double and Half use Finite only for Plus, Minus, Star and Division. Remainder
+            // Float, Double and Quantity use Finite only for Plus, Minus, Star and Division. Remainder
             // on these types falls through to the plain infix text.
             if (binary.Type == SemanticType.Float && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
                 or TokenKind.Star or TokenKind.Slash)
@@ -160,7 +154,7 @@ public sealed partial class ManagedCompiler
             if (binary.Type == SemanticType.Double && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
                 or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
-            if (binary.Type == SemanticType.Half && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
+            if (binary.Type == SemanticType.Quantity && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
                 or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             // All remaining operators, such as comparisons, come back as the bare parenthesised
@@ -171,7 +165,7 @@ public sealed partial class ManagedCompiler
         /// <summary>
         /// Builds the payload operation for a lifted optional binary, using the lambda parameter
         /// names it is given. Unlike Binary, plain Int, Long and Decimal arithmetic is always
-        /// checked. Power on an unsupported payload yields default!. There are no Half or complex
+        /// checked. Power on an unsupported payload yields default!. There are no quantity or complex
         /// branches.
         /// </summary>
         private string LiftedNumericOperation(BoundBinary binary, string left, string right, SemanticType payload)

@@ -176,7 +176,7 @@ public sealed partial class ManagedCompiler
             // either.
             bool complex = call.Arguments.Any(argument =>
                 argument.ResolvedType.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ||
-                (argument.ResolvedType.Kind == SemanticType.Vector && argument.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat));
+                (argument.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && argument.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat));
             // The construction and part operations take the complex path even when every argument
             // is real, so Complex(1.0, 2.0) still produces new Complex(...).
             if (!complex && call.Operation is MathOperation.ComplexConstruct or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument or MathOperation.Conjugate)
@@ -212,11 +212,11 @@ public sealed partial class ManagedCompiler
                     _ => UnsupportedExpression(call),
                 };
                 // Rounded means the result is single-precision complex, or a vector of it.
-                bool rounded = call.ResolvedType.Kind == SemanticType.ComplexFloat || (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat);
+                bool rounded = call.ResolvedType.Kind == SemanticType.ComplexFloat || (call.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && call.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat);
                 // Arithmetic means the result is itself complex-valued, not a real part, magnitude
                 // or predicate taken from one.
                 bool arithmetic = call.ResolvedType.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ||
-                    (call.ResolvedType.Kind == SemanticType.Vector && call.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat);
+                    (call.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && call.ResolvedType.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat);
                 if (arithmetic)
                 {
                     // Every complex-valued result passes through CheckedComplex.
@@ -310,9 +310,8 @@ public sealed partial class ManagedCompiler
 
         /// <summary>
         /// Maps a semantic type to C# type text by recursing into ElementType and ElementTypes. Any
-        /// kind without an arm becomes object. ComplexF32 shares Complex, and Vector names only its
-        /// scalar element type: a float vector gives "float", a complex one "Complex", and anything
-        /// else "double".
+        /// kind without an arm becomes object. ComplexFloat shares Complex, and scientific vectors,
+        /// matrices and tensors are arrays, so they are lists of their element type.
         /// </summary>
         private static string NormalType(TypeSymbol type) => type.Kind switch
         {
@@ -328,7 +327,6 @@ public sealed partial class ManagedCompiler
             SemanticType.String => "string",
             SemanticType.TypeInfo => "SsTypeInfo",
             SemanticType.Unit => "void",
-            SemanticType.Vector => type.ElementType?.Kind == SemanticType.Float ? "float" : type.ElementType?.Kind is SemanticType.ComplexDouble or SemanticType.ComplexFloat ? "Complex" : "double",
             SemanticType.Array => "List<" + NormalType(type.ElementType!) + ">",
             SemanticType.View => "SsView<" + NormalType(type.ElementType!) + ">",
             SemanticType.Optional => "SsOptional<" + NormalType(type.ElementType!) + ">",
