@@ -26,16 +26,16 @@ public sealed partial class ManagedCompiler
             var right = Expression(binary.Right);
             // Equality on optionals goes through EqualityComparer of the left operand's type
             // instead of the == operator. NotEqual is the same comparison negated.
-            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.OperatorKind is TokenKind.Equality or TokenKind.NotEqual)
+            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals)
             {
                 var comparison =
                     $"EqualityComparer<{Type(binary.Left.ResolvedType)}>.Default.Equals({left}, {right})";
-                return binary.OperatorKind == TokenKind.Equality ? comparison : $"!({comparison})";
+                return binary.OperatorKind == TokenKind.EqualsEquals ? comparison : $"!({comparison})";
             }
             // Optional bool And and Or become calls to OptionalAnd or OptionalOr. Both operands
             // are method arguments, so both are evaluated and nothing short-circuits.
-            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && binary.OperatorKind is TokenKind.LogicalAnd or TokenKind.LogicalOr)
-                return $"{(binary.OperatorKind == TokenKind.LogicalAnd ? "OptionalAnd" : "OptionalOr")}({left}, {right})";
+            if (binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && binary.OperatorKind is TokenKind.Ampersand or TokenKind.Pipe)
+                return $"{(binary.OperatorKind == TokenKind.Ampersand ? "OptionalAnd" : "OptionalOr")}({left}, {right})";
             // Any other operation with an optional result is lifted through Bind and Map. The
             // operation text uses the lambda parameter names ss_left and ss_right, which must
             // match the names passed to LiftedNumericOperation. For int? a + b this gives
@@ -54,53 +54,47 @@ public sealed partial class ManagedCompiler
             // computed on int.
             if (binary.Left.ResolvedType.UserType is { Kind: UserTypeKind.Enumeration })
             {
-                var operation = binary.OperatorKind == TokenKind.Power ? "^" : Operator(binary.OperatorKind);
+                var operation = binary.OperatorKind == TokenKind.Caret ? "^" : Operator(binary.OperatorKind);
                 var raw = $"((int)({left}) {operation} (int)({right}))";
-                return binary.OperatorKind is TokenKind.Power or TokenKind.LogicalAnd or TokenKind.LogicalOr
+                return binary.OperatorKind is TokenKind.Caret or TokenKind.Ampersand or TokenKind.Pipe
                     ? $"({Type(binary.Left.ResolvedType)})({raw})"
                     : raw;
             }
             // Two vectors go to VectorBinary with '+' for Plus and '-' otherwise. A vector mixed
             // with a scalar always calls VectorScale with the vector first, so 2 * v and v * 2
             // both become VectorScale(v, 2).
-            if (binary.ResolvedType.Kind == SemanticType.Vector)
-                return binary.Left.ResolvedType.Kind == SemanticType.Vector && binary.Right.ResolvedType.Kind == SemanticType.Vector
+            if (binary.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
+                return binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && binary.Right.ResolvedType.ScientificContainer == ScientificContainerKind.Vector
                     ? $"VectorBinary({left}, {right}, '{(binary.OperatorKind == TokenKind.Plus ? '+' : '-')}')"
-                    : binary.Left.ResolvedType.Kind != SemanticType.Vector
+                    : binary.Left.ResolvedType.ScientificContainer != ScientificContainerKind.Vector
                         ? $"VectorScale({right}, {left})"
                         : $"VectorScale({left}, {right})";
             // While the differentiating flag is set, power goes to Dual.Pow before the
             // type-specific power helpers below are considered.
-            if (differentiating && binary.OperatorKind == TokenKind.Power)
+            if (differentiating && binary.OperatorKind == TokenKind.Caret)
                 return $"Dual.Pow({left}, {right})";
-            if (binary.Left.ResolvedType.Kind == SemanticType.StackValue && binary.OperatorKind is TokenKind.Equality or TokenKind.NotEqual)
-            {
-                var comparison =
-                    $"EqualityComparer<{Type(binary.Left.ResolvedType)}>.Default.Equals({left}, {right})";
-                return binary.OperatorKind == TokenKind.Equality ? comparison : $"!({comparison})";
-            }
             // Power is chosen by result type. IntPow and LongPow receive IsChecked as a literal
             // true or false. Float casts the double from Math.Pow back to float before the
             // finiteness check. Complex32 is rounded only after CheckedComplex has run.
-            if (binary.OperatorKind == TokenKind.Power)
+            if (binary.OperatorKind == TokenKind.Caret)
                 return binary.Type switch
                 {
                     SemanticType.Int => $"IntPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
                     SemanticType.Long => $"LongPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
                     SemanticType.Float => $"Finite((float)Math.Pow({left}, {right}))",
                     SemanticType.Double => $"Finite(Math.Pow({left}, {right}))",
-                    SemanticType.Complex32 => $"RoundComplex32(CheckedComplex(Complex.Pow({left}, {right})))",
-                    SemanticType.Complex => $"CheckedComplex(Complex.Pow({left}, {right}))",
-                    SemanticType.Half => $"Finite(Math.Pow({left}, {right}))",
+                    SemanticType.ComplexFloat => $"RoundComplex32(CheckedComplex(Complex.Pow({left}, {right})))",
+                    SemanticType.ComplexDouble => $"CheckedComplex(Complex.Pow({left}, {right}))",
+                    SemanticType.Quantity => $"Finite(Math.Pow({left}, {right}))",
                     SemanticType.Decimal => $"DecimalPow({left}, {right})",
                     _ => UnsupportedExpression(binary)
                 };
             // Integer and decimal division and remainder always go to a helper, whatever IsChecked
             // is. For example, a long remainder becomes LongRemainder(a, b).
-            if ((binary.OperatorKind is TokenKind.Division or TokenKind.Remainder) &&
+            if ((binary.OperatorKind is TokenKind.Slash or TokenKind.Percent) &&
                 (binary.Type is SemanticType.Int or SemanticType.Long or SemanticType.Decimal))
             {
-                var operation = binary.OperatorKind == TokenKind.Division ? "Divide" : "Remainder";
+                var operation = binary.OperatorKind == TokenKind.Slash ? "Divide" : "Remainder";
                 var helper = binary.Type == SemanticType.Int ? "Int" : binary.Type == SemanticType.Long ? "Long" : "Decimal";
                 return $"{helper}{operation}({left}, {right})";
             }
@@ -120,48 +114,48 @@ public sealed partial class ManagedCompiler
                 return $"{helper}{operation}({left}, {right})";
             }
             // This is the base text that the remaining branches wrap. Division with a complex left
-            // operand, or a Half whose element is complex, becomes ComplexDivide. Every other case
+            // operand, or a quantity whose element is complex, becomes ComplexDivide. Every other case
             // becomes a parenthesised infix expression.
-            var complexDivisionExpression = binary.OperatorKind == TokenKind.Division
-                                            && (binary.Left.Type is SemanticType.Complex32 or SemanticType.Complex
-                                                || (binary.Left.ResolvedType.Kind == SemanticType.Half
-                                                    && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex))
+            var complexDivisionExpression = binary.OperatorKind == TokenKind.Slash
+                                            && (binary.Left.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
+                                                || (binary.Left.ResolvedType.Kind == SemanticType.Quantity
+                                                    && binary.Left.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
                 ? $"ComplexDivide({left}, {right})"
                 : $"({left} {Operator(binary.OperatorKind)} {right})";
             // During differentiation, floating results are returned without the Finite wrapper.
-            if (differentiating && binary.Type is SemanticType.Float or SemanticType.Double or SemanticType.Half)
+            if (differentiating && binary.Type is SemanticType.Float or SemanticType.Double or SemanticType.Quantity)
                 return complexDivisionExpression;
             // Complex results are always passed through CheckedComplex. Complex32 results,
-            // including a Half over Complex32, are then rounded with RoundComplex32 around that
+            // including a quantity over ComplexFloat, are then rounded with RoundComplex32 around that
             // check.
-            if (binary.Type is SemanticType.Complex32 or SemanticType.Complex
-                || (binary.ResolvedType.Kind == SemanticType.Half
-                    && binary.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex))
-                return binary.Type == SemanticType.Complex32 ||
-                       (binary.ResolvedType.Kind == SemanticType.Half && binary.ResolvedType.ElementType?.Kind == SemanticType.Complex32)
+            if (binary.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble
+                || (binary.ResolvedType.Kind == SemanticType.Quantity
+                    && binary.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
+                return binary.Type == SemanticType.ComplexFloat ||
+                       (binary.ResolvedType.Kind == SemanticType.Quantity && binary.ResolvedType.ElementType?.Kind == SemanticType.ComplexFloat)
                     ? $"RoundComplex32(CheckedComplex({complexDivisionExpression}))"
                     : $"CheckedComplex({complexDivisionExpression})";
             // The remaining Int and Long arithmetic goes into a C# checked or unchecked context
             // according to IsChecked. Overflow therefore either throws OverflowException or wraps
             // around.
             if (binary.Type is SemanticType.Int or SemanticType.Long && binary.OperatorKind is TokenKind.Plus
-                or TokenKind.Minus or TokenKind.Star or TokenKind.Division or TokenKind.Remainder)
+                or TokenKind.Minus or TokenKind.Star or TokenKind.Slash or TokenKind.Percent)
                 return
                     $"{(binary.IsChecked ? "checked" : "unchecked")}({complexDivisionExpression})";
             // Decimal arithmetic is always emitted in a checked context, independent of IsChecked.
             if (binary.Type == SemanticType.Decimal && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division or TokenKind.Remainder)
+                or TokenKind.Star or TokenKind.Slash or TokenKind.Percent)
                 return $"checked({complexDivisionExpression})";
-            // Float, Double and Half use Finite only for Plus, Minus, Star and Division. Remainder
+            // Float, Double and Quantity use Finite only for Plus, Minus, Star and Division. Remainder
             // on these types falls through to the plain infix text.
             if (binary.Type == SemanticType.Float && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             if (binary.Type == SemanticType.Double && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
-            if (binary.Type == SemanticType.Half && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
-                or TokenKind.Star or TokenKind.Division)
+            if (binary.Type == SemanticType.Quantity && binary.OperatorKind is TokenKind.Plus or TokenKind.Minus
+                or TokenKind.Star or TokenKind.Slash)
                 return $"Finite({complexDivisionExpression})";
             // All remaining operators, such as comparisons, come back as the bare parenthesised
             // infix expression.
@@ -171,12 +165,12 @@ public sealed partial class ManagedCompiler
         /// <summary>
         /// Builds the payload operation for a lifted optional binary, using the lambda parameter
         /// names it is given. Unlike Binary, plain Int, Long and Decimal arithmetic is always
-        /// checked. Power on an unsupported payload yields default!. There are no Half or complex
+        /// checked. Power on an unsupported payload yields default!. There are no quantity or complex
         /// branches.
         /// </summary>
         private string LiftedNumericOperation(BoundBinary binary, string left, string right, SemanticType payload)
         {
-            if (binary.OperatorKind == TokenKind.Power)
+            if (binary.OperatorKind == TokenKind.Caret)
                 return payload switch
                 {
                     SemanticType.Int => $"IntPow({left}, {right}, {(binary.IsChecked ? "true" : "false")})",
@@ -186,10 +180,10 @@ public sealed partial class ManagedCompiler
                     SemanticType.Decimal => $"DecimalPow({left}, {right})",
                     _ => "default!"
                 };
-            if (binary.OperatorKind is TokenKind.Division or TokenKind.Remainder &&
+            if (binary.OperatorKind is TokenKind.Slash or TokenKind.Percent &&
                 payload is SemanticType.Int or SemanticType.Long or SemanticType.Decimal)
             {
-                var operation = binary.OperatorKind == TokenKind.Division ? "Divide" : "Remainder";
+                var operation = binary.OperatorKind == TokenKind.Slash ? "Divide" : "Remainder";
                 var helper = payload == SemanticType.Int ? "Int" : payload == SemanticType.Long ? "Long" : "Decimal";
                 return $"{helper}{operation}({left}, {right})";
             }
@@ -303,25 +297,25 @@ public sealed partial class ManagedCompiler
             }
         }
         /// <summary>
-        /// Maps each accelerator query to an identifier or call in the generated code. Available
+        /// Maps each accelerator query to an identifier or call in the generated code. DeviceCount
         /// turns the bool __executionAccelerated into 1 or 0 through ?:. That text has no
         /// surrounding parentheses, so its meaning depends on where the caller inserts it.
         /// </summary>
         private string GpuQuery(BoundGpuQuery query) => query.Operation switch
         {
-            GpuQueryOperation.Available => "__executionAccelerated?1:0",
-            GpuQueryOperation.RequestDevice => "GpuDeviceUnavailable()",
-            GpuQueryOperation.Device => "__executionDevice",
-            GpuQueryOperation.Fallback => "__executionFallback",
-            GpuQueryOperation.Accelerated => "__executionAccelerated",
-            GpuQueryOperation.Mode => "__executionMode",
-            GpuQueryOperation.Reason => "__executionReason",
-            GpuQueryOperation.Workers => "__executionWorkers",
+            GpuQueryOperation.DeviceCount => "__executionAccelerated?1:0",
+            GpuQueryOperation.DeviceId => "GpuDeviceUnavailable()",
+            GpuQueryOperation.ExecutionDevice => "__executionDevice",
+            GpuQueryOperation.FallbackReason => "__executionFallback",
+            GpuQueryOperation.WasAccelerated => "__executionAccelerated",
+            GpuQueryOperation.ExecutionMode => "__executionMode",
+            GpuQueryOperation.SelectionReason => "__executionReason",
+            GpuQueryOperation.WorkerCount => "__executionWorkers",
             _ => UnsupportedExpression(query)
         };
         /// <summary>
         /// All arguments are emitted before the operation is chosen, including any beyond those the
-        /// operation uses. Reduce passes null as the second argument. ReduceWith uses the first two
+        /// operation uses. VectorSum passes null as the second argument. VectorDot uses the first two
         /// arguments, and the matrix operations pass every argument in order. Fewer arguments than
         /// an operation indexes would throw IndexOutOfRangeException.
         /// </summary>
@@ -330,13 +324,13 @@ public sealed partial class ManagedCompiler
             var arguments = call.Arguments.Select(Expression).ToArray();
             return call.Operation switch
             {
-                HeterogeneousOperation.Reduce =>
+                HeterogeneousOperation.VectorSum =>
                     $"VectorReduce({arguments[0]}, null)",
-                HeterogeneousOperation.ReduceWith =>
+                HeterogeneousOperation.VectorDot =>
                     $"VectorReduce({arguments[0]}, {arguments[1]})",
-                HeterogeneousOperation.MatrixVectorMultiply =>
+                HeterogeneousOperation.DenseMatrixVector =>
                     $"DenseMatrixVector({string.Join(", ", arguments)})",
-                HeterogeneousOperation.MatrixMultiply =>
+                HeterogeneousOperation.DenseMatrixMultiply =>
                     $"DenseMatrixMultiply({string.Join(", ", arguments)})",
                 _ => UnsupportedExpression(call)
             };
