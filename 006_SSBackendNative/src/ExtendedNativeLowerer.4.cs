@@ -50,7 +50,7 @@ internal sealed partial class ExtendedNativeLowerer
             if (backend is "auto" or "opencl" or "cuda" &&
                 new ComputationalKernelBuilder().TryBuild(analysis, out var nestedKernel, out _)
                 && nestedKernel is not null &&
-                nestedKernel.Kind == ComputationalKernelKind.ElementWise)
+                nestedKernel.Kind == ComputationalKernelKind.Elementwise)
             {
                 return EmitNestedComputationalGpu(loop, nestedKernel, indent);
             }
@@ -82,7 +82,7 @@ internal sealed partial class ExtendedNativeLowerer
             if (backend is "auto" or "opencl" or "cuda" &&
                 new ComputationalKernelBuilder().TryBuild(analysis, out var reductionKernel, out _)
                 && reductionKernel is not null &&
-                reductionKernel.Kind == ComputationalKernelKind.Reduction)
+                reductionKernel.Kind == ComputationalKernelKind.SumReduction)
             {
                 return EmitComputationalGpuReduction(loop, reductionKernel, indent);
             }
@@ -204,7 +204,7 @@ internal sealed partial class ExtendedNativeLowerer
         // The GPU launch is attempted only on a device target with a supported backend and a
         // kernel that rebuilds as ElementWise. Anything else takes the threaded or sequential
         // branch below.
-        if (onDevice && executionBlock.Options.Backend is "auto" or "opencl" or "cuda" && new ComputationalKernelBuilder().TryBuild(analysis, out var kernel, out var kernelReason) && kernel is not null && kernel.Kind == ComputationalKernelKind.ElementWise)
+        if (onDevice && executionBlock.Options.Backend is "auto" or "opencl" or "cuda" && new ComputationalKernelBuilder().TryBuild(analysis, out var kernel, out var kernelReason) && kernel is not null && kernel.Kind == ComputationalKernelKind.Elementwise)
         {
             // The void casts keep the lambda and count counted as used in the C++ output when the
             // error fallback never calls them.

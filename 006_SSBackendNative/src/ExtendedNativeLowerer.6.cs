@@ -124,8 +124,8 @@ internal sealed partial class ExtendedNativeLowerer
 		return cancellation.Operation switch
 		{
 			CancellationOperation.Cancel => $"ss_cancel({Expression(cancellation.Target)})",
-			CancellationOperation.ThrowIfCancelled => $"ss_throw_if_cancelled({Expression(cancellation.Target)})",
-			CancellationOperation.IsCancelled => $"ss_is_cancelled({Expression(cancellation.Target)})",
+			CancellationOperation.ThrowIfCancellationRequested => $"ss_throw_if_cancelled({Expression(cancellation.Target)})",
+			CancellationOperation.IsCancellationRequested => $"ss_is_cancelled({Expression(cancellation.Target)})",
 			_ => UnsupportedExpression(cancellation)
 		};
 	}
@@ -173,7 +173,7 @@ internal sealed partial class ExtendedNativeLowerer
 		source.Append(prefix).Append("if(").Append(receiver).AppendLine("){");
 		source.Append(prefix).Append("  auto ").Append(value).Append("=*").Append(receiver).AppendLine(";");
 		conditionalReceivers.Add(assignment.Placeholder, value);
-		try { EmitStatement(assignment.WhenPresent, indent + 2, mainAck: false); }
+		try { EmitStatement(assignment.WhenPresent, indent + 2, topLevel: false); }
 		finally { conditionalReceivers.Remove(assignment.Placeholder); }
 		source.Append(prefix).AppendLine("}");
 	}

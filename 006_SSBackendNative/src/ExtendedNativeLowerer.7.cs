@@ -32,7 +32,7 @@ internal sealed partial class ExtendedNativeLowerer
         // A query without a where clause uses the literal `true`, so every row passes.
         string predicate = query.Predicate is null ? "true" : Expression(query.Predicate);
         var grouping = query.Selector as BoundQueryGrouping;
-        string lets = string.Join(string.Empty, query.Lets.Select(item => $"auto {StorageName(item.Variable)}={Expression(item.Value)};"));
+        string lets = string.Join(string.Empty, query.Lets.Select(item => $"auto {StorageName(item.Variable)}={Expression(item.Expression)};"));
         // Holds the range variable first, then each additional from's continuation variable; tuple
         // positions in rowType, rowValue and outputBindings all follow this order.
         VariableSymbol[] queryVariables = new[] { query.RangeVariable }.Concat(query.AdditionalFroms.Select(item => item.ContinuationVariable)).ToArray();
@@ -68,6 +68,32 @@ internal sealed partial class ExtendedNativeLowerer
         }
         // Unordered path: it filters and appends in one pass, with no intermediate buffer.
         return $"[&](){{auto {querySource}={Expression(query.Source)};auto {result}=std::make_shared<std::vector<{Type(query.Selector.ResolvedType)}>>();{BuildQueryLoop($"{lets}if({predicate}){{{BuildGroupingStatement()}}}")}return {result};}}()";
+
+        // Nests one loop per from in queryVariables order around the body. A join skips rows whose
+        // keys differ; a group join binds the matching elements as one array instead of looping.
+        string BuildQueryLoop(string body)
+        {
+            var loop = new System.Text.StringBuilder($"for(const auto& {range}:*{querySource}){{");
+            foreach (var from in query.AdditionalFroms)
+            {
+                string fromSource = $"ss_query_from_{conditionalId++}", item = StorageName(from.Variable);
+                loop.Append($"auto {fromSource}={Expression(from.Source)};");
+                if (from.IsGroupJoin)
+                    loop.Append($"auto {StorageName(from.GroupVariable)}=std::make_shared<std::vector<{Type(from.Variable.ResolvedType)}>>();for(const auto& {item}:*{fromSource})if({Expression(from.OuterKey)}=={Expression(from.InnerKey)}){StorageName(from.GroupVariable)}->push_back({item});{{");
+                else
+                    loop.Append($"for(const auto& {item}:*{fromSource}){{").Append(from.IsJoin ? $"if(!({Expression(from.OuterKey)}=={Expression(from.InnerKey)}))continue;" : string.Empty);
+            }
+            return loop.Append(body).Append('}', query.AdditionalFroms.Count + 1).ToString();
+        }
+
+        // Appends the selected value, or files the element under its key: groups keep the order
+        // in which their keys first appear, as in the interpreter.
+        string BuildGroupingStatement()
+        {
+            if (grouping is null) return $"{result}->push_back({Expression(query.Selector)});";
+            string key = $"ss_query_key_{conditionalId++}", element = $"ss_query_element_{conditionalId++}", group = $"ss_query_group_{conditionalId++}", elementType = Type(grouping.Element.ResolvedType);
+            return $"{{auto {key}={Expression(grouping.Key)};{elementType} {element}={Expression(grouping.Element)};auto {group}=std::find_if({result}->begin(),{result}->end(),[&](const auto& ss_group){{return std::get<0>(ss_group)=={key};}});if({group}=={result}->end()){result}->push_back(std::make_tuple({key},std::make_shared<std::vector<{elementType}>>(std::initializer_list<{elementType}>{{{element}}})));else std::get<1>(*{group})->push_back({element});}}";
+        }
     }
 
     /// <summary>

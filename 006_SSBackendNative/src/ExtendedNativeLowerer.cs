@@ -171,7 +171,7 @@ internal sealed partial class ExtendedNativeLowerer
         // code.
         foreach (var statement in program.Statements.Where(item => item is not BoundFunctionDeclaration && item != integerEntryPoint))
         {
-            EmitStatement(statement, 4, top: true);
+            EmitStatement(statement, 4, topLevel: true);
         }
         if (integerEntryPoint is not null && entryCall!.Function is { IsAsync: true })
         {
