@@ -1,9 +1,9 @@
 /*
  * Turns a bound program into a native executable, shared library or object file by writing an
  * intermediate text form into a throwaway folder beside the output and running external tools on
- * it. Executables first try a small direct MLIR lowering; an unsupported construct or a tracking
- * option sends the build to a C++ lowering that a C++ compiler builds instead. Libraries go
- * through a separate MLIR lowering that only accepts exported scalar functions. Every tool runs
+ * it. Executables on Windows first try a small direct MLIR lowering; another host, an unsupported
+ * construct or a tracking option sends the build to a C++ lowering that a C++ compiler builds
+ * instead. Libraries go through a separate MLIR lowering that only accepts exported scalar functions. Every tool runs
  * through Run, whose failure becomes an SS5002 diagnostic in the returned result, and the
  * temporary folder is deleted in a finally block. Targets that differ from the host use the cross
  * compiler.
@@ -68,8 +68,10 @@ public sealed class NativeCompiler
 
         // Diagnostics from the direct lowerer never reach the caller. They only signal that the
         // program is outside the MLIR subset, and the C++ lowering then decides whether the
-        // program is really rejected.
-        if (lowerer.Diagnostics.Count > 0 ||
+        // program is really rejected. The direct path calls the Windows console API and links
+        // with lld-link, so other hosts always take the C++ lowering.
+        if (!OperatingSystem.IsWindows() ||
+            lowerer.Diagnostics.Count > 0 ||
             options.TrackAllocations ||
             options.TrackLifetimes)
         {
@@ -507,8 +509,8 @@ public sealed class NativeCompiler
     }
 
     /// <summary>
-    /// Compiles the C++ lowering to an object file with the cross compiler, even when the target
-    /// matches the host. The runtime source is not included, so whatever links the object must
+    /// Compiles the C++ lowering to an object file with the cross compiler, or with the host
+    /// clang++ when the target is the Linux or macOS host. The runtime source is not included, so whatever links the object must
     /// supply the runtime.
     /// </summary>
     public NativeBuildResult EmitObject(
@@ -606,7 +608,7 @@ public sealed class NativeCompiler
             arguments.Add("-o");
             arguments.Add(output);
 
-            Run(toolchain.CrossCompilerPath, arguments, program.Span, temporaryDirectory);
+            Run(CompilerFor(target, arguments), arguments, program.Span, temporaryDirectory);
             return new NativeBuildResult(source, []);
         }
         catch (NativeToolException exception)
@@ -645,6 +647,9 @@ public sealed class NativeCompiler
         ArgumentNullException.ThrowIfNull(program);
         ArgumentNullException.ThrowIfNull(options);
         ArgumentException.ThrowIfNullOrWhiteSpace(libraryPath);
+        // The DLL link below is Windows-only; a Linux or macOS host builds its own target.
+        if (!OperatingSystem.IsWindows())
+            return BuildLibraryForTarget(program, OperatingSystem.IsMacOS() ? NativeTarget.MacOsArm64 : NativeTarget.LinuxX64, libraryPath, options);
 
         var lowerer = new NativeLibraryLowerer();
         var mlir = lowerer.Lower(program);
@@ -806,8 +811,8 @@ public sealed class NativeCompiler
     }
 
     /// <summary>
-    /// A target that matches the host reuses BuildLibrary. Other targets are lowered to MLIR the
-    /// same way and produce a shared library. Linux IR is compiled by llc with a GNU triple, and
+    /// A Windows target on Windows reuses BuildLibrary. Other targets, the Linux or macOS host
+    /// included, are lowered to MLIR the same way and produce a shared library. Linux IR is compiled by llc with a GNU triple, and
     /// macOS IR is patched and then compiled by the cross compiler's cc driver. The resulting
     /// object is linked with the runtime source into a -fPIC shared library.
     /// </summary>
@@ -819,9 +824,7 @@ public sealed class NativeCompiler
     {
         ArgumentNullException.ThrowIfNull(options);
 
-        if ((target == NativeTarget.WindowsX64 && OperatingSystem.IsWindows()) ||
-            (target == NativeTarget.LinuxX64 && OperatingSystem.IsLinux()) ||
-            (target == NativeTarget.MacOsArm64 && OperatingSystem.IsMacOS()))
+        if (target == NativeTarget.WindowsX64 && OperatingSystem.IsWindows())
         {
             return BuildLibrary(program, libraryPath, options);
         }
@@ -891,11 +894,8 @@ public sealed class NativeCompiler
             {
                 // The IR file is edited in place before the cross compiler reads it.
                 MakeCrossCompilerCompatible(llPath);
-                Run(
-                    toolchain.CrossCompilerPath,
-                    ["cc", "-target", targetName, "-c", llPath, "-o", objectPath],
-                    program.Span,
-                    temporaryDirectory);
+                List<string> compile = ["cc", "-target", targetName, "-c", llPath, "-o", objectPath];
+                Run(CompilerFor(target, compile), compile, program.Span, temporaryDirectory);
             }
             // The runtime source is compiled into every shared library built on this path.
             var runtimePath = Path.Combine(
@@ -943,7 +943,7 @@ public sealed class NativeCompiler
             arguments.Add("-o");
             arguments.Add(output);
 
-            Run(toolchain.CrossCompilerPath, arguments, program.Span, temporaryDirectory);
+            Run(CompilerFor(target, arguments), arguments, program.Span, temporaryDirectory);
             return new NativeBuildResult(mlir, []);
         }
         catch (NativeToolException exception)
@@ -1017,11 +1017,8 @@ public sealed class NativeCompiler
             if (target == NativeTarget.MacOsArm64)
             {
                 MakeCrossCompilerCompatible(llPath);
-                Run(
-                    toolchain.CrossCompilerPath,
-                    ["cc", "-target", "aarch64-macos", "-c", llPath, "-o", output],
-                    program.Span,
-                    temporaryDirectory);
+                List<string> compile = ["cc", "-target", "aarch64-macos", "-c", llPath, "-o", output];
+                Run(CompilerFor(target, compile), compile, program.Span, temporaryDirectory);
                 return new NativeBuildResult(mlir, []);
             }
 
@@ -1051,6 +1048,23 @@ public sealed class NativeCompiler
             if (Directory.Exists(temporaryDirectory))
                 Directory.Delete(temporaryDirectory, true);
         }
+    }
+
+    /// <summary>
+    /// The cross compiler's driver for other targets. Output for the Linux or macOS host itself is
+    /// built by the host clang++ that Discover found (the cross compiler is Windows-only), so the
+    /// driver's leading mode word and -target pair are dropped from the arguments.
+    /// </summary>
+    private string CompilerFor(NativeTarget target, List<string> arguments)
+    {
+        if ((target == NativeTarget.LinuxX64 && OperatingSystem.IsLinux()) ||
+            (target == NativeTarget.MacOsArm64 && OperatingSystem.IsMacOS()))
+        {
+            arguments.RemoveRange(0, 3);
+            return toolchain.CppCompilerPath;
+        }
+
+        return toolchain.CrossCompilerPath;
     }
 
     /// <summary>

@@ -2,7 +2,8 @@
  * Locates the build tools and libraries the native backend calls and packs their paths into one
  * immutable NativeToolchain, alongside small result types for diagnostics and build output.
  * Discover walks up from a start directory to the folder holding SS.slnx and then branches on the
- * platform. Off Windows it only needs clang++ and strip from PATH. On Windows it gathers the SDK
+ * platform. Off Windows it needs clang++ and strip from PATH (and takes the MLIR tools when
+ * present). On Windows it gathers the SDK
  * libraries, the Visual Studio installations, the built runtime, clang-cl and its builtins
  * library, the cross-compiler and optional CUDA files. Each missing required piece throws an
  * InvalidOperationException, so the first gap found is the one reported.
@@ -99,16 +100,18 @@ public sealed class NativeToolchain
     }
 
     /// <summary>
-    /// Host form used off Windows: only the repository, the C++ compiler and the strip tool are
-    /// set. Every other path is an empty string and CudaRuntimeAssets is empty.
+    /// Host form used off Windows: the repository, the C++ compiler, the strip tool and, for
+    /// native libraries, the host's MLIR and llc tools of the pinned major version (empty when they
+    /// are not installed). Every other path is an empty string and CudaRuntimeAssets is empty.
     /// </summary>
-    private NativeToolchain(string repositoryRoot, string cppCompilerPath, string stripPath)
+    private NativeToolchain(string repositoryRoot, string cppCompilerPath, string stripPath,
+        string mlirOptPath, string mlirTranslatePath, string llcPath)
     {
         RepositoryRoot = repositoryRoot;
         Root = string.Empty;
-        MlirOptPath = string.Empty;
-        MlirTranslatePath = string.Empty;
-        LlcPath = string.Empty;
+        MlirOptPath = mlirOptPath;
+        MlirTranslatePath = mlirTranslatePath;
+        LlcPath = llcPath;
         LinkerPath = string.Empty;
         StripPath = stripPath;
         KernelLibraryPath = string.Empty;
@@ -174,7 +177,12 @@ public sealed class NativeToolchain
                     "The host-native symbol stripping tool is unavailable on PATH.");
             }
 
-            return new NativeToolchain(repository, hostCompiler, stripTool);
+            // Debian's mlir-22-tools and llvm-22 carry the pinned LLVM/MLIR 22 under versioned
+            // names; only native libraries need them.
+            return new NativeToolchain(repository, hostCompiler, stripTool,
+                FindExecutable("mlir-opt-22") ?? string.Empty,
+                FindExecutable("mlir-translate-22") ?? string.Empty,
+                FindExecutable("llc-22") ?? string.Empty);
         }
 
         string root = Path.Combine(
