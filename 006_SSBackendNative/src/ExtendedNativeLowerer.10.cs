@@ -265,12 +265,12 @@ internal sealed partial class ExtendedNativeLowerer
     /// </summary>
     private static char DecimalPredicate(TokenKind kind) => kind switch
     {
-        TokenKind.Equals => 'e',
-        TokenKind.Different => 'n',
+        TokenKind.EqualsEquals => 'e',
+        TokenKind.BangEquals => 'n',
         TokenKind.Less => 'l',
-        TokenKind.LessOrEquals => 'L',
+        TokenKind.LessEquals => 'L',
         TokenKind.Greater => 'g',
-        TokenKind.GreaterOrEquals => 'G',
+        TokenKind.GreaterEquals => 'G',
         _ => '?'
     };
 

@@ -264,7 +264,7 @@ internal sealed partial class ExtendedNativeLowerer
     }
 
     /// <summary>
-    /// Returns the symbol text for an operator token. The unary operators (Not, Tilde) and the
+    /// Returns the symbol text for an operator token. The unary operators (Bang, Tilde) and the
     /// binary ones share this one table, and any kind not listed yields "?" rather than throwing.
     /// </summary>
     private static string Operator(TokenKind kind)
@@ -272,19 +272,19 @@ internal sealed partial class ExtendedNativeLowerer
         {
             TokenKind.Plus => "+",
             TokenKind.Minus => "-",
-            TokenKind.Shl => "<<",
-            TokenKind.Shr => ">>",
-            TokenKind.UShr => ">>>",
-            TokenKind.Not => "!",
+            TokenKind.LessLess => "<<",
+            TokenKind.GreaterGreater => ">>",
+            TokenKind.GreaterGreaterGreater => ">>>",
+            TokenKind.Bang => "!",
             TokenKind.Tilde => "~",
             TokenKind.EqualsEquals => "==",
-            TokenKind.NotEquals => "!=",
+            TokenKind.BangEquals => "!=",
             TokenKind.Less => "<",
-            TokenKind.LessOrEqual => "<=",
+            TokenKind.LessEquals => "<=",
             TokenKind.Greater => ">",
-            TokenKind.GreaterOrEqual => ">=",
-            TokenKind.AndAnd => "&&",
-            TokenKind.OrOr => "||",
+            TokenKind.GreaterEquals => ">=",
+            TokenKind.AmpersandAmpersand => "&&",
+            TokenKind.PipePipe => "||",
             TokenKind.Ampersand => "&",
             TokenKind.Pipe => "|",
             _ => "?"

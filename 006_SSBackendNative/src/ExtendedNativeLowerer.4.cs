@@ -35,7 +35,7 @@ internal sealed partial class ExtendedNativeLowerer
         // The Auto intent counts as a device target, and a "gpu" strategy forces the device path
         // even under other intents.
         bool onDevice =
-            executionBlock!.Intent is ExecutionIntent.Auto or ExecutionIntent.Gpu ||
+            executionBlock!.Intent is ExecutionIntent.Accelerate or ExecutionIntent.Gpu ||
             executionBlock.Options.Strategy == "gpu";
 
         // Nested loops take the device route only if the builder produces an ElementWise kernel.
@@ -94,7 +94,7 @@ internal sealed partial class ExtendedNativeLowerer
         if (loop.Initializer is not BoundVariableDeclaration initializer ||
             loop.Condition is not BoundBinary comparison ||
             comparison.Left is not BoundVariable leftVertex || !ReferenceEquals(leftVertex.Variable, initializer.Variable) ||
-            comparison.OperatorKind is not (TokenKind.Less or TokenKind.LessEqual) ||
+            comparison.OperatorKind is not (TokenKind.Less or TokenKind.LessEquals) ||
             loop.Body.Statements.Count != 1 ||
             loop.Body.Statements[0] is not BoundIndexAssignment assignment ||
             assignment.Target is not BoundVariable output)
@@ -116,7 +116,7 @@ internal sealed partial class ExtendedNativeLowerer
         // giving four iterations.
         source.Append(pad).Append("  const std::int32_t ")
             .Append(end).Append(" = ").Append(Expression(comparison.Right));
-        if (comparison.OperatorKind is TokenKind.LessEqual)
+        if (comparison.OperatorKind is TokenKind.LessEquals)
         {
             source.Append(" + 1");
         }
@@ -615,7 +615,7 @@ internal sealed partial class ExtendedNativeLowerer
     {
         if (loop.Initializer is not BoundVariableDeclaration initializer ||
             loop.Condition is not BoundBinary condition ||
-            condition.OperatorKind is not (TokenKind.Less or TokenKind.LessEqual))
+            condition.OperatorKind is not (TokenKind.Less or TokenKind.LessEquals))
         {
             return false;
         }
@@ -678,7 +678,7 @@ internal sealed partial class ExtendedNativeLowerer
             .Append('=')
             .Append(Expression(condition.Right));
 
-        if (condition.OperatorKind == TokenKind.LessEqual)
+        if (condition.OperatorKind == TokenKind.LessEquals)
         {
             source.Append("+1");
         }

@@ -172,7 +172,7 @@ internal sealed partial class ExtendedNativeLowerer
             else
             {
                 // A constant pattern with no relational operator is treated as an equality test.
-                var relation = arm.RelationalOperator ?? TokenKind.EqualEqualToken;
+                var relation = arm.RelationalOperator ?? TokenKind.EqualsEquals;
                 // Quantity subjects are compared through `ss_decimal_compare`, which takes the
                 // relation as a character from DecimalPredicate. All other subject types use the
                 // C++ operator text from Operator.

@@ -331,13 +331,13 @@ internal sealed partial class ExtendedNativeLowerer
 	{
 		return call.Operation switch
 		{
-			ConcurrencyOperation.AtomicConstruct => "std::make_shared<ss_atomic_i32>(" + Expression(call.Arguments[0]) + ")",
-			ConcurrencyOperation.AtomicLoad => $"ss_atomic_load({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])})",
-			ConcurrencyOperation.AtomicStore => $"ss_atomic_store({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicExchange => $"ss_atomic_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicFetchAdd => $"ss_atomic_fetch_add({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicFetchSubtract => $"ss_atomic_fetch_subtract({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicCompareExchange => $"ss_atomic_compare_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {Expression(call.Arguments[3])}, {Expression(call.Arguments[4])})",
+			ConcurrencyOperation.AtomicInt32Create => "std::make_shared<ss_atomic_i32>(" + Expression(call.Arguments[0]) + ")",
+			ConcurrencyOperation.AtomicInt32Load => $"ss_atomic_load({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])})",
+			ConcurrencyOperation.AtomicInt32Store => $"ss_atomic_store({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32Exchange => $"ss_atomic_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32FetchAdd => $"ss_atomic_fetch_add({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32FetchSubtract => $"ss_atomic_fetch_subtract({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32CompareExchange => $"ss_atomic_compare_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {Expression(call.Arguments[3])}, {Expression(call.Arguments[4])})",
 			ConcurrencyOperation.CurrentThreadId => "ss_current_thread_id()",
 			ConcurrencyOperation.ProcessorCount => "static_cast<std::int32_t>(std::max(1u, std::thread::hardware_concurrency()))",
 			ConcurrencyOperation.ParallelFor => "ss_concurrency_parallel_for(" + string.Join(", ", call.Arguments.Select(Expression)) + ")",

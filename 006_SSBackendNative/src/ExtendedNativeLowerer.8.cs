@@ -22,12 +22,12 @@ internal sealed partial class ExtendedNativeLowerer
         TokenKind Op = binary.OperatorKind;
         // Only the left operand's type is tested: it must be an optional boolean, and the operator
         // must be & or |.
-        bool HasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Boolean && (Op == TokenKind.BitAnd || Op == TokenKind.BitOr);
+        bool HasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Boolean && (Op == TokenKind.Ampersand || Op == TokenKind.Pipe);
         if (HasOptionalLogic)
         {
-            string Negation = Op == TokenKind.BitAnd ? "!" : string.Empty;
-            string Short = Op == TokenKind.BitAnd ? "false" : "true";
-            string Definite = Op == TokenKind.BitAnd ? "true" : "false";
+            string Negation = Op == TokenKind.Ampersand ? "!" : string.Empty;
+            string Short = Op == TokenKind.Ampersand ? "false" : "true";
+            string Definite = Op == TokenKind.Ampersand ? "true" : "false";
             // For &, a present false on either side gives false even if the other side is empty;
             // both present gives true; otherwise the result is empty. Example: l=false, r=empty
             // gives false. For |, the negation is dropped and a present true wins.
@@ -47,7 +47,7 @@ internal sealed partial class ExtendedNativeLowerer
         {
             string Operator0 = Op == TokenKind.Caret ? "^" : Operator(Op);
             string Expression0 = $"(static_cast<std::int32_t>({Left}) {Operator0} static_cast<std::int32_t>({Right}))";
-            return Op is TokenKind.Caret or TokenKind.BitAnd or TokenKind.BitOr ? $"static_cast<{Type(binary.Left.ResolvedType)}>({Expression0})" : Expression0;
+            return Op is TokenKind.Caret or TokenKind.Ampersand or TokenKind.Pipe ? $"static_cast<{Type(binary.Left.ResolvedType)}>({Expression0})" : Expression0;
         }
         // Two vectors use '+' for Plus and '-' for every other operator. A vector with a scalar on
         // either side puts the vector first, so 2*v and v*2 emit the same call.
@@ -66,7 +66,7 @@ internal sealed partial class ExtendedNativeLowerer
         // helper, and any other operator is unsupported.
         if (binary.Left.Type == SemanticType.Decimal)
         {
-            if (Op is TokenKind.Equal or TokenKind.NotEqual or TokenKind.Less or TokenKind.LessOrEqual or TokenKind.Greater or TokenKind.GreaterOrEqual)
+            if (Op is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
             {
                 return $"ss_decimal_compare({Left}, {Right}, '{DecimalPredicate(Op)}')";
             }
@@ -95,13 +95,13 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return $"({Left} + {Right})";
         }
-        if (Op is TokenKind.BitAnd or TokenKind.BitOr)
+        if (Op is TokenKind.Ampersand or TokenKind.Pipe)
         {
             // The result is cast to the resolved type, so the emitted type matches it even where
             // C++ promotes the operands.
             return $"[&](){{auto bit_left={Left};auto bit_right={Right};return static_cast<{Type(binary.ResolvedType)}>(bit_left {Operator(Op)} bit_right);}}()";
         }
-        if (Op == TokenKind.Shl)
+        if (Op == TokenKind.LessLess)
         {
             // The value is shifted as unsigned and then cast back, and the count is masked to the
             // bit width: int x << 33 shifts by 33 & 31 = 1. Any left type other than Int is
@@ -111,13 +111,13 @@ internal sealed partial class ExtendedNativeLowerer
             int Mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
             return $"static_cast<{SignedType}>(static_cast<{UnsignedType}>({Left}) << ({Right} & {Mask}))";
         }
-        if (Op == TokenKind.Shr)
+        if (Op == TokenKind.GreaterGreater)
         {
             // The value keeps its signed type here, unlike the logical shift below; only the count
             // is masked.
             return $"({Left} >> ({Right} & {(binary.Left.Type == SemanticType.Int ? 31 : 63)}))";
         }
-        if (Op == TokenKind.ShrLogical)
+        if (Op == TokenKind.GreaterGreaterGreater)
         {
             // Converting to unsigned first fills from the top with zeros: int -8 >>> 28 becomes
             // 0xFFFFFFF8 >> 28 = 15.
@@ -126,7 +126,7 @@ internal sealed partial class ExtendedNativeLowerer
             int Mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
             return $"static_cast<{SignedType}>(static_cast<{UnsignedType}>({Left}) >> ({Right} & {Mask}))";
         }
-        if (Op is TokenKind.Equal or TokenKind.NotEqual or TokenKind.Less or TokenKind.LessOrEqual or TokenKind.Greater or TokenKind.GreaterOrEqual or TokenKind.And or TokenKind.Or)
+        if (Op is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals or TokenKind.AmpersandAmpersand or TokenKind.PipePipe)
         {
             return $"({Left} {Operator(Op)} {Right})";
         }
@@ -194,29 +194,29 @@ internal sealed partial class ExtendedNativeLowerer
 
     private string GpuQuery(BoundGpuQuery query) => query.Operation switch
     {
-        GpuQueryOperation.IsAvailable => "static_cast<std::int32_t>(ss_execution_accelerated?1:0)",
-        GpuQueryOperation.RequireAvailable => "throw ss_failure(\"SS4503\",\"No GPU devices are available to this compiled CPU target.\"),std::string{}",
-        GpuQueryOperation.PrimaryDevice => "ss_execution_device",
-        GpuQueryOperation.Fallback => "ss_execution_fallback",
-        GpuQueryOperation.Accelerated => "ss_execution_accelerated",
-        GpuQueryOperation.DeviceKind => "ss_execution_mode",
-        GpuQueryOperation.ExecutionReason => "ss_execution_reason",
-        GpuQueryOperation.WorkerHint => "static_cast<std::int32_t>(ss_execution_workers)",
+        GpuQueryOperation.DeviceCount => "static_cast<std::int32_t>(ss_execution_accelerated?1:0)",
+        GpuQueryOperation.DeviceId => "throw ss_failure(\"SS4503\",\"No GPU devices are available to this compiled CPU target.\"),std::string{}",
+        GpuQueryOperation.ExecutionDevice => "ss_execution_device",
+        GpuQueryOperation.FallbackReason => "ss_execution_fallback",
+        GpuQueryOperation.WasAccelerated => "ss_execution_accelerated",
+        GpuQueryOperation.ExecutionMode => "ss_execution_mode",
+        GpuQueryOperation.SelectionReason => "ss_execution_reason",
+        GpuQueryOperation.WorkerCount => "static_cast<std::int32_t>(ss_execution_workers)",
         _ => UnsupportedExpression(query)
     };
 
     private string Heterogeneous(BoundHeterogeneousCall call)
     {
-        // ParallelReduce passes an empty brace initializer as its identity, where
-        // ReduceWithIdentity passes its second argument; the matrix operations forward all
+        // VectorSum passes an empty brace initializer as the second operand, where VectorDot
+        // passes its second argument; the matrix operations forward all
         // arguments in order.
         string[] Arguments = call.Arguments.Select(Expression).ToArray();
         return call.Operation switch
         {
-            HeterogeneousOperation.ParallelReduce => "ss_vector_reduce(" + Arguments[0] + ",{})",
-            HeterogeneousOperation.ReduceWithIdentity => $"ss_vector_reduce({Arguments[0]},{Arguments[1]})",
-            HeterogeneousOperation.Apply => "ss_dense_matrix_vector(" + string.Join(",", Arguments) + ")",
-            HeterogeneousOperation.ApplyMatrix => "ss_dense_matrix_multiply(" + string.Join(",", Arguments) + ")",
+            HeterogeneousOperation.VectorSum => "ss_vector_reduce(" + Arguments[0] + ",{})",
+            HeterogeneousOperation.VectorDot => $"ss_vector_reduce({Arguments[0]},{Arguments[1]})",
+            HeterogeneousOperation.DenseMatrixVector => "ss_dense_matrix_vector(" + string.Join(",", Arguments) + ")",
+            HeterogeneousOperation.DenseMatrixMultiply => "ss_dense_matrix_multiply(" + string.Join(",", Arguments) + ")",
             _ => UnsupportedExpression(call)
         };
     }

@@ -48,26 +48,26 @@ internal sealed partial class ExtendedNativeLowerer
             IoOperation.AbsolutePath => $"ss_absolute_path({arg})",
             IoOperation.FileName => $"ss_file_name({arg})",
             IoOperation.DirectoryName => $"ss_directory_name({arg})",
-            IoOperation.OpenFileStream => $"std::make_shared<ss_binary_stream>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-            IoOperation.FileStreamReadByte => $"{arg}->read_byte()",
-            IoOperation.FileStreamWriteByte => $"{arg}->write_byte({Expression(call.Arguments[1])})",
-            IoOperation.FileStreamReadBytes => $"{arg}->read_bytes({Expression(call.Arguments[1])})",
-            IoOperation.FileStreamWriteBytes => $"{arg}->write_bytes({Expression(call.Arguments[1])})",
-            IoOperation.FileStreamFlush => $"{arg}->flush()",
-            IoOperation.FileStreamPosition => $"{arg}->position()",
-            IoOperation.FileStreamLength => $"{arg}->length()",
+            IoOperation.OpenBinary => $"std::make_shared<ss_binary_stream>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+            IoOperation.StreamReadByte => $"{arg}->read_byte()",
+            IoOperation.StreamWriteByte => $"{arg}->write_byte({Expression(call.Arguments[1])})",
+            IoOperation.StreamReadBytes => $"{arg}->read_bytes({Expression(call.Arguments[1])})",
+            IoOperation.StreamWriteBytes => $"{arg}->write_bytes({Expression(call.Arguments[1])})",
+            IoOperation.StreamFlush => $"{arg}->flush()",
+            IoOperation.StreamPosition => $"{arg}->position()",
+            IoOperation.StreamLength => $"{arg}->length()",
             IoOperation.JsonSerialize => $"ss_json_serialize({arg})",
             IoOperation.JsonParseString => $"ss_json_parse_string({arg})",
             IoOperation.JsonParseInt => $"ss_json_parse_int({arg})",
             IoOperation.JsonParseDouble => $"ss_json_parse_double({arg})",
             IoOperation.JsonParseBool => $"ss_json_parse_bool({arg})",
             IoOperation.JsonParseDoubleArray => $"ss_json_parse_double_array({arg})",
-            IoOperation.OpenTcpClient => $"std::make_shared<ss_tcp_client>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-            IoOperation.CreateTcpListener => $"std::make_shared<ss_tcp_listener>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-            IoOperation.TcpListenerPort => $"{arg}->port()",
-            IoOperation.AcceptTcpClient => $"{arg}->accept({Expression(call.Arguments[1])})",
-            IoOperation.TcpClientSendLine => $"{arg}->send_line({Expression(call.Arguments[1])})",
-            IoOperation.TcpClientReadLine => $"{arg}->read_line({Expression(call.Arguments[1])})",
+            IoOperation.TcpConnect => $"std::make_shared<ss_tcp_client>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+            IoOperation.TcpListen => $"std::make_shared<ss_tcp_listener>({arg}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+            IoOperation.TcpPort => $"{arg}->port()",
+            IoOperation.TcpAccept => $"{arg}->accept({Expression(call.Arguments[1])})",
+            IoOperation.NetworkSendLine => $"{arg}->send_line({Expression(call.Arguments[1])})",
+            IoOperation.NetworkReadLine => $"{arg}->read_line({Expression(call.Arguments[1])})",
             _ => UnsupportedExpression(call)
         };
     }
@@ -87,16 +87,16 @@ internal sealed partial class ExtendedNativeLowerer
         // std::shared_ptr types in NormalType.
         return call.Operation switch
         {
-            DataOperation.MemoryMap => $"std::make_shared<ss_memory_map>({source}, {Expression(call.Arguments[1])})",
-            DataOperation.ChunkedData => $"std::make_shared<ss_chunked_data>({source}, {Expression(call.Arguments[1])})",
-            DataOperation.Stream => $"std::make_shared<ss_data_stream>({source})",
-            DataOperation.StreamRead => call.Arguments[0].Type == SemanticType.DataStream
+            DataOperation.OpenMemoryMap => $"std::make_shared<ss_memory_map>({source}, {Expression(call.Arguments[1])})",
+            DataOperation.OpenChunked => $"std::make_shared<ss_chunked_data>({source}, {Expression(call.Arguments[1])})",
+            DataOperation.OpenStream => $"std::make_shared<ss_data_stream>({source})",
+            DataOperation.Read => call.Arguments[0].Type == SemanticType.DataStream
                 ? $"{source}->read()"
                 : $"{source}->read({Expression(call.Arguments[1])})",
-            DataOperation.StreamWrite => $"{source}->write({Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-            DataOperation.StreamAppend => $"{source}->append({Expression(call.Arguments[1])})",
-            DataOperation.StreamHasNext => $"{source}->has_next()",
-            DataOperation.StreamCount => $"{source}->count()",
+            DataOperation.Write => $"{source}->write({Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+            DataOperation.Append => $"{source}->append({Expression(call.Arguments[1])})",
+            DataOperation.HasNext => $"{source}->has_next()",
+            DataOperation.Length => $"{source}->count()",
             DataOperation.Dispose => $"{source}->dispose()",
             _ => UnsupportedExpression(call)
         };
@@ -112,14 +112,14 @@ internal sealed partial class ExtendedNativeLowerer
         // 2500 yields 2.5. The "R" format keeps each double round-trippable, and the invariant
         // culture always prints '.' as the decimal separator; a comma would break the C++ source.
         string value = $"(({Expression(call.Quantity)} - {call.Unit.Offset.ToString("R", CultureInfo.InvariantCulture)}) / {call.Unit.Scale.ToString("R", CultureInfo.InvariantCulture)})";
-        // The symbol becomes a UTF-8 literal so that ToText and ToJson receive it as C++ string
+        // The symbol becomes a UTF-8 literal so that Format and Convert receive it as C++ string
         // data next to the converted value.
         string symbol = Utf8Literal(call.Unit.Symbol);
         return call.Operation switch
         {
-            QuantityOperation.Value => value,
-            QuantityOperation.ToText => $"ss_quantity_text({value}, {symbol})",
-            QuantityOperation.ToJson => $"ss_quantity_json({value}, {symbol})",
+            QuantityOperation.ValueIn => value,
+            QuantityOperation.Format => $"ss_quantity_text({value}, {symbol})",
+            QuantityOperation.Convert => $"ss_quantity_json({value}, {symbol})",
             _ => UnsupportedExpression(call)
         };
     }
@@ -146,8 +146,8 @@ internal sealed partial class ExtendedNativeLowerer
             return call.Operation switch
             {
                 MathOperation.Square => $"ss_dual_scale({arguments[0]},({arguments[0]}).value*({arguments[0]}).value,2*({arguments[0]}).value)",
-                MathOperation.Sqrt => $"ss_dual_sqrt({arguments[0]})",
-                MathOperation.Cbrt => $"ss_dual_cbrt({arguments[0]})",
+                MathOperation.SquareRoot => $"ss_dual_sqrt({arguments[0]})",
+                MathOperation.CubeRoot => $"ss_dual_cbrt({arguments[0]})",
                 MathOperation.Sin => $"ss_dual_sin({arguments[0]})",
                 MathOperation.Cos => $"ss_dual_cos({arguments[0]})",
                 MathOperation.Tan => $"ss_dual_tan({arguments[0]})",
@@ -158,11 +158,11 @@ internal sealed partial class ExtendedNativeLowerer
                 MathOperation.Cosh => $"ss_dual_cosh({arguments[0]})",
                 MathOperation.Tanh => $"ss_dual_tanh({arguments[0]})",
                 MathOperation.Exp => $"ss_dual_exp({arguments[0]})",
-                MathOperation.Expm1 => $"ss_dual_expm1({arguments[0]})",
+                MathOperation.ExpMinusOne => $"ss_dual_expm1({arguments[0]})",
                 MathOperation.Log => $"ss_dual_log({arguments[0]})",
                 MathOperation.Log10 => $"ss_dual_log10({arguments[0]})",
                 MathOperation.Log2 => $"ss_dual_log2({arguments[0]})",
-                MathOperation.Log1p => $"ss_dual_log1p({arguments[0]})",
+                MathOperation.LogOnePlus => $"ss_dual_log1p({arguments[0]})",
                 MathOperation.Abs => $"ss_dual_abs({arguments[0]})",
                 _ => UnsupportedExpression(call)
             };
@@ -174,7 +174,7 @@ internal sealed partial class ExtendedNativeLowerer
         // ComplexConstruct, Real, Imaginary, Argument and Conjugate always take this path, even
         // when their operands are real. Any operation not listed in the complex switch goes to
         // UnsupportedExpression, even if it has a real form further down.
-        if (complex || call.Operation is MathOperation.ComplexConstruct or MathOperation.Real or MathOperation.Imaginary or MathOperation.Argument or MathOperation.Conjugate)
+        if (complex || call.Operation is MathOperation.ComplexConstruct or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument or MathOperation.Conjugate)
         {
             // ComplexConstruct uses Type(call.ResolvedType) as the constructor, so the component
             // precision follows the result type. Complex IsFinite requires both parts to be
@@ -182,13 +182,13 @@ internal sealed partial class ExtendedNativeLowerer
             string value = call.Operation switch
             {
                 MathOperation.ComplexConstruct => $"{Type(call.ResolvedType)}({arguments[0]},{arguments[1]})",
-                MathOperation.Real => $"std::real({arguments[0]})",
-                MathOperation.Imaginary => $"std::imag({arguments[0]})",
+                MathOperation.RealPart => $"std::real({arguments[0]})",
+                MathOperation.ImaginaryPart => $"std::imag({arguments[0]})",
                 MathOperation.Argument => $"std::arg({arguments[0]})",
                 MathOperation.Conjugate => $"std::conj({arguments[0]})",
                 MathOperation.Square => $"(({arguments[0]})*({arguments[0]}))",
-                MathOperation.Sqrt => $"std::sqrt({arguments[0]})",
-                MathOperation.Pow => $"std::pow({arguments[0]},{arguments[1]})",
+                MathOperation.SquareRoot => $"std::sqrt({arguments[0]})",
+                MathOperation.Power => $"std::pow({arguments[0]},{arguments[1]})",
                 MathOperation.Sin => $"std::sin({arguments[0]})",
                 MathOperation.Cos => $"std::cos({arguments[0]})",
                 MathOperation.Tan => $"std::tan({arguments[0]})",
@@ -213,7 +213,7 @@ internal sealed partial class ExtendedNativeLowerer
             // ss_finite(std::real(z)). The boolean checks are returned unwrapped.
             return call.ResolvedType.Kind is SemanticType.Complex32 or SemanticType.Complex64 || (call.ResolvedType.Kind == SemanticType.Quantity && call.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex64)
                 ? "ss_complex_finite(" + value + ")"
-                : call.Operation is MathOperation.Abs or MathOperation.Real or MathOperation.Imaginary or MathOperation.Argument ? "ss_finite(" + value + ")" : value;
+                : call.Operation is MathOperation.Abs or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument ? "ss_finite(" + value + ")" : value;
         }
 
         // Real path. Results that can overflow or leave their domain are wrapped in ss_finite,
@@ -224,11 +224,11 @@ internal sealed partial class ExtendedNativeLowerer
         // is (0.5, 4).
         return call.Operation switch
         {
-            MathOperation.Sqrt => differentiating ? $"ss_dual_sqrt(ss_ad({arguments[0]}))" : $"ss_sqrt({arguments[0]})",
+            MathOperation.SquareRoot => differentiating ? $"ss_dual_sqrt(ss_ad({arguments[0]}))" : $"ss_sqrt({arguments[0]})",
             MathOperation.Square => $"ss_finite(({arguments[0]})*({arguments[0]}))",
-            MathOperation.Cbrt => $"ss_finite(std::cbrt({arguments[0]}))",
-            MathOperation.Pow => $"ss_finite(std::pow({arguments[0]},{arguments[1]}))",
-            MathOperation.Hypot => $"ss_finite(std::hypot({arguments[0]},{arguments[1]}))",
+            MathOperation.CubeRoot => $"ss_finite(std::cbrt({arguments[0]}))",
+            MathOperation.Power => $"ss_finite(std::pow({arguments[0]},{arguments[1]}))",
+            MathOperation.Hypotenuse => $"ss_finite(std::hypot({arguments[0]},{arguments[1]}))",
             MathOperation.Sin => $"ss_finite(std::sin({arguments[0]}))",
             MathOperation.Cos => $"ss_finite(std::cos({arguments[0]}))",
             MathOperation.Tan => $"ss_finite(std::tan({arguments[0]}))",
@@ -243,27 +243,27 @@ internal sealed partial class ExtendedNativeLowerer
             MathOperation.Acosh => $"ss_finite(std::acosh({arguments[0]}))",
             MathOperation.Atanh => $"ss_finite(std::atanh({arguments[0]}))",
             MathOperation.Exp => $"ss_finite(std::exp({arguments[0]}))",
-            MathOperation.Expm1 => $"ss_finite(std::expm1({arguments[0]}))",
+            MathOperation.ExpMinusOne => $"ss_finite(std::expm1({arguments[0]}))",
             MathOperation.Log => $"ss_finite(std::log({arguments[0]}))",
             MathOperation.Log10 => $"ss_finite(std::log10({arguments[0]}))",
             MathOperation.Log2 => $"ss_finite(std::log2({arguments[0]}))",
-            MathOperation.Log1p => $"ss_finite(std::log1p({arguments[0]}))",
+            MathOperation.LogOnePlus => $"ss_finite(std::log1p({arguments[0]}))",
             MathOperation.Abs => $"std::abs({arguments[0]})",
             MathOperation.Sign => $"(({arguments[0]})>0?1.0:(({arguments[0]})<0?-1.0:0.0))",
             MathOperation.Min => $"std::min({arguments[0]},{arguments[1]})",
             MathOperation.Max => $"std::max({arguments[0]},{arguments[1]})",
             MathOperation.Clamp => $"std::clamp({arguments[0]},{arguments[1]},{arguments[2]})",
             MathOperation.Floor => $"std::floor({arguments[0]})",
-            MathOperation.Ceil => $"std::ceil({arguments[0]})",
+            MathOperation.Ceiling => $"std::ceil({arguments[0]})",
             MathOperation.Round => $"std::nearbyint({arguments[0]})",
             MathOperation.Truncate => $"std::trunc({arguments[0]})",
             MathOperation.Remainder => $"ss_finite(std::remainder({arguments[0]},{arguments[1]}))",
-            MathOperation.Modulo => $"ss_finite(std::fmod({arguments[0]},{arguments[1]}))",
+            MathOperation.Modulus => $"ss_finite(std::fmod({arguments[0]},{arguments[1]}))",
             MathOperation.IsFinite => $"std::isfinite({arguments[0]})",
             MathOperation.IsNaN => $"std::isnan({arguments[0]})",
             MathOperation.IsInfinity => $"std::isinf({arguments[0]})",
-            MathOperation.BinaryExponent => $"ss_binary_exponent({arguments[0]})",
-            MathOperation.Scale => $"std::scalbn({arguments[0]},{arguments[1]})",
+            MathOperation.GetExponent => $"ss_binary_exponent({arguments[0]})",
+            MathOperation.ScaleB => $"std::scalbn({arguments[0]},{arguments[1]})",
             MathOperation.CopySign => $"std::copysign({arguments[0]},{arguments[1]})",
             MathOperation.NextAfter => $"std::nextafter({arguments[0]},{arguments[1]})",
             MathOperation.NextUp => $"std::nextafter({arguments[0]},std::numeric_limits<double>::infinity())",
@@ -272,13 +272,13 @@ internal sealed partial class ExtendedNativeLowerer
             MathOperation.FusedMultiplyAdd => $"ss_finite(std::fma({arguments[0]},{arguments[1]},{arguments[2]}))",
             MathOperation.MinMagnitude => $"ss_min_magnitude({arguments[0]},{arguments[1]})",
             MathOperation.MaxMagnitude => $"ss_max_magnitude({arguments[0]},{arguments[1]})",
-            MathOperation.Ilogb => $"std::ilogb({arguments[0]})",
+            MathOperation.ILogB => $"std::ilogb({arguments[0]})",
             MathOperation.Frexp => $"[&](){{std::int32_t exponent;double fraction=std::frexp({arguments[0]},&exponent);return std::make_tuple(fraction,exponent);}}()",
-            MathOperation.CopySignOne => $"(({arguments[0]})>0?1.0:({arguments[0]})<0?-1.0:({arguments[0]}))",
+            MathOperation.Signum => $"(({arguments[0]})>0?1.0:({arguments[0]})<0?-1.0:({arguments[0]}))",
             MathOperation.DegreesToRadians => $"ss_finite(({arguments[0]})*0.017453292519943295)",
             MathOperation.RadiansToDegrees => $"ss_finite(({arguments[0]})*57.29577951308232)",
             MathOperation.SinCos => $"std::make_tuple(ss_finite(std::sin({arguments[0]})),ss_finite(std::cos({arguments[0]})))",
-            MathOperation.Power => $"(({arguments[0]})^({arguments[1]}))",
+            MathOperation.BitwiseXor => $"(({arguments[0]})^({arguments[1]}))",
             _ => UnsupportedExpression(call)
         };
     }

@@ -1389,14 +1389,14 @@ public sealed class NativeCompiler
                 Unsupported(binary, "String concatenation is not in the SS01-08 native subset.");
                 return Value.Error;
             }
-            if (binary.OperatorKind == TokenKind.StarStar)
+            if (binary.OperatorKind == TokenKind.Caret)
             {
                 Unsupported(binary, "Exponentiation is not in the SS01-08 native subset.");
                 return Value.Error;
             }
 
-            if (binary.OperatorKind is TokenKind.EqualEqual or TokenKind.BangEqual or
-                TokenKind.Less or TokenKind.LessEqual or TokenKind.Greater or TokenKind.GreaterEqual)
+            if (binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals or
+                TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
             {
                 return EmitComparison(binary, left, right, type);
             }
@@ -1501,10 +1501,10 @@ public sealed class NativeCompiler
             var fp = type is SemanticType.Single or SemanticType.Double;
             var predicate = binary.OperatorKind switch
             {
-                TokenKind.EqualEqual => fp ? "oeq" : "eq",
-                TokenKind.BangEqual => fp ? "one" : "ne",
+                TokenKind.EqualsEquals => fp ? "oeq" : "eq",
+                TokenKind.BangEquals => fp ? "one" : "ne",
                 TokenKind.Less => fp ? "olt" : "slt",
-                TokenKind.LessEqual => fp ? "ole" : "sle",
+                TokenKind.LessEquals => fp ? "ole" : "sle",
                 TokenKind.Greater => fp ? "ogt" : "sgt",
                 _ => fp ? "oge" : "sge"
             };
