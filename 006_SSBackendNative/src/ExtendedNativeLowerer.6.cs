@@ -290,7 +290,7 @@ internal sealed partial class ExtendedNativeLowerer
 			ParameterMode mode = call.Function.Parameters[index + parameterOffset].ParameterMode;
 			// auto&& keeps reference and out arguments bound to their referent instead of copying
 			// them.
-			string declaredType = mode is ParameterMode.Reference or ParameterMode.OutReference ? "auto&&" : "auto";
+			string declaredType = mode is ParameterMode.Ref or ParameterMode.Out ? "auto&&" : "auto";
 			return $"{declaredType} {temporaries[index]}={argument};";
 		}));
 		return $"([&](){{{declarations} return ({receiverTemp}){operation}{Sanitize(name)}({string.Join(", ", temporaries)});}}())";
@@ -381,9 +381,9 @@ internal sealed partial class ExtendedNativeLowerer
 	private string CallArgument(FunctionSymbol function, BoundExpression argument, int index)
 	{
 		ParameterMode mode = function.Parameters[index].ParameterMode;
-		if(mode is not (ParameterMode.Reference or ParameterMode.InReference or ParameterMode.OutReference)) return Expression(argument);
+		if(mode is not (ParameterMode.Ref or ParameterMode.In or ParameterMode.Out)) return Expression(argument);
 		if(argument is BoundVariable bound) return Reference(bound.Variable);
-		return mode == ParameterMode.InReference ? "ss_in_reference(" + Expression(argument) + ")" : "&(" + Expression(argument) + ")";
+		return mode == ParameterMode.In ? "ss_in_reference(" + Expression(argument) + ")" : "&(" + Expression(argument) + ")";
 	}
 
 	/// <summary>
