@@ -271,7 +271,7 @@ internal sealed partial class ExtendedNativeLowerer
         if (type.Kind == SemanticType.Optional) return TypeSymbol.OptionalOf(SubstituteType(type.ElementType, substitutions));
         if (type.Kind == SemanticType.Result) return TypeSymbol.ResultOf(SubstituteType(type.ElementTypes[0], substitutions), SubstituteType(type.ElementTypes[1], substitutions));
         if (type.Kind == SemanticType.Task) return TypeSymbol.TaskOf(SubstituteType(type.ElementType, substitutions));
-        if (type.Kind == SemanticType.Function) return TypeSymbol.Callable(type.ElementTypes.Select(item => SubstituteType(item, substitutions)).ToArray(), SubstituteType(type.ElementType, substitutions));
+        if (type.Kind == SemanticType.Callable) return TypeSymbol.Callable(type.ElementTypes.Select(item => SubstituteType(item, substitutions)).ToArray(), SubstituteType(type.ElementType, substitutions));
         if (type.Kind == SemanticType.Tuple) return TypeSymbol.TupleOf(type.ElementTypes.Select(item => SubstituteType(item, substitutions)).ToArray());
         if (type.Kind == SemanticType.User) return TypeSymbol.User(type.UserType, type.TypeArguments.Select(item => SubstituteType(item, substitutions)).ToArray());
         return type;

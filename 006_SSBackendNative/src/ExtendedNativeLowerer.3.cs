@@ -544,7 +544,7 @@ internal sealed partial class ExtendedNativeLowerer
         source.Append(indentation).AppendLine("{");
         source.Append(indentation).Append("  auto ").Append(collection).Append(" = ")
             .Append(Expression(loop.Collection)).AppendLine(";");
-        if (loop.Collection.Type is SemanticType.Tensor or SemanticType.Array)
+        if (loop.Collection.Type is SemanticType.View or SemanticType.Array)
         {
             // The size is read once before the loop starts, so the bound stays fixed for the whole
             // loop.

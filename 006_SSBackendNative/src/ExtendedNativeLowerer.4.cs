@@ -125,7 +125,7 @@ internal sealed partial class ExtendedNativeLowerer
         // record the previous name binding for each read, so the binding can be undone afterwards.
         var preservedReads = new Dictionary<VariableSymbol, string?>();
         var inputIndex = 0;
-        foreach (var read in analysis.Reads.Where(item => item.ResolvedType.Kind is SemanticType.Array or SemanticType.FixedArray).Distinct())
+        foreach (var read in analysis.Reads.Where(item => item.ResolvedType.Kind is SemanticType.Array or SemanticType.View).Distinct())
         {
             var snapshot = $"ss_computational_input_{id}_{inputIndex++}";
             // A null entry means the variable had no override. Restoration then removes the entry
@@ -174,7 +174,7 @@ internal sealed partial class ExtendedNativeLowerer
         // Only array reads other than the output that share its element type are tested for
         // storage overlap. Arrays of other element types, and scalar reads, add no check.
         foreach (var read in analysis.Reads.Where(item => !ReferenceEquals(item, output.Variable) &&
-                 item.ResolvedType.Kind is SemanticType.Array or SemanticType.FixedArray &&
+                 item.ResolvedType.Kind is SemanticType.Array or SemanticType.View &&
                  item.ResolvedType.ElementType.Equals(output.Variable.ResolvedType.ElementType)).Distinct())
         {
             source.Append(pad).Append("  ss_runtime_safe_").Append(id)

@@ -56,8 +56,8 @@ internal sealed partial class ExtendedNativeLowerer
 
     /// <summary>
     /// Cases are tried top to bottom and the first match wins, so the specific cases must stay
-    /// above the general ones. A Quantity conversion of a double or float literal is folded into a
-    /// decimal literal at compile time, and any other Quantity conversion becomes an
+    /// above the general ones. A Decimal conversion of a double or float literal is folded into a
+    /// decimal literal at compile time, and any other Decimal conversion becomes an
     /// `ss_to_decimal` call before the catch-all `static_cast`. Index cases go string, tuple,
     /// from-end, then plain. A function call uses its differentiated name only while
     /// `differentiating` is set. A conditional receiver with no recorded temporary falls through to
@@ -73,13 +73,13 @@ internal sealed partial class ExtendedNativeLowerer
         BoundQuantityLiteral e => FloatingLiteral(e.CoherentValue),
         BoundVariable e => Name(e.Variable),
         BoundAssignmentExpression e => $"({Name(e.Variable)} = {Expression(e.Value)})",
-        BoundConversion { Type: SemanticType.Quantity, Expression: BoundLiteral { Value: double d } } => DecimalLiteral((decimal)d),
-        BoundConversion { Type: SemanticType.Quantity, Expression: BoundLiteral { Value: float f } } => DecimalLiteral((decimal)f),
-        BoundConversion { Type: SemanticType.Quantity } e => "ss_to_decimal(" + Expression(e.Expression) + ")",
-        BoundConversion { Type: SemanticType.Integer64, Expression.Type: SemanticType.Quantity } e => "ss_decimal_to_long(" + Expression(e.Expression) + ")",
-        BoundConversion { Type: SemanticType.Integer32, Expression.Type: SemanticType.Quantity } e => "ss_decimal_to_int(" + Expression(e.Expression) + ")",
-        BoundConversion { Type: SemanticType.Integer32, Expression.Type: SemanticType.Integer64 } e => $"{(e.IsChecked ? "ss_checked_integral_cast" : "ss_unchecked_integral_cast")}<{Type(e.ResolvedType)}>({Expression(e.Expression)})",
-        BoundConversion { Type: SemanticType.Integer32 or SemanticType.Integer64, Expression.Type: SemanticType.Float64 or SemanticType.Float32 } e => $"{(e.IsChecked ? "ss_checked_cast" : "ss_unchecked_cast")}<{Type(e.ResolvedType)}>({Expression(e.Expression)})",
+        BoundConversion { Type: SemanticType.Decimal, Expression: BoundLiteral { Value: double d } } => DecimalLiteral((decimal)d),
+        BoundConversion { Type: SemanticType.Decimal, Expression: BoundLiteral { Value: float f } } => DecimalLiteral((decimal)f),
+        BoundConversion { Type: SemanticType.Decimal } e => "ss_to_decimal(" + Expression(e.Expression) + ")",
+        BoundConversion { Type: SemanticType.Long, Expression.Type: SemanticType.Decimal } e => "ss_decimal_to_long(" + Expression(e.Expression) + ")",
+        BoundConversion { Type: SemanticType.Int, Expression.Type: SemanticType.Decimal } e => "ss_decimal_to_int(" + Expression(e.Expression) + ")",
+        BoundConversion { Type: SemanticType.Int, Expression.Type: SemanticType.Long } e => $"{(e.IsChecked ? "ss_checked_integral_cast" : "ss_unchecked_integral_cast")}<{Type(e.ResolvedType)}>({Expression(e.Expression)})",
+        BoundConversion { Type: SemanticType.Int or SemanticType.Long, Expression.Type: SemanticType.Double or SemanticType.Float } e => $"{(e.IsChecked ? "ss_checked_cast" : "ss_unchecked_cast")}<{Type(e.ResolvedType)}>({Expression(e.Expression)})",
         BoundConversion e => $"static_cast<{Type(e.ResolvedType)}>({Expression(e.Expression)})",
         BoundUnary e => Unary(e),
         BoundIncrement e => Increment(e),
@@ -176,7 +176,7 @@ internal sealed partial class ExtendedNativeLowerer
                 // Quantity subjects are compared through `ss_decimal_compare`, which takes the
                 // relation as a character from DecimalPredicate. All other subject types use the
                 // C++ operator text from Operator.
-                var comparison = expression.Subject.Type == SemanticType.Quantity ? $"ss_decimal_compare({subject},{Expression(arm.Pattern)},'{DecimalPredicate(relation)}')" : subject + Operator(relation) + Expression(arm.Pattern);
+                var comparison = expression.Subject.Type == SemanticType.Decimal ? $"ss_decimal_compare({subject},{Expression(arm.Pattern)},'{DecimalPredicate(relation)}')" : subject + Operator(relation) + Expression(arm.Pattern);
                 source.Append("if(").Append(comparison).Append(")return ").Append(Expression(arm.Value!)).Append(';');
             }
         }

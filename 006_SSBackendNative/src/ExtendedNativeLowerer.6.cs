@@ -75,7 +75,7 @@ internal sealed partial class ExtendedNativeLowerer
 	/// </summary>
 	private string SwitchPropertyPredicate(string receiver, TypeSymbol receiverType, IReadOnlyList<BoundSwitchPropertyPattern> properties)
 	{
-		string access = receiverType is { Kind: SemanticType.UserType, UserType.IsReferenceType: true } ? "->" : ".";
+		string access = receiverType is { Kind: SemanticType.User, UserType.IsReferenceType: true } ? "->" : ".";
 		StringBuilder predicate = new();
 		foreach(BoundSwitchPropertyPattern property in properties)
 		{
@@ -149,10 +149,10 @@ internal sealed partial class ExtendedNativeLowerer
 			// by brace initialization for any other receiver.
 			string lifted = access.WhenPresent.ResolvedType.Kind == access.Receiver.ResolvedType.Kind
 				? present
-				: access.Receiver.ResolvedType.Kind == SemanticType.Failable ? result + "::ok(" + present + ")" : result + "{" + present + "}";
+				: access.Receiver.ResolvedType.Kind == SemanticType.Result ? result + "::ok(" + present + ")" : result + "{" + present + "}";
 			// An absent failable receiver passes its own error on. Any other absent receiver
 			// yields a default-constructed result.
-			string absent = access.Receiver.ResolvedType.Kind == SemanticType.Failable ? result + "::error(" + receiver + ".error_value())" : result + "{}";
+			string absent = access.Receiver.ResolvedType.Kind == SemanticType.Result ? result + "::error(" + receiver + ".error_value())" : result + "{}";
 			// The receiver is evaluated once. Only when it tests true is it dereferenced into the
 			// value variable that the lowered WhenPresent uses.
 			return $"[&](){{auto {receiver}={Expression(access.Receiver)};if(!{receiver})return {absent};auto {value}=*{receiver};return {lifted};}}()";

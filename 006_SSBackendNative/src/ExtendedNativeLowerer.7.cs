@@ -214,8 +214,8 @@ internal sealed partial class ExtendedNativeLowerer
     private string PrintArgument(BoundExpression argument)
     {
         string value = Expression(argument);
-        var measurement = argument.Type == SemanticType.Measured ? argument.ResolvedType :
-            (argument.Type == SemanticType.Collection || argument.Type == SemanticType.List) && argument.ResolvedType.ElementType?.Kind == SemanticType.Measured ? argument.ResolvedType.ElementType : null;
+        var measurement = argument.Type == SemanticType.Quantity ? argument.ResolvedType :
+            argument.Type == SemanticType.Array && argument.ResolvedType.ElementType?.Kind == SemanticType.Quantity ? argument.ResolvedType.ElementType : null;
         if (measurement is null) return value;
         var unit = measurement.PreferredUnit;
         // Without a preferred unit, the scale is 1, the offset is 0 and the symbol is the
@@ -228,13 +228,13 @@ internal sealed partial class ExtendedNativeLowerer
         {
             // The "R" format with the invariant culture prints doubles so they round-trip, always
             // with a period as the decimal separator.
-            return argument.Type == SemanticType.Collection || argument.Type == SemanticType.List
+            return argument.Type == SemanticType.Array
                 ? $"ss_complex_quantity_collection({value}, {scale.ToString("R", CultureInfo.InvariantCulture)}, {symbol})"
                 : $"ss_complex_quantity_display({value}, {scale.ToString("R", CultureInfo.InvariantCulture)}, {symbol})";
         }
         // A single value is built with C++ brace initialisation; a collection goes through a
         // function call.
-        return argument.Type == SemanticType.Collection || argument.Type == SemanticType.List
+        return argument.Type == SemanticType.Array
             ? $"ss_quantity_collection({value}, {scale.ToString("R", CultureInfo.InvariantCulture)}, {offset.ToString("R", CultureInfo.InvariantCulture)}, {symbol})"
             : $"ss_quantity_display{{{value}, {scale.ToString("R", CultureInfo.InvariantCulture)}, {offset.ToString("R", CultureInfo.InvariantCulture)}, {symbol}}}";
     }
@@ -255,7 +255,7 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return "ss_decimal_negate(" + operand + ")";
         }
-        if (unary.OperatorKind == TokenKind.Minus && unary.Type is SemanticType.Integer or SemanticType.Byte)
+        if (unary.OperatorKind == TokenKind.Minus && unary.Type is SemanticType.Int or SemanticType.Long)
         {
             return (unary.IsChecked ? "ss_negate" : "ss_unchecked_negate") + "(" + operand + ")";
         }

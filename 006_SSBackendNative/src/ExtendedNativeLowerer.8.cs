@@ -22,7 +22,7 @@ internal sealed partial class ExtendedNativeLowerer
         TokenKind Op = binary.OperatorKind;
         // Only the left operand's type is tested: it must be an optional boolean, and the operator
         // must be & or |.
-        bool HasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Boolean && (Op == TokenKind.Ampersand || Op == TokenKind.Pipe);
+        bool HasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && (Op == TokenKind.Ampersand || Op == TokenKind.Pipe);
         if (HasOptionalLogic)
         {
             string Negation = Op == TokenKind.Ampersand ? "!" : string.Empty;
@@ -51,15 +51,15 @@ internal sealed partial class ExtendedNativeLowerer
         }
         // Two vectors use '+' for Plus and '-' for every other operator. A vector with a scalar on
         // either side puts the vector first, so 2*v and v*2 emit the same call.
-        if (binary.ResolvedType.Kind == SemanticType.Vector)
+        if (binary.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
         {
-            if (binary.Left.ResolvedType.Kind == SemanticType.Vector && binary.Right.ResolvedType.Kind == SemanticType.Vector)
+            if (binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && binary.Right.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
             {
                 string Operator1 = Op == TokenKind.Plus ? "+" : "-";
                 return $"ss_vector_binary({Left},{Right},'{Operator1}')";
             }
-            string Vector = binary.Left.ResolvedType.Kind == SemanticType.Vector ? Left : Right;
-            string Scalar = binary.Left.ResolvedType.Kind == SemanticType.Vector ? Right : Left;
+            string Vector = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? Left : Right;
+            string Scalar = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? Right : Left;
             return $"ss_vector_scale({Vector},{Scalar})";
         }
         // Decimal comparisons pass a predicate from DecimalPredicate. Arithmetic maps to a named
@@ -87,7 +87,7 @@ internal sealed partial class ExtendedNativeLowerer
         if (Op == TokenKind.Caret)
         {
             if (differentiating) return $"ss_dual_power({Left}, {Right})";
-            return (binary.Type is SemanticType.Single or SemanticType.Double)
+            return (binary.Type is SemanticType.Float or SemanticType.Double)
                 ? $"ss_complex_finite(std::pow({Left}, {Right}))"
                 : $"{(binary.IsChecked ? "ss_power" : "ss_unchecked_power")}({Left}, {Right})";
         }
@@ -132,7 +132,7 @@ internal sealed partial class ExtendedNativeLowerer
         }
         // Single and double scalars, or complex values with such an element, take this path; &&
         // binds tighter than ||, so scalars need no element check.
-        bool Complex = binary.ResolvedType.Kind is SemanticType.Single or SemanticType.Double || binary.ResolvedType.Kind == SemanticType.Complex && binary.ResolvedType.ElementType?.Kind is SemanticType.Single or SemanticType.Double;
+        bool Complex = binary.ResolvedType.Kind is SemanticType.Float or SemanticType.Double || binary.ResolvedType.Kind == SemanticType.Complex && binary.ResolvedType.ElementType?.Kind is SemanticType.Float or SemanticType.Double;
         if (Complex)
         {
             if (Op == TokenKind.Slash) return $"ss_complex_divide({Left},{Right})";

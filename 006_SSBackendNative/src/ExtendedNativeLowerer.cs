@@ -104,9 +104,9 @@ internal sealed partial class ExtendedNativeLowerer
         // Since && binds tighter than ||, this accepts main returning an integer, or an async main
         // returning a task of integer or void.
         var integerEntryPoint = entryCall is { Function.Name: "main", Function.Parameters.Count: 0 } &&
-            (entryCall.Function.ReturnType.Kind == SemanticType.Integer ||
+            (entryCall.Function.ReturnType.Kind == SemanticType.Int ||
              entryCall.Function.IsAsync && entryCall.Function.ReturnType.Kind == SemanticType.Task &&
-             entryCall.Function.ReturnType.ElementType!.Kind is SemanticType.Integer or SemanticType.Void)
+             entryCall.Function.ReturnType.ElementType!.Kind is SemanticType.Int or SemanticType.Void)
             ? entryCandidate : null;
 
         // All names are assigned before any code is emitted, so any emitted call can refer to any
@@ -175,7 +175,7 @@ internal sealed partial class ExtendedNativeLowerer
         }
         if (integerEntryPoint is not null && entryCall!.Function is { IsAsync: true })
         {
-            if (entryCall.Function.ReturnType.ElementType!.Kind == SemanticType.Integer)
+            if (entryCall.Function.ReturnType.ElementType!.Kind == SemanticType.Int)
             {
                 source.Append("    auto ss_exit_code = ").Append(Expression(entryCall)).AppendLine(".get();");
                 if (trackAllocations || trackLifetimes)

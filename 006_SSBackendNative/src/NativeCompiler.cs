@@ -1254,7 +1254,7 @@ public sealed class NativeCompiler
         /// </summary>
         private Value EmitExpression(BoundExpression expression)
         {
-            if (expression.ResolvedType.Kind is SemanticType.Never or SemanticType.Function or SemanticType.Tuple)
+            if (expression.ResolvedType.Kind is SemanticType.Unknown or SemanticType.Callable or SemanticType.Tuple)
             {
                 Unsupported(expression, $"Type '{expression.ResolvedType}' is not in the SS01-08 native subset.");
                 return Value.Error;
@@ -1302,9 +1302,9 @@ public sealed class NativeCompiler
             var type = MlirType(literal.Type);
             var text = literal.Type switch
             {
-                SemanticType.Single => FloatingLiteral((float)literal.Value),
+                SemanticType.Float => FloatingLiteral((float)literal.Value),
                 SemanticType.Double => FloatingLiteral((double)literal.Value),
-                SemanticType.Boolean => (bool)literal.Value ? "1" : "0",
+                SemanticType.Bool => (bool)literal.Value ? "1" : "0",
                 _ => Convert.ToString(literal.Value, System.Globalization.CultureInfo.InvariantCulture)!
             };
             body.AppendLine($"    {name} = llvm.mlir.constant({text} : {type}) : {type}");
@@ -1322,9 +1322,9 @@ public sealed class NativeCompiler
             var name = NextValue();
             var operation = (source.Type.Kind, conversion.Type) switch
             {
-                (SemanticType.Int32, SemanticType.Int64) => "llvm.sext",
-                (SemanticType.Int32, SemanticType.Double) => "llvm.sitofp",
-                (SemanticType.Single, SemanticType.Double) => "llvm.fpext",
+                (SemanticType.Int, SemanticType.Long) => "llvm.sext",
+                (SemanticType.Int, SemanticType.Double) => "llvm.sitofp",
+                (SemanticType.Float, SemanticType.Double) => "llvm.fpext",
                 _ => string.Empty
             };
             if (operation.Length == 0)
@@ -1350,7 +1350,7 @@ public sealed class NativeCompiler
             var name = NextValue();
             if (unary.OperatorKind == TokenKind.Bang)
             {
-                var one = EmitIntegerConstant(1, SemanticType.Boolean);
+                var one = EmitIntegerConstant(1, SemanticType.Bool);
                 body.AppendLine($"    {name} = llvm.xor {operand.Name}, {one} : i1");
                 return new Value(name, unary.ResolvedType);
             }
@@ -1363,7 +1363,7 @@ public sealed class NativeCompiler
             }
 
             var zero = EmitNumericZero(unary.Type);
-            if (unary.Type is SemanticType.Int32 or SemanticType.Int64)
+            if (unary.Type is SemanticType.Int or SemanticType.Long)
                 return EmitCheckedIntegerOperation(TokenKind.Minus, unary.ResolvedType, zero, operand.Name);
 
             body.AppendLine($"    {name} = llvm.fsub {zero}, {operand.Name} : {MlirType(unary.Type)}");
@@ -1415,7 +1415,7 @@ public sealed class NativeCompiler
                 return new Value(bitwise, binary.ResolvedType);
             }
 
-            if (type is SemanticType.Int32 or SemanticType.Int64 &&
+            if (type is SemanticType.Int or SemanticType.Long &&
                 binary.OperatorKind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star)
                 return EmitCheckedInteger(binary, left, right);
 
@@ -1424,12 +1424,12 @@ public sealed class NativeCompiler
             if (binary.OperatorKind is TokenKind.Slash or TokenKind.Percent)
             {
                 EmitZeroGuard(right, type, binary.OperatorSpan);
-                if (type is SemanticType.Int32 or SemanticType.Int64)
+                if (type is SemanticType.Int or SemanticType.Long)
                     EmitDivisionOverflowGuard(left, right, type);
             }
 
             var result = NextValue();
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var operation = binary.OperatorKind switch
             {
                 TokenKind.Plus => fp ? "llvm.fadd" : "llvm.add",
@@ -1498,7 +1498,7 @@ public sealed class NativeCompiler
         private Value EmitComparison(BoundBinary binary, Value left, Value right, SemanticType type)
         {
             var name = NextValue();
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var predicate = binary.OperatorKind switch
             {
                 TokenKind.EqualsEquals => fp ? "oeq" : "eq",
@@ -1520,7 +1520,7 @@ public sealed class NativeCompiler
         {
             var zero = EmitNumericZero(type);
             var condition = NextValue();
-            body.AppendLine($"    {condition} = {(type is SemanticType.Single or SemanticType.Double ? "llvm.fcmp \"oeq\"" : "llvm.icmp \"eq\"")} {divisor.Name}, {zero} : {MlirType(type)}");
+            body.AppendLine($"    {condition} = {(type is SemanticType.Float or SemanticType.Double ? "llvm.fcmp \"oeq\"" : "llvm.icmp \"eq\"")} {divisor.Name}, {zero} : {MlirType(type)}");
             EmitFailureGuard(condition, $"SS4001: Division by zero at {span.Start.Line}:{span.Start.Column}.\n");
         }
 
@@ -1532,7 +1532,7 @@ public sealed class NativeCompiler
         /// </summary>
         private void EmitDivisionOverflowGuard(Value dividend, Value divisor, SemanticType type)
         {
-            var minimum = type == SemanticType.Int32 ? int.MinValue : long.MinValue;
+            var minimum = type == SemanticType.Int ? int.MinValue : long.MinValue;
             var minimumValue = EmitIntegerConstant(minimum, type);
             var minusOne = EmitIntegerConstant(-1, type);
             var dividendIsMinimum = NextValue();
@@ -1552,7 +1552,7 @@ public sealed class NativeCompiler
         /// </summary>
         private void EmitFiniteGuard(string value, SemanticType type)
         {
-            var maximum = type == SemanticType.Single ? float.MaxValue : double.MaxValue;
+            var maximum = type == SemanticType.Float ? float.MaxValue : double.MaxValue;
             var maximumValue = EmitFloatingConstant(maximum, type);
             var minimumValue = EmitFloatingConstant(-maximum, type);
             var positive = NextValue();
@@ -1586,15 +1586,15 @@ public sealed class NativeCompiler
             // The string global and its address are created inside the error block, so the pointer
             // is computed only when the guard fires.
             var address = AddressOfString(message);
-            var handle = EmitIntegerConstant(-12, SemanticType.Int32);
+            var handle = EmitIntegerConstant(-12, SemanticType.Int);
             var standardError = NextValue();
-            var length = EmitIntegerConstant(Encoding.UTF8.GetByteCount(message), SemanticType.Int32);
+            var length = EmitIntegerConstant(Encoding.UTF8.GetByteCount(message), SemanticType.Int);
             var nullPointer = NextValue();
             body.AppendLine($"    {standardError} = llvm.call @GetStdHandle({handle}) : (i32) -> !llvm.ptr");
             body.AppendLine($"    {nullPointer} = llvm.mlir.zero : !llvm.ptr");
             var written = NextValue();
             body.AppendLine($"    {written} = llvm.call @WriteFile({standardError}, {address}, {length}, {nullPointer}, {nullPointer}) : (!llvm.ptr, !llvm.ptr, i32, !llvm.ptr, !llvm.ptr) -> i32");
-            var exitCode = EmitIntegerConstant(1, SemanticType.Int32);
+            var exitCode = EmitIntegerConstant(1, SemanticType.Int);
             body.AppendLine($"    llvm.return {exitCode} : i32");
             body.AppendLine($"  ^{continueBlock}:");
         }
@@ -1618,20 +1618,20 @@ public sealed class NativeCompiler
                     case SemanticType.String:
                         EmitPrintf(AddressOfString("%s"), value);
                         break;
-                    case SemanticType.Boolean:
+                    case SemanticType.Bool:
                         var trueText = AddressOfString("true");
                         var falseText = AddressOfString("false");
                         var text = NextValue();
                         body.AppendLine($"    {text} = llvm.select {value.Name}, {trueText}, {falseText} : i1, !llvm.ptr");
                         EmitPrintf(AddressOfString("%s"), new Value(text, TypeSymbol.String));
                         break;
-                    case SemanticType.Int32:
+                    case SemanticType.Int:
                         EmitPrintf(AddressOfString("%d"), value);
                         break;
-                    case SemanticType.Int64:
+                    case SemanticType.Long:
                         EmitPrintf(AddressOfString("%lld"), value);
                         break;
-                    case SemanticType.Single:
+                    case SemanticType.Float:
                         var converted = NextValue();
                         body.AppendLine($"    {converted} = llvm.fpext {value.Name} : f32 to f64");
                         EmitPrintf(AddressOfString("%.9G"), new Value(converted, TypeSymbol.Double));
@@ -1698,7 +1698,7 @@ public sealed class NativeCompiler
         /// negation compare or subtract at matching width.
         /// </summary>
         private string EmitNumericZero(SemanticType type) =>
-            type is SemanticType.Single or SemanticType.Double
+            type is SemanticType.Float or SemanticType.Double
                 ? EmitFloatingConstant(0, type)
                 : EmitIntegerConstant(0, type);
 
@@ -1721,7 +1721,7 @@ public sealed class NativeCompiler
         {
             var name = NextValue();
             var text = MlirType(type);
-            var literal = type == SemanticType.Single
+            var literal = type == SemanticType.Float
                 ? FloatingLiteral((float)value)
                 : FloatingLiteral(value);
             body.AppendLine($"    {name} = llvm.mlir.constant({literal} : {text}) : {text}");
@@ -1777,11 +1777,11 @@ public sealed class NativeCompiler
         /// </summary>
         private static string MlirType(SemanticType type) => type switch
         {
-            SemanticType.Int32 => "i32",
-            SemanticType.Int64 => "i64",
-            SemanticType.Single => "f32",
+            SemanticType.Int => "i32",
+            SemanticType.Long => "i64",
+            SemanticType.Float => "f32",
             SemanticType.Double => "f64",
-            SemanticType.Boolean => "i1",
+            SemanticType.Bool => "i1",
             SemanticType.String => "!llvm.ptr",
             _ => "!llvm.void"
         };
@@ -1944,12 +1944,12 @@ public sealed class NativeCompiler
             var name = NextValue();
             var value = literal.Type switch
             {
-                SemanticType.Single => ((float)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
+                SemanticType.Float => ((float)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
                 SemanticType.Double => ((double)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
-                SemanticType.Boolean => (bool)literal.Value ? "1" : "0",
+                SemanticType.Bool => (bool)literal.Value ? "1" : "0",
                 _ => Convert.ToString(literal.Value, System.Globalization.CultureInfo.InvariantCulture)!
             };
-            if (literal.Type is SemanticType.Single or SemanticType.Double &&
+            if (literal.Type is SemanticType.Float or SemanticType.Double &&
                 !value.Contains('.', StringComparison.Ordinal) &&
                 !value.Contains('E', StringComparison.OrdinalIgnoreCase))
             {
@@ -1970,9 +1970,9 @@ public sealed class NativeCompiler
             var name = NextValue();
             var operation = (conversion.Expression.Type, conversion.Type) switch
             {
-                (SemanticType.Int32, SemanticType.Int64) => "llvm.sext",
-                (SemanticType.Int32, SemanticType.Double) => "llvm.sitofp",
-                (SemanticType.Single, SemanticType.Double) => "llvm.fpext",
+                (SemanticType.Int, SemanticType.Long) => "llvm.sext",
+                (SemanticType.Int, SemanticType.Double) => "llvm.sitofp",
+                (SemanticType.Float, SemanticType.Double) => "llvm.fpext",
                 _ => string.Empty
             };
             if (operation.Length == 0)
@@ -1998,7 +1998,7 @@ public sealed class NativeCompiler
             if (left.Length == 0 || right.Length == 0) return string.Empty;
 
             var type = binary.Left.Type;
-            if (type is SemanticType.Int32 or SemanticType.Int64 &&
+            if (type is SemanticType.Int or SemanticType.Long &&
                 binary.OperatorKind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star)
             {
                 var overflow = NextValue();
@@ -2024,7 +2024,7 @@ public sealed class NativeCompiler
                 return value;
             }
 
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var operation = binary.OperatorKind switch
             {
                 TokenKind.Plus => fp ? "llvm.fadd" : "llvm.add",
@@ -2061,8 +2061,8 @@ public sealed class NativeCompiler
         /// results.
         /// </summary>
         private static bool IsScalar(TypeSymbol type) => type.Kind is
-            SemanticType.Int32 or SemanticType.Int64 or SemanticType.Single or
-            SemanticType.Double or SemanticType.Boolean or SemanticType.Unit;
+            SemanticType.Int or SemanticType.Long or SemanticType.Float or
+            SemanticType.Double or SemanticType.Bool or SemanticType.Unit;
 
         /// <summary>
         /// Kinds without a C ABI mapping fall back to !llvm.void. EmitFunction's checks keep such
@@ -2070,11 +2070,11 @@ public sealed class NativeCompiler
         /// </summary>
         private static string MlirScalarType(SemanticType type) => type switch
         {
-            SemanticType.Int32 => "i32",
-            SemanticType.Int64 => "i64",
-            SemanticType.Single => "f32",
+            SemanticType.Int => "i32",
+            SemanticType.Long => "i64",
+            SemanticType.Float => "f32",
             SemanticType.Double => "f64",
-            SemanticType.Boolean => "i1",
+            SemanticType.Bool => "i1",
             _ => "!llvm.void"
         };
     }
