@@ -38,7 +38,7 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return "const " + type + "* " + parameterName;
         }
-        if (variable.ParameterMode is ParameterMode.Ref or ParameterMode.InOut)
+        if (variable.ParameterMode is ParameterMode.Ref)
         {
             return type + "* " + parameterName;
         }
@@ -113,7 +113,7 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return $"ss_ad_constants({value}, {width})";
         }
-        return parameter.ResolvedType.Kind is SemanticType.Double or SemanticType.Decimal or SemanticType.Complex ? $"ss_dual({value}, {width})" : value;
+        return parameter.ResolvedType.Kind is SemanticType.Double or SemanticType.Float or SemanticType.Quantity ? $"ss_dual({value}, {width})" : value;
     }
 
     /// <summary>
@@ -135,7 +135,7 @@ internal sealed partial class ExtendedNativeLowerer
             {
                 return "ss_ad_array(" + value + ", ss_ad_width)";
             }
-            return type.Kind is SemanticType.Double or SemanticType.Decimal or SemanticType.Complex ? "ss_ad(" + value + ")" : value;
+            return type.Kind is SemanticType.Double or SemanticType.Float or SemanticType.Quantity ? "ss_ad(" + value + ")" : value;
         });
         return target + "(" + string.Join(", ", arguments) + ")";
     }
@@ -163,7 +163,7 @@ internal sealed partial class ExtendedNativeLowerer
             long value => value == long.MinValue ? "std::numeric_limits<std::int64_t>::min()" : "std::int64_t{" + value.ToString(CultureInfo.InvariantCulture) + "}",
             float value => FloatingLiteral(value) + "F",
             double value => FloatingLiteral(value),
-            Complex value when literal.Type == SemanticType.BinaryFloat32 => $"std::complex<float>({FloatingLiteral((float)value.Real)}F,{FloatingLiteral((float)value.Imaginary)}F)",
+            Complex value when literal.Type == SemanticType.ComplexFloat => $"std::complex<float>({FloatingLiteral((float)value.Real)}F,{FloatingLiteral((float)value.Imaginary)}F)",
             Complex value => $"std::complex<double>({FloatingLiteral(value.Real)},{FloatingLiteral(value.Imaginary)})",
             decimal value => DecimalLiteral(value),
             string value => Utf8Literal(value),
@@ -214,7 +214,7 @@ internal sealed partial class ExtendedNativeLowerer
     private string Name(VariableSymbol symbol)
     {
         string name = this.capturedVariables.Contains(symbol) ? "(" + this.StorageName(symbol) + "->value)" : this.StorageName(symbol);
-        return symbol.IsReferenceVariable || symbol.ParameterMode is ParameterMode.Ref or ParameterMode.Out or ParameterMode.InOut
+        return symbol.IsReferenceVariable || symbol.ParameterMode is ParameterMode.Ref or ParameterMode.Out
             ? $"(*{name})"
             : name;
     }
@@ -225,7 +225,7 @@ internal sealed partial class ExtendedNativeLowerer
     /// </summary>
     private string Reference(VariableSymbol symbol)
     {
-        if (symbol.IsReferenceVariable || symbol.ParameterMode is ParameterMode.Ref or ParameterMode.Out or ParameterMode.InOut)
+        if (symbol.IsReferenceVariable || symbol.ParameterMode is ParameterMode.Ref or ParameterMode.Out)
         {
             return this.capturedVariables.Contains(symbol) ? "(" + this.StorageName(symbol) + "->value)" : this.StorageName(symbol);
         }

@@ -43,7 +43,7 @@ internal sealed partial class ExtendedNativeLowerer
             }
             source.AppendLine("};"); return;
         }
-        if (type.Kind == UserTypeKind.Enum)
+        if (type.Kind == UserTypeKind.Enumeration)
         {
             // Enum members are numbered by declaration order, so members A, B, C become
             // A=0,B=1,C=2; reordering the source members changes their numeric values.

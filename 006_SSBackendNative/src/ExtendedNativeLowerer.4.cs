@@ -32,7 +32,7 @@ internal sealed partial class ExtendedNativeLowerer
             return false;
         }
 
-        // The Auto intent counts as a device target, and a "gpu" strategy forces the device path
+        // The Accelerate intent counts as a device target, and a "gpu" strategy forces the device path
         // even under other intents.
         bool onDevice =
             executionBlock!.Intent is ExecutionIntent.Accelerate or ExecutionIntent.Gpu ||

@@ -224,7 +224,7 @@ internal sealed partial class ExtendedNativeLowerer
         double offset = unit?.Offset ?? 0.0;
         string symbol = Utf8Literal(unit?.Symbol ?? measurement.Dimension!.ToString());
         // Complex quantities pass only a scale, without an offset.
-        if (measurement.ElementType?.Kind is SemanticType.Complex or SemanticType.ComplexQuantity)
+        if (measurement.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble)
         {
             // The "R" format with the invariant culture prints doubles so they round-trip, always
             // with a period as the decimal separator.

@@ -43,7 +43,7 @@ internal sealed partial class ExtendedNativeLowerer
         }
         // Flag values are combined as int32; only ^, & and | are cast back to the flag type, and
         // other operators keep the integer result.
-        if (binary.Left.ResolvedType.UserType is { Kind: UserTypeKind.Flags })
+        if (binary.Left.ResolvedType.UserType is { Kind: UserTypeKind.Enumeration })
         {
             string Operator0 = Op == TokenKind.Caret ? "^" : Operator(Op);
             string Expression0 = $"(static_cast<std::int32_t>({Left}) {Operator0} static_cast<std::int32_t>({Right}))";
@@ -130,9 +130,8 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return $"({Left} {Operator(Op)} {Right})";
         }
-        // Single and double scalars, or complex values with such an element, take this path; &&
-        // binds tighter than ||, so scalars need no element check.
-        bool Complex = binary.ResolvedType.Kind is SemanticType.Float or SemanticType.Double || binary.ResolvedType.Kind == SemanticType.Complex && binary.ResolvedType.ElementType?.Kind is SemanticType.Float or SemanticType.Double;
+        // Float and double scalars and complex values of either precision take this path.
+        bool Complex = binary.ResolvedType.Kind is SemanticType.Float or SemanticType.Double or SemanticType.ComplexFloat or SemanticType.ComplexDouble;
         if (Complex)
         {
             if (Op == TokenKind.Slash) return $"ss_complex_divide({Left},{Right})";

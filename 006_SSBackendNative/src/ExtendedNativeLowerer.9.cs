@@ -170,7 +170,7 @@ internal sealed partial class ExtendedNativeLowerer
 
         // A call counts as complex when any argument is Complex32 or Complex64, or is a Quantity
         // whose element type is one of those.
-        bool complex = call.Arguments.Any(argument => argument.ResolvedType.Kind is SemanticType.Complex32 or SemanticType.Complex64 || (argument.ResolvedType.Kind == SemanticType.Quantity && argument.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex64));
+        bool complex = call.Arguments.Any(argument => argument.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble || (argument.ResolvedType.Kind == SemanticType.Quantity && argument.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble));
         // ComplexConstruct, Real, Imaginary, Argument and Conjugate always take this path, even
         // when their operands are real. Any operation not listed in the complex switch goes to
         // UnsupportedExpression, even if it has a real form further down.
@@ -211,7 +211,7 @@ internal sealed partial class ExtendedNativeLowerer
             // a complex-element Quantity, goes into ss_complex_finite. A real result from Abs,
             // Real, Imaginary or Argument goes into ss_finite, so Real of z emits
             // ss_finite(std::real(z)). The boolean checks are returned unwrapped.
-            return call.ResolvedType.Kind is SemanticType.Complex32 or SemanticType.Complex64 || (call.ResolvedType.Kind == SemanticType.Quantity && call.ResolvedType.ElementType?.Kind is SemanticType.Complex32 or SemanticType.Complex64)
+            return call.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble || (call.ResolvedType.Kind == SemanticType.Quantity && call.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble)
                 ? "ss_complex_finite(" + value + ")"
                 : call.Operation is MathOperation.Abs or MathOperation.RealPart or MathOperation.ImaginaryPart or MathOperation.Argument ? "ss_finite(" + value + ")" : value;
         }
@@ -308,8 +308,8 @@ internal sealed partial class ExtendedNativeLowerer
         SemanticType.Long => "std::int64_t",
         SemanticType.Float => "float",
         SemanticType.Double => "double",
-        SemanticType.Complex32 => "std::complex<float>",
-        SemanticType.Complex64 => "std::complex<double>",
+        SemanticType.ComplexFloat => "std::complex<float>",
+        SemanticType.ComplexDouble => "std::complex<double>",
         SemanticType.Decimal => "ss_decimal_value",
         SemanticType.Bool => "bool",
         SemanticType.String => "std::string",
@@ -318,8 +318,8 @@ internal sealed partial class ExtendedNativeLowerer
         SemanticType.Quantity => type.ElementType?.Kind switch
         {
             SemanticType.Float => "float",
-            SemanticType.Complex32 => "std::complex<float>",
-            SemanticType.Complex64 => "std::complex<double>",
+            SemanticType.ComplexFloat => "std::complex<float>",
+            SemanticType.ComplexDouble => "std::complex<double>",
             _ => "double"
         },
         SemanticType.Array => $"std::shared_ptr<{NormalVectorType(type.ElementType!)}>",

@@ -126,7 +126,7 @@ internal sealed partial class ExtendedNativeLowerer
             .ToArray();
         // Forward declarations come first, with a template header for generic types, so type
         // bodies emitted next can name each other.
-        foreach (var type in userTypes.Where(item => item.Kind != UserTypeKind.Enum))
+        foreach (var type in userTypes.Where(item => item.Kind != UserTypeKind.Enumeration))
         {
             if (type.TypeParameters.Count != 0)
             { source.Append("template <").Append(string.Join(", ", type.TypeParameters.Keys.Select(item => "typename " + Sanitize(item)))).AppendLine(">"); }
