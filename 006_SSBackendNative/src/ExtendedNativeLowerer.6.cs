@@ -75,7 +75,7 @@ internal sealed partial class ExtendedNativeLowerer
 	/// </summary>
 	private string SwitchPropertyPredicate(string receiver, TypeSymbol receiverType, IReadOnlyList<BoundSwitchPropertyPattern> properties)
 	{
-		string access = receiverType is { Kind: SemanticType.UserType, UserType.IsReferenceType: true } ? "->" : ".";
+		string access = receiverType is { Kind: SemanticType.User, UserType.IsReferenceType: true } ? "->" : ".";
 		StringBuilder predicate = new();
 		foreach(BoundSwitchPropertyPattern property in properties)
 		{
@@ -124,8 +124,8 @@ internal sealed partial class ExtendedNativeLowerer
 		return cancellation.Operation switch
 		{
 			CancellationOperation.Cancel => $"ss_cancel({Expression(cancellation.Target)})",
-			CancellationOperation.ThrowIfCancelled => $"ss_throw_if_cancelled({Expression(cancellation.Target)})",
-			CancellationOperation.IsCancelled => $"ss_is_cancelled({Expression(cancellation.Target)})",
+			CancellationOperation.ThrowIfCancellationRequested => $"ss_throw_if_cancelled({Expression(cancellation.Target)})",
+			CancellationOperation.IsCancellationRequested => $"ss_is_cancelled({Expression(cancellation.Target)})",
 			_ => UnsupportedExpression(cancellation)
 		};
 	}
@@ -149,10 +149,10 @@ internal sealed partial class ExtendedNativeLowerer
 			// by brace initialization for any other receiver.
 			string lifted = access.WhenPresent.ResolvedType.Kind == access.Receiver.ResolvedType.Kind
 				? present
-				: access.Receiver.ResolvedType.Kind == SemanticType.Failable ? result + "::ok(" + present + ")" : result + "{" + present + "}";
+				: access.Receiver.ResolvedType.Kind == SemanticType.Result ? result + "::ok(" + present + ")" : result + "{" + present + "}";
 			// An absent failable receiver passes its own error on. Any other absent receiver
 			// yields a default-constructed result.
-			string absent = access.Receiver.ResolvedType.Kind == SemanticType.Failable ? result + "::error(" + receiver + ".error_value())" : result + "{}";
+			string absent = access.Receiver.ResolvedType.Kind == SemanticType.Result ? result + "::error(" + receiver + ".error_value())" : result + "{}";
 			// The receiver is evaluated once. Only when it tests true is it dereferenced into the
 			// value variable that the lowered WhenPresent uses.
 			return $"[&](){{auto {receiver}={Expression(access.Receiver)};if(!{receiver})return {absent};auto {value}=*{receiver};return {lifted};}}()";
@@ -173,7 +173,7 @@ internal sealed partial class ExtendedNativeLowerer
 		source.Append(prefix).Append("if(").Append(receiver).AppendLine("){");
 		source.Append(prefix).Append("  auto ").Append(value).Append("=*").Append(receiver).AppendLine(";");
 		conditionalReceivers.Add(assignment.Placeholder, value);
-		try { EmitStatement(assignment.WhenPresent, indent + 2, mainAck: false); }
+		try { EmitStatement(assignment.WhenPresent, indent + 2, topLevel: false); }
 		finally { conditionalReceivers.Remove(assignment.Placeholder); }
 		source.Append(prefix).AppendLine("}");
 	}
@@ -290,7 +290,7 @@ internal sealed partial class ExtendedNativeLowerer
 			ParameterMode mode = call.Function.Parameters[index + parameterOffset].ParameterMode;
 			// auto&& keeps reference and out arguments bound to their referent instead of copying
 			// them.
-			string declaredType = mode is ParameterMode.Reference or ParameterMode.OutReference ? "auto&&" : "auto";
+			string declaredType = mode is ParameterMode.Ref or ParameterMode.Out ? "auto&&" : "auto";
 			return $"{declaredType} {temporaries[index]}={argument};";
 		}));
 		return $"([&](){{{declarations} return ({receiverTemp}){operation}{Sanitize(name)}({string.Join(", ", temporaries)});}}())";
@@ -331,13 +331,13 @@ internal sealed partial class ExtendedNativeLowerer
 	{
 		return call.Operation switch
 		{
-			ConcurrencyOperation.AtomicConstruct => "std::make_shared<ss_atomic_i32>(" + Expression(call.Arguments[0]) + ")",
-			ConcurrencyOperation.AtomicLoad => $"ss_atomic_load({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])})",
-			ConcurrencyOperation.AtomicStore => $"ss_atomic_store({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicExchange => $"ss_atomic_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicFetchAdd => $"ss_atomic_fetch_add({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicFetchSubtract => $"ss_atomic_fetch_subtract({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
-			ConcurrencyOperation.AtomicCompareExchange => $"ss_atomic_compare_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {Expression(call.Arguments[3])}, {Expression(call.Arguments[4])})",
+			ConcurrencyOperation.AtomicInt32Create => "std::make_shared<ss_atomic_i32>(" + Expression(call.Arguments[0]) + ")",
+			ConcurrencyOperation.AtomicInt32Load => $"ss_atomic_load({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])})",
+			ConcurrencyOperation.AtomicInt32Store => $"ss_atomic_store({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32Exchange => $"ss_atomic_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32FetchAdd => $"ss_atomic_fetch_add({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32FetchSubtract => $"ss_atomic_fetch_subtract({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])})",
+			ConcurrencyOperation.AtomicInt32CompareExchange => $"ss_atomic_compare_exchange({Expression(call.Arguments[0])}, {Expression(call.Arguments[1])}, {Expression(call.Arguments[2])}, {Expression(call.Arguments[3])}, {Expression(call.Arguments[4])})",
 			ConcurrencyOperation.CurrentThreadId => "ss_current_thread_id()",
 			ConcurrencyOperation.ProcessorCount => "static_cast<std::int32_t>(std::max(1u, std::thread::hardware_concurrency()))",
 			ConcurrencyOperation.ParallelFor => "ss_concurrency_parallel_for(" + string.Join(", ", call.Arguments.Select(Expression)) + ")",
@@ -381,9 +381,9 @@ internal sealed partial class ExtendedNativeLowerer
 	private string CallArgument(FunctionSymbol function, BoundExpression argument, int index)
 	{
 		ParameterMode mode = function.Parameters[index].ParameterMode;
-		if(mode is not (ParameterMode.Reference or ParameterMode.InReference or ParameterMode.OutReference)) return Expression(argument);
+		if(mode is not (ParameterMode.Ref or ParameterMode.In or ParameterMode.Out)) return Expression(argument);
 		if(argument is BoundVariable bound) return Reference(bound.Variable);
-		return mode == ParameterMode.InReference ? "ss_in_reference(" + Expression(argument) + ")" : "&(" + Expression(argument) + ")";
+		return mode == ParameterMode.In ? "ss_in_reference(" + Expression(argument) + ")" : "&(" + Expression(argument) + ")";
 	}
 
 	/// <summary>

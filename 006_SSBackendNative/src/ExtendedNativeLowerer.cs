@@ -104,9 +104,9 @@ internal sealed partial class ExtendedNativeLowerer
         // Since && binds tighter than ||, this accepts main returning an integer, or an async main
         // returning a task of integer or void.
         var integerEntryPoint = entryCall is { Function.Name: "main", Function.Parameters.Count: 0 } &&
-            (entryCall.Function.ReturnType.Kind == SemanticType.Integer ||
+            (entryCall.Function.ReturnType.Kind == SemanticType.Int ||
              entryCall.Function.IsAsync && entryCall.Function.ReturnType.Kind == SemanticType.Task &&
-             entryCall.Function.ReturnType.ElementType!.Kind is SemanticType.Integer or SemanticType.Void)
+             entryCall.Function.ReturnType.ElementType!.Kind is SemanticType.Int or SemanticType.Void)
             ? entryCandidate : null;
 
         // All names are assigned before any code is emitted, so any emitted call can refer to any
@@ -126,7 +126,7 @@ internal sealed partial class ExtendedNativeLowerer
             .ToArray();
         // Forward declarations come first, with a template header for generic types, so type
         // bodies emitted next can name each other.
-        foreach (var type in userTypes.Where(item => item.Kind != UserTypeKind.Enum))
+        foreach (var type in userTypes.Where(item => item.Kind != UserTypeKind.Enumeration))
         {
             if (type.TypeParameters.Count != 0)
             { source.Append("template <").Append(string.Join(", ", type.TypeParameters.Keys.Select(item => "typename " + Sanitize(item)))).AppendLine(">"); }
@@ -171,11 +171,11 @@ internal sealed partial class ExtendedNativeLowerer
         // code.
         foreach (var statement in program.Statements.Where(item => item is not BoundFunctionDeclaration && item != integerEntryPoint))
         {
-            EmitStatement(statement, 4, top: true);
+            EmitStatement(statement, 4, topLevel: true);
         }
         if (integerEntryPoint is not null && entryCall!.Function is { IsAsync: true })
         {
-            if (entryCall.Function.ReturnType.ElementType!.Kind == SemanticType.Integer)
+            if (entryCall.Function.ReturnType.ElementType!.Kind == SemanticType.Int)
             {
                 source.Append("    auto ss_exit_code = ").Append(Expression(entryCall)).AppendLine(".get();");
                 if (trackAllocations || trackLifetimes)
