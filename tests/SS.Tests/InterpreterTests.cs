@@ -224,6 +224,26 @@ public sealed class InterpreterTests : IDisposable
     }
 
     [Fact]
+    public void ParallelRegionRunsLoopKernelsOnCpuWorkers()
+    {
+        var output = new StringWriter();
+        var interpreter = Create("""
+            var xs = [1.0, 2.0, 3.0, 4.0, 5.0, 6.0]
+            var ys = [0.0, 0.0, 0.0, 0.0, 0.0, 0.0]
+            gpu(strategy = parallel, workers = 2) {
+                for (var i = 0; i < 6; i++) {
+                    ys[i] = xs[i] * 2.0
+                }
+            }
+            println(ys)
+            """, output);
+        Assert.True(interpreter.Execute().IsSuccessful);
+        Assert.Equal("[2, 4, 6, 8, 10, 12]\n", output.ToString().ReplaceLineEndings("\n"));
+        var report = Assert.Single(interpreter.GpuExecutionHistory);
+        Assert.Equal(("cpu-parallel", 2, false), (report.Mode, report.WorkerCount, report.Accelerated));
+    }
+
+    [Fact]
     public void RuntimeErrorGivesDiagnosticAndStopsTheProgram()
     {
         var (output, result) = Run("""
