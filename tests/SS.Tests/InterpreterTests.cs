@@ -81,8 +81,16 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ClassesAndRecords() => Assert.Equal(
-        "Point { X = 1, Y = 2 } 3\n2\n",
+        "Point { X = 1, Y = 2 } 3\n2\n9\n",
         Output("""
+            interface IShape {
+                function Area() -> double
+            }
+            class Square(public double Side) : IShape
+            function Square_Area(Square s) -> double {
+                return s.Side * s.Side
+            }
+            IShape shape = Square(3.0)
             record Point(public int X, public int Y)
             class Counter {
                 int count = 0
@@ -96,6 +104,7 @@ public sealed class InterpreterTests : IDisposable
             let c = Counter()
             c.Next()
             println(c.Next())
+            println(shape.Area())
             """));
 
     [Fact]

@@ -64,11 +64,12 @@ public sealed partial class Interpreter
     }
 
     /// <summary>
-    /// Copies only objects whose declared type is a non-reference user type, rebuilding each field
-    /// recursively by its own declared type so that nested value-type fields are copied too;
-    /// reference objects and all other values are returned unchanged.
+    /// Copies only objects whose declared type is a non-reference user type and whose own type is
+    /// a value type, rebuilding each field recursively by its own declared type so that nested
+    /// value-type fields are copied too; a class stored under an interface type, reference objects
+    /// and all other values are returned unchanged.
     /// </summary>
-    private static object CopyValue(object? value, TypeSymbol type) => value is RuntimeObject source && type.UserType is { IsReferenceType: false } structure
+    private static object CopyValue(object? value, TypeSymbol type) => value is RuntimeObject { Type: { IsReferenceType: false } structure } source && type.UserType is { IsReferenceType: false }
         ? new RuntimeObject(structure, source.Values.Select((entry, index) => CopyValue(entry, structure.AllInstanceFields[index].Type)).ToArray())
         : value!;
 
