@@ -33,20 +33,32 @@ public sealed class CilBackendTests : IDisposable
         return (process.ExitCode, output.Result + error.Result);
     }
 
+    // Calls, loops, increments, lambdas, queries, object initializers, switch expressions and the
+    // collection operations whose emitted helpers take a direction flag.
     private const string Program = """
         function square(int x) -> int {
             return x * x
         }
-        let values = [1, 2, 3, 4]
+        class Bag {
+            public int size = 0
+        }
         var total = 0
-        for v in values {
+        for v in [1, 2, 3, 4] {
             total = total + square(v)
         }
-        var count = 0
-        count++
-        let twice = (int n) => n * 2
-        println("total", total, count, twice(21))
+        var count = 5
+        let before = count++
+        Func<int, int> twice = (int n) => n * 2
+        let picked = from n in [5, 3, 8, 1] where n > 2 orderby n descending select n * 10
+        let bag = new Bag() { size = 3 }
+        let size = bag.size switch { < 3 => "small", 3 => "three", _ => "large" }
+        println(total, before, count, twice(21), picked, size)
+        let values = [5, 1, 9, 2]
+        println(values.ArgMax(), values.ArgMin(), values.CumulativeMaximum(), values.CumulativeMinimum())
+        println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
         """;
+
+    private const string Expected = "30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n";
 
     [Fact]
     public void BuiltExecutablePrintsWhatTheProgramComputes()
@@ -56,7 +68,7 @@ public sealed class CilBackendTests : IDisposable
         Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")) + "\n" + result.GeneratedSource);
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
-        Assert.Equal("total 30 1 42\n", output);
+        Assert.Equal(Expected, output);
     }
 
     [Fact]
