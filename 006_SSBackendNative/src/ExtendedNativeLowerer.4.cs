@@ -32,10 +32,10 @@ internal sealed partial class ExtendedNativeLowerer
             return false;
         }
 
-        // The Auto intent counts as a device target, and a "gpu" strategy forces the device path
+        // The Accelerate intent counts as a device target, and a "gpu" strategy forces the device path
         // even under other intents.
         bool onDevice =
-            executionBlock!.Intent is ExecutionIntent.Auto or ExecutionIntent.Gpu ||
+            executionBlock!.Intent is ExecutionIntent.Accelerate or ExecutionIntent.Gpu ||
             executionBlock.Options.Strategy == "gpu";
 
         // Nested loops take the device route only if the builder produces an ElementWise kernel.
@@ -50,7 +50,7 @@ internal sealed partial class ExtendedNativeLowerer
             if (backend is "auto" or "opencl" or "cuda" &&
                 new ComputationalKernelBuilder().TryBuild(analysis, out var nestedKernel, out _)
                 && nestedKernel is not null &&
-                nestedKernel.Kind == ComputationalKernelKind.ElementWise)
+                nestedKernel.Kind == ComputationalKernelKind.Elementwise)
             {
                 return EmitNestedComputationalGpu(loop, nestedKernel, indent);
             }
@@ -82,7 +82,7 @@ internal sealed partial class ExtendedNativeLowerer
             if (backend is "auto" or "opencl" or "cuda" &&
                 new ComputationalKernelBuilder().TryBuild(analysis, out var reductionKernel, out _)
                 && reductionKernel is not null &&
-                reductionKernel.Kind == ComputationalKernelKind.Reduction)
+                reductionKernel.Kind == ComputationalKernelKind.SumReduction)
             {
                 return EmitComputationalGpuReduction(loop, reductionKernel, indent);
             }
@@ -94,7 +94,7 @@ internal sealed partial class ExtendedNativeLowerer
         if (loop.Initializer is not BoundVariableDeclaration initializer ||
             loop.Condition is not BoundBinary comparison ||
             comparison.Left is not BoundVariable leftVertex || !ReferenceEquals(leftVertex.Variable, initializer.Variable) ||
-            comparison.OperatorKind is not (TokenKind.Less or TokenKind.LessEqual) ||
+            comparison.OperatorKind is not (TokenKind.Less or TokenKind.LessEquals) ||
             loop.Body.Statements.Count != 1 ||
             loop.Body.Statements[0] is not BoundIndexAssignment assignment ||
             assignment.Target is not BoundVariable output)
@@ -116,7 +116,7 @@ internal sealed partial class ExtendedNativeLowerer
         // giving four iterations.
         source.Append(pad).Append("  const std::int32_t ")
             .Append(end).Append(" = ").Append(Expression(comparison.Right));
-        if (comparison.OperatorKind is TokenKind.LessEqual)
+        if (comparison.OperatorKind is TokenKind.LessEquals)
         {
             source.Append(" + 1");
         }
@@ -125,7 +125,7 @@ internal sealed partial class ExtendedNativeLowerer
         // record the previous name binding for each read, so the binding can be undone afterwards.
         var preservedReads = new Dictionary<VariableSymbol, string?>();
         var inputIndex = 0;
-        foreach (var read in analysis.Reads.Where(item => item.ResolvedType.Kind is SemanticType.Array or SemanticType.FixedArray).Distinct())
+        foreach (var read in analysis.Reads.Where(item => item.ResolvedType.Kind is SemanticType.Array or SemanticType.View).Distinct())
         {
             var snapshot = $"ss_computational_input_{id}_{inputIndex++}";
             // A null entry means the variable had no override. Restoration then removes the entry
@@ -174,7 +174,7 @@ internal sealed partial class ExtendedNativeLowerer
         // Only array reads other than the output that share its element type are tested for
         // storage overlap. Arrays of other element types, and scalar reads, add no check.
         foreach (var read in analysis.Reads.Where(item => !ReferenceEquals(item, output.Variable) &&
-                 item.ResolvedType.Kind is SemanticType.Array or SemanticType.FixedArray &&
+                 item.ResolvedType.Kind is SemanticType.Array or SemanticType.View &&
                  item.ResolvedType.ElementType.Equals(output.Variable.ResolvedType.ElementType)).Distinct())
         {
             source.Append(pad).Append("  ss_runtime_safe_").Append(id)
@@ -204,7 +204,7 @@ internal sealed partial class ExtendedNativeLowerer
         // The GPU launch is attempted only on a device target with a supported backend and a
         // kernel that rebuilds as ElementWise. Anything else takes the threaded or sequential
         // branch below.
-        if (onDevice && executionBlock.Options.Backend is "auto" or "opencl" or "cuda" && new ComputationalKernelBuilder().TryBuild(analysis, out var kernel, out var kernelReason) && kernel is not null && kernel.Kind == ComputationalKernelKind.ElementWise)
+        if (onDevice && executionBlock.Options.Backend is "auto" or "opencl" or "cuda" && new ComputationalKernelBuilder().TryBuild(analysis, out var kernel, out var kernelReason) && kernel is not null && kernel.Kind == ComputationalKernelKind.Elementwise)
         {
             // The void casts keep the lambda and count counted as used in the C++ output when the
             // error fallback never calls them.
@@ -615,7 +615,7 @@ internal sealed partial class ExtendedNativeLowerer
     {
         if (loop.Initializer is not BoundVariableDeclaration initializer ||
             loop.Condition is not BoundBinary condition ||
-            condition.OperatorKind is not (TokenKind.Less or TokenKind.LessEqual))
+            condition.OperatorKind is not (TokenKind.Less or TokenKind.LessEquals))
         {
             return false;
         }
@@ -678,7 +678,7 @@ internal sealed partial class ExtendedNativeLowerer
             .Append('=')
             .Append(Expression(condition.Right));
 
-        if (condition.OperatorKind == TokenKind.LessEqual)
+        if (condition.OperatorKind == TokenKind.LessEquals)
         {
             source.Append("+1");
         }
