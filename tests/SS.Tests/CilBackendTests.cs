@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Runtime.Loader;
 using SS.Backend.Cil;
 using SS.Compiler;
+using SS.Execution;
 
 namespace SS.Tests;
 
@@ -58,17 +59,20 @@ public sealed class CilBackendTests : IDisposable
         println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
         """;
 
-    private const string Expected = "30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n";
-
     [Fact]
-    public void BuiltExecutablePrintsWhatTheProgramComputes()
+    public void BuiltExecutablePrintsWhatTheInterpreterPrints()
     {
-        var result = new ManagedCompiler().BuildExecutable(Bind(Program), directory, "squares");
+        var program = Bind(Program);
+        var interpreted = new StringWriter();
+        Assert.True(new Interpreter(program, interpreted, new StringReader("")).Execute().IsSuccessful);
 
-        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")) + "\n" + result.GeneratedSource);
+        var result = new ManagedCompiler().BuildExecutable(program, directory, "squares");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
-        Assert.Equal(Expected, output);
+        Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n", output);
     }
 
     [Fact]
