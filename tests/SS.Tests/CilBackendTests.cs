@@ -57,6 +57,7 @@ public sealed class CilBackendTests : IDisposable
         let values = [5, 1, 9, 2]
         println(values.ArgMax(), values.ArgMin(), values.CumulativeMaximum(), values.CumulativeMinimum())
         println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
+        println(from n in [1, 2, 3] group n by n % 2)
         """;
 
     [Fact]
@@ -72,7 +73,7 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n", output);
     }
 
     [Fact]
