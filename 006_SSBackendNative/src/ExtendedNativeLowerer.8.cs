@@ -130,8 +130,8 @@ internal sealed partial class ExtendedNativeLowerer
         {
             return $"({Left} {Operator(Op)} {Right})";
         }
-        // Float and double scalars and complex values of either precision take this path.
-        bool Complex = binary.ResolvedType.Kind is SemanticType.Float or SemanticType.Double or SemanticType.ComplexFloat or SemanticType.ComplexDouble;
+        // Complex values of either precision take this path (its helpers take std::complex only).
+        bool Complex = binary.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble;
         if (Complex)
         {
             if (Op == TokenKind.Slash) return $"ss_complex_divide({Left},{Right})";

@@ -1,0 +1,147 @@
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using SS.Backend.Native;
+using SS.Compiler;
+
+namespace SS.Tests;
+
+/// <summary>
+/// The native back end with Debian's clang++ (and mlir-22-tools/llvm-22 for libraries), and the
+/// SS.Runtime library that the build puts under out/runtime/Release/linux-x64.
+/// </summary>
+public sealed class NativeBackendTests : IDisposable
+{
+    private readonly string directory = Directory.CreateTempSubdirectory("ss-native-").FullName;
+
+    public void Dispose() => Directory.Delete(directory, true);
+
+    private static BoundProgram Bind(string text)
+    {
+        var result = new SemanticAnalyzer(new Parser(new Lexer(text).Lex()).Parse()).Analyze();
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(item => item.Code + " " + item.Message)));
+        return result.Program;
+    }
+
+    private static NativeCompiler Compiler() => new(NativeToolchain.Discover(AppContext.BaseDirectory));
+
+    private static string Repository()
+    {
+        var current = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(current!.FullName, "SS.slnx"))) current = current.Parent;
+        return current.FullName;
+    }
+
+    private static string Run(string executable)
+    {
+        using var process = Process.Start(new ProcessStartInfo(executable) { RedirectStandardOutput = true, UseShellExecute = false })!;
+        string output = process.StandardOutput.ReadToEnd();
+        process.WaitForExit();
+        Assert.Equal(0, process.ExitCode);
+        return output;
+    }
+
+    private static void AssertBuilt(NativeBuildResult result) =>
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(item => item.Code + " " + item.Message)));
+
+    private const string Program = """
+        function square(int value) -> int { return value * value }
+        let names = ["ada", "bob", "cy"]
+        var total = 0
+        for (var index = 1; index <= 4; index = index + 1) { total = total + square(index) }
+        println(total)
+        let lengths = from name in names where length(name) > 2 select length(name)
+        println(lengths)
+        println(3.5 * 2.0)
+        """;
+
+    [Fact]
+    public void ExecutableRunsWithTheSameOutputAsTheInterpreter()
+    {
+        var path = Path.Combine(directory, "program");
+        AssertBuilt(Compiler().Build(Bind(Program), path));
+
+        Assert.Equal("30\n[3, 3]\n7\n", Run(path));
+    }
+
+    private delegate int Add(int left, int right, out int result);
+    private delegate int Version();
+
+    [Fact]
+    public void SharedLibraryExportsCheckedCFunctionsBehindTheAbiVersion()
+    {
+        var path = Path.Combine(directory, "libarith.so");
+        AssertBuilt(Compiler().BuildLibrary(Bind("export function add(int left, int right) -> int { return left + right }"), path));
+
+        var library = NativeLibrary.Load(path);
+        try
+        {
+            var version = Marshal.GetDelegateForFunctionPointer<Version>(NativeLibrary.GetExport(library, "ss_runtime_abi_version"));
+            var add = Marshal.GetDelegateForFunctionPointer<Add>(NativeLibrary.GetExport(library, "add"));
+            Assert.Equal(0x00010003, version());
+            Assert.Equal(0, add(40, 2, out int sum));
+            Assert.Equal(42, sum);
+            // Checked arithmetic: overflow returns status 5 and leaves the result unwritten.
+            Assert.Equal(5, add(int.MaxValue, 1, out _));
+        }
+        finally { NativeLibrary.Free(library); }
+    }
+
+    [Fact]
+    public void ObjectFileIsAnElfRelocatable()
+    {
+        var path = Path.Combine(directory, "program.o");
+        AssertBuilt(Compiler().EmitObject(Bind(Program), NativeTarget.LinuxX64, path));
+
+        var header = File.ReadAllBytes(path);
+        Assert.Equal("\u007fELF"u8.ToArray(), header[..4]);
+        Assert.Equal(1, BitConverter.ToUInt16(header, 16));
+    }
+
+    [Fact]
+    public void RejectedProgramsReturnTheLowerersDiagnosticWithoutBuilding()
+    {
+        var path = Path.Combine(directory, "libnothing.so");
+        var result = Compiler().BuildLibrary(Bind("println(1)"), path);
+
+        Assert.Contains(result.Diagnostics, item => item.Code == "SS5001" && item.Message.Contains("exported functions only"));
+        Assert.False(File.Exists(path));
+    }
+
+    private delegate int Create(uint kernels, ulong bytes, out IntPtr context);
+    private delegate void Destroy(IntPtr context);
+    private delegate int Calibrate(IntPtr context, int backend, int precision, out double fixedNanoseconds, out double perElement);
+    private delegate int Execute(IntPtr context, int backend, byte[] source, ulong sourceLength, NativeArgument[] arguments, uint count, [In, Out] double[] output, ulong outputLength, int start, int end);
+    private delegate IntPtr Text();
+
+    [StructLayout(LayoutKind.Sequential)]
+    private struct NativeArgument { public IntPtr Data; public ulong Length; public double Scalar; public uint IsArray; }
+
+    [Fact]
+    public void RuntimeWithoutAGpuReturnsFailureWithAMessage()
+    {
+        var library = NativeLibrary.Load(Path.Combine(Repository(), "out", "runtime", "Release", "linux-x64", "libss_runtime.so"));
+        T Export<T>(string name) => Marshal.GetDelegateForFunctionPointer<T>(NativeLibrary.GetExport(library, name));
+        string LastError() => Marshal.PtrToStringUTF8(Export<Text>("ss_last_error_message")())!;
+        Assert.Equal(0, Export<Create>("ss_accelerator_context_create")(64, 512UL << 20, out var context));
+        try
+        {
+            byte[] source = "__kernel void ss_generated(__global double* output,double s,int start,int end){int i=start+(int)get_global_id(0);if(i<end)output[i]=s;}"u8.ToArray();
+            var output = new[] { 1.0, 2.0 };
+            var execute = Export<Execute>("ss_accelerator_execute_f64");
+
+            Assert.NotEqual(0, execute(context, 1, source, (ulong)source.Length, [new NativeArgument { Scalar = 9 }], 1, output, 2, 0, 2));
+            Assert.Equal("No compatible OpenCL GPU was found.", LastError());
+            Assert.Equal([1.0, 2.0], output);
+            Assert.NotEqual(0, execute(context, 2, source, (ulong)source.Length, [], 0, output, 2, 0, 2));
+            Assert.NotEmpty(LastError());
+            Assert.NotEqual(0, Export<Calibrate>("ss_accelerator_calibrate")(context, 1, 2, out _, out _));
+            Assert.NotEqual(0, execute(context, 1, source, (ulong)source.Length, [], 0, output, 2, 1, 3));
+            Assert.Equal("Generated kernel bounds are outside the output buffer.", LastError());
+        }
+        finally
+        {
+            Export<Destroy>("ss_accelerator_context_destroy")(context);
+            NativeLibrary.Free(library);
+        }
+    }
+}
