@@ -57,10 +57,14 @@ public sealed class NativeBackendTests : IDisposable
     [Fact]
     public void ExecutableRunsWithTheSameOutputAsTheInterpreter()
     {
+        var program = Bind(Program);
         var path = Path.Combine(directory, "program");
-        AssertBuilt(Compiler().Build(Bind(Program), path));
+        AssertBuilt(Compiler().Build(program, path));
+        var interpreted = new StringWriter { NewLine = "\n" };
+        new SS.Execution.Interpreter(program, interpreted).Execute();
 
         Assert.Equal("30\n[3, 3]\n7\n", Run(path));
+        Assert.Equal(interpreted.ToString(), Run(path));
     }
 
     private delegate int Add(int left, int right, out int result);
