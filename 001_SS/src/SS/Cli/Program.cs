@@ -75,7 +75,7 @@ public static class Program
         Console.Out.Flush();
         foreach (var diagnostic in result.Diagnostics)
             Report(files[0], diagnostic.Span, "error", diagnostic.Code, diagnostic.Message);
-        return result.ExitCode;
+        return result.IsSuccessful ? result.ExitCode : 1;
     }
 
     private static int Build(string[] args)
