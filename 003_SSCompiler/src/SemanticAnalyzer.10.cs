@@ -477,11 +477,12 @@ public sealed partial class SemanticAnalyzer
             }
         }
 
-        // Calling a user type's name constructs it. Structs and enums are never constructed
-        // through a call, and abstract classes are refused.
+        // Calling a user type's name constructs it. Enumerations are never constructed through a
+        // call, and abstract classes are refused; structures, like classes, may declare
+        // constructors and are built through them.
         if (syntax.Callee is NameExpressionSyntax typeCall && userTypes.TryGetValue(typeCall.IdentifierToken.Text, out var constructedType))
         {
-            if (constructedType.Kind is UserTypeKind.Structure or UserTypeKind.Enumeration) { Report("SS3044", $"Type '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
+            if (constructedType.Kind is UserTypeKind.Enumeration) { Report("SS3044", $"Type '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
             if (constructedType.IsAbstract) { Report("SS3061", $"Abstract class '{constructedType.Name}' cannot be constructed.", syntax.Callee.Span); return new BoundError(syntax.Span); }
 
             // Candidates are the type's declared constructors plus free functions named Type_new

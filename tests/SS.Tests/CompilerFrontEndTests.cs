@@ -51,6 +51,37 @@ public sealed class CompilerFrontEndTests
     }
 
     [Fact]
+    public void StructuresAreConstructedAndEnumerationsRefused()
+    {
+        var result = Analyze("struct P {\n    public mutable int x\n}\nvar a = P()\na.x = 3\nenum Color { Red }\nlet c = Color()\n");
+
+        var error = Assert.Single(result.Diagnostics);
+        Assert.Equal(("SS3044", 7), (error.Code, error.Span.Start.Line));
+    }
+
+    [Fact]
+    public void ExtensionIndexerIsFoundForReadAndWrite()
+    {
+        var result = Analyze("""
+            class Grid {
+                public mutable int[] cells
+            }
+            extension(Grid g) {
+                int this[int r] {
+                    get { return g.cells[r] }
+                    set { g.cells[r] = value }
+                }
+            }
+            let grid = new Grid()
+            grid[0] = 5
+            let first = grid[0]
+            """);
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        Assert.Equal(SemanticType.Int, Assert.IsType<BoundVariableDeclaration>(result.Program.Statements[^1]).Variable.Type);
+    }
+
+    [Fact]
     public void ProjectBindsImportedModule()
     {
         var result = AnalyzeProject(
