@@ -70,11 +70,19 @@ public enum ComputationalDependencyKind
     None=0,ReadAfterWrite,WriteAfterRead,WriteAfterWrite,PossibleAlias,Reduction,HostEffect
 }
 
+/// <summary>
+/// Elementwise writes one array element per iteration; SumReduction stores each iteration's summand
+/// at a zero-based slot, and the emitted kernel text itself performs no summing.
+/// </summary>
 public enum ComputationalKernelKind
 {
     Elementwise=0,SumReduction=1
 }
 
+/// <summary>
+/// Selects float or double as the one scalar type used for the output and every parameter in the
+/// emitted source.
+/// </summary>
 public enum ComputationalKernelPrecision
 {
     Float32=0,Float64=1
