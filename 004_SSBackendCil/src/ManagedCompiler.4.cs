@@ -28,8 +28,8 @@ public sealed partial class ManagedCompiler
     private sealed partial class Emitter
     {
         /// <summary>
-        /// The source path is serialized with JsonSerializer so the #line directive and the
-        /// __sourceFile assignment both get a quoted, escaped string literal. Statements with no
+        /// The #line directive takes the source path as written, because the C# compiler reads no
+        /// escapes there; the __sourceFile assignment gets a JSON-escaped literal. Statements with no
         /// SourceName fall back to sourcePath. These position lines are written even for
         /// declarations that emit no other code.
         /// </summary>
@@ -37,11 +37,12 @@ public sealed partial class ManagedCompiler
         {
             var p = new string(' ', indent);
             var nodeSource = statement.SourceName ?? sourcePath;
-            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(' ')
-                .Append(JsonSerializer.Serialize(nodeSource)).AppendLine();
             text.Append(p).Append("__sourceFile = ").Append(JsonSerializer.Serialize(nodeSource))
                 .Append("; __line = ").Append(statement.Span.Start.Line)
                 .Append("; __column = ").Append(statement.Span.Start.Column).AppendLine(";");
+            // #line names the line that follows it, so it goes directly before the statement.
+            text.Append(p).Append("#line ").Append(statement.Span.Start.Line).Append(" \"")
+                .Append(nodeSource).AppendLine("\"");
             switch(statement)
             {
                 case BoundVariableDeclaration d:
@@ -201,7 +202,7 @@ public sealed partial class ManagedCompiler
             text.Append(p).AppendLine("{");
             text.Append(p).Append("  var ").Append(collection).Append(" = ").Append(Expression(loop.Collection)).AppendLine(";");
             switch(loop.Collection.Type){
-                case SemanticType.Array:case SemanticType.List:
+                case SemanticType.Array:
                     // For arrays and lists the count is read once before the loop, so the body
                     // iterates over the original length.
                     text.Append(p).Append("  int ").Append(count).Append(" = ").Append(collection).AppendLine(".Count;");
@@ -246,17 +247,17 @@ public sealed partial class ManagedCompiler
             var deviceIntent=executionBlock!.Intent is ExecutionIntent.Gpu or ExecutionIntent.Accelerate||
                 executionBlock.Options.Strategy=="gpu";
             // Multi-dimensional loops under a device intent go to a nested GPU kernel, but only
-            // for the auto, opencl or cuda backends and only when the builder yields a MapIndex
+            // for the auto, opencl or cuda backends and only when the builder yields an Elementwise
             // kernel.
             if(candidate.Dimensions>1&&deviceIntent&&
                 (executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl"||
                 executionBlock.Options.Backend=="cuda")&&
                 new ComputationalKernelBuilder().TryBuild(candidate,out var nestedGpu,out _)&&
-                nestedGpu!=null&&nestedGpu.Kind==ComputationalKernelKind.MapIndex)
+                nestedGpu!=null&&nestedGpu.Kind==ComputationalKernelKind.Elementwise)
                 return EmitNestedComputationalGpu(loop,nestedGpu,indent);
             // Under strict reproducibility a device reduction is never emitted. With fallback
             // "error" a throw statement replaces the loop; otherwise the loop is left sequential.
-            // If no Reduce kernel can be built, control falls through to the map-loop checks
+            // If no SumReduction kernel can be built, control falls through to the map-loop checks
             // below.
             if(candidate.HasReduction&&(executionBlock.Intent==ExecutionIntent.Gpu||
                 executionBlock.Intent==ExecutionIntent.Accelerate||
@@ -271,14 +272,14 @@ public sealed partial class ManagedCompiler
                 }else if((executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl" ||
                     executionBlock.Options.Backend=="cuda")&&
                     new ComputationalKernelBuilder().TryBuild(candidate,out var reduction,out _)&&reduction!=null&&
-                    reduction.Kind==ComputationalKernelKind.Reduce)return EmitComputationalGpuReduction(loop,reduction,indent);
+                    reduction.Kind==ComputationalKernelKind.SumReduction)return EmitComputationalGpuReduction(loop,reduction,indent);
             }
             // The map path requires `var i = start; i < end` or `i <= end`, where the condition's
             // left side is the declared loop variable.
             if(loop.Initializer is not BoundVariableDeclaration initializer||
                 loop.Condition is not BoundBinary condition||condition.Left is not BoundVariable conditionVariable||
                 conditionVariable.Variable!=initializer.Variable||
-                condition.OperatorKind is not(TokenKind.LessThan or TokenKind.LessThanOrEqual))return false;
+                condition.OperatorKind is not(TokenKind.Less or TokenKind.LessEquals))return false;
             // The body must be exactly one indexed assignment into a named variable, which becomes
             // the output.
             if(loop.Body.Statements.Count!=1||loop.Body.Statements[0] is not BoundIndexAssignment assignment||
@@ -291,14 +292,14 @@ public sealed partial class ManagedCompiler
             // An inclusive bound is turned into an exclusive end. For example, `i <= 9` starting
             // at 0 gives end 10, which is ten iterations.
             text.Append(indent0).Append("  int ").Append(end).Append(" = ").Append(Expression(condition.Right));
-            if(condition.OperatorKind==TokenKind.LessThanOrEqual)text.Append(" + 1");
+            if(condition.OperatorKind==TokenKind.LessEquals)text.Append(" + 1");
             text.AppendLine(";");
             // Each array or list input is copied with ToArray, and the variables map is pointed at
             // the copy while the body index and value are rendered. The earlier mapping is then
             // restored, or removed if there was none.
             var runtimeInputsView=new Dictionary<VariableSymbol,string?>();
             var inputCount=0;
-            foreach(var input in candidate.Reads.Where(item=>item.ResolvedType.Kind is SemanticType.Array or SemanticType.List).Distinct()){
+            foreach(var input in candidate.Reads.Where(item=>item.ResolvedType.Kind is SemanticType.Array).Distinct()){
                 var name="__computationalInput"+identifier+"_"+inputCount++;
                 runtimeInputsView[input]=variables.TryGetValue(input,out var mapped)?mapped:null;
                 text.Append(indent0).Append("  var ").Append(name).Append(" = ")
@@ -311,7 +312,7 @@ public sealed partial class ManagedCompiler
             // Storage overlap is checked only for inputs other than the output that share its
             // element type. Any overlap clears the runtime-safe flag.
             foreach(var input in candidate.Reads.Where(item=>item!=output.Variable&&
-                item.ResolvedType.Kind is SemanticType.Array or SemanticType.List&&item.ResolvedType.ElementType.Equals(
+                item.ResolvedType.Kind is SemanticType.Array&&item.ResolvedType.ElementType.Equals(
                     output.Variable.ResolvedType.ElementType)).Distinct())
                 text.Append(indent0).Append("  __runtimeSafe").Append(identifier).Append("=__runtimeSafe").Append(identifier)
                     .Append("&&!StorageOverlap(").Append(Name(output.Variable)).Append(',').Append(Name(input))
@@ -332,7 +333,7 @@ public sealed partial class ManagedCompiler
                 (executionBlock.Options.Backend=="auto"||executionBlock.Options.Backend=="opencl"||
                 executionBlock.Options.Backend=="cuda")&&
                 new ComputationalKernelBuilder().TryBuild(candidate,out var gpu,out _)&&gpu!=null&&
-                gpu.Kind==ComputationalKernelKind.MapIndex)
+                gpu.Kind==ComputationalKernelKind.Elementwise)
             {
                 // RequiresNativeRuntime is raised once a native kernel is emitted. CUDA is chosen
                 // only when the backend is explicitly "cuda"; auto and opencl both use OpenCL.

@@ -1,9 +1,9 @@
 /*
  * Turns a bound program into a native executable, shared library or object file by writing an
  * intermediate text form into a throwaway folder beside the output and running external tools on
- * it. Executables first try a small direct MLIR lowering; an unsupported construct or a tracking
- * option sends the build to a C++ lowering that a C++ compiler builds instead. Libraries go
- * through a separate MLIR lowering that only accepts exported scalar functions. Every tool runs
+ * it. Executables on Windows first try a small direct MLIR lowering; another host, an unsupported
+ * construct or a tracking option sends the build to a C++ lowering that a C++ compiler builds
+ * instead. Libraries go through a separate MLIR lowering that only accepts exported scalar functions. Every tool runs
  * through Run, whose failure becomes an SS5002 diagnostic in the returned result, and the
  * temporary folder is deleted in a finally block. Targets that differ from the host use the cross
  * compiler.
@@ -68,8 +68,10 @@ public sealed class NativeCompiler
 
         // Diagnostics from the direct lowerer never reach the caller. They only signal that the
         // program is outside the MLIR subset, and the C++ lowering then decides whether the
-        // program is really rejected.
-        if (lowerer.Diagnostics.Count > 0 ||
+        // program is really rejected. The direct path calls the Windows console API and links
+        // with lld-link, so other hosts always take the C++ lowering.
+        if (!OperatingSystem.IsWindows() ||
+            lowerer.Diagnostics.Count > 0 ||
             options.TrackAllocations ||
             options.TrackLifetimes)
         {
@@ -507,8 +509,8 @@ public sealed class NativeCompiler
     }
 
     /// <summary>
-    /// Compiles the C++ lowering to an object file with the cross compiler, even when the target
-    /// matches the host. The runtime source is not included, so whatever links the object must
+    /// Compiles the C++ lowering to an object file with the cross compiler, or with the host
+    /// clang++ when the target is the Linux or macOS host. The runtime source is not included, so whatever links the object must
     /// supply the runtime.
     /// </summary>
     public NativeBuildResult EmitObject(
@@ -606,7 +608,7 @@ public sealed class NativeCompiler
             arguments.Add("-o");
             arguments.Add(output);
 
-            Run(toolchain.CrossCompilerPath, arguments, program.Span, temporaryDirectory);
+            Run(CompilerFor(target, arguments), arguments, program.Span, temporaryDirectory);
             return new NativeBuildResult(source, []);
         }
         catch (NativeToolException exception)
@@ -645,6 +647,9 @@ public sealed class NativeCompiler
         ArgumentNullException.ThrowIfNull(program);
         ArgumentNullException.ThrowIfNull(options);
         ArgumentException.ThrowIfNullOrWhiteSpace(libraryPath);
+        // The DLL link below is Windows-only; a Linux or macOS host builds its own target.
+        if (!OperatingSystem.IsWindows())
+            return BuildLibraryForTarget(program, OperatingSystem.IsMacOS() ? NativeTarget.MacOsArm64 : NativeTarget.LinuxX64, libraryPath, options);
 
         var lowerer = new NativeLibraryLowerer();
         var mlir = lowerer.Lower(program);
@@ -806,8 +811,8 @@ public sealed class NativeCompiler
     }
 
     /// <summary>
-    /// A target that matches the host reuses BuildLibrary. Other targets are lowered to MLIR the
-    /// same way and produce a shared library. Linux IR is compiled by llc with a GNU triple, and
+    /// A Windows target on Windows reuses BuildLibrary. Other targets, the Linux or macOS host
+    /// included, are lowered to MLIR the same way and produce a shared library. Linux IR is compiled by llc with a GNU triple, and
     /// macOS IR is patched and then compiled by the cross compiler's cc driver. The resulting
     /// object is linked with the runtime source into a -fPIC shared library.
     /// </summary>
@@ -819,9 +824,7 @@ public sealed class NativeCompiler
     {
         ArgumentNullException.ThrowIfNull(options);
 
-        if ((target == NativeTarget.WindowsX64 && OperatingSystem.IsWindows()) ||
-            (target == NativeTarget.LinuxX64 && OperatingSystem.IsLinux()) ||
-            (target == NativeTarget.MacOsArm64 && OperatingSystem.IsMacOS()))
+        if (target == NativeTarget.WindowsX64 && OperatingSystem.IsWindows())
         {
             return BuildLibrary(program, libraryPath, options);
         }
@@ -891,11 +894,8 @@ public sealed class NativeCompiler
             {
                 // The IR file is edited in place before the cross compiler reads it.
                 MakeCrossCompilerCompatible(llPath);
-                Run(
-                    toolchain.CrossCompilerPath,
-                    ["cc", "-target", targetName, "-c", llPath, "-o", objectPath],
-                    program.Span,
-                    temporaryDirectory);
+                List<string> compile = ["cc", "-target", targetName, "-c", llPath, "-o", objectPath];
+                Run(CompilerFor(target, compile), compile, program.Span, temporaryDirectory);
             }
             // The runtime source is compiled into every shared library built on this path.
             var runtimePath = Path.Combine(
@@ -943,7 +943,7 @@ public sealed class NativeCompiler
             arguments.Add("-o");
             arguments.Add(output);
 
-            Run(toolchain.CrossCompilerPath, arguments, program.Span, temporaryDirectory);
+            Run(CompilerFor(target, arguments), arguments, program.Span, temporaryDirectory);
             return new NativeBuildResult(mlir, []);
         }
         catch (NativeToolException exception)
@@ -1017,11 +1017,8 @@ public sealed class NativeCompiler
             if (target == NativeTarget.MacOsArm64)
             {
                 MakeCrossCompilerCompatible(llPath);
-                Run(
-                    toolchain.CrossCompilerPath,
-                    ["cc", "-target", "aarch64-macos", "-c", llPath, "-o", output],
-                    program.Span,
-                    temporaryDirectory);
+                List<string> compile = ["cc", "-target", "aarch64-macos", "-c", llPath, "-o", output];
+                Run(CompilerFor(target, compile), compile, program.Span, temporaryDirectory);
                 return new NativeBuildResult(mlir, []);
             }
 
@@ -1051,6 +1048,23 @@ public sealed class NativeCompiler
             if (Directory.Exists(temporaryDirectory))
                 Directory.Delete(temporaryDirectory, true);
         }
+    }
+
+    /// <summary>
+    /// The cross compiler's driver for other targets. Output for the Linux or macOS host itself is
+    /// built by the host clang++ that Discover found (the cross compiler is Windows-only), so the
+    /// driver's leading mode word and -target pair are dropped from the arguments.
+    /// </summary>
+    private string CompilerFor(NativeTarget target, List<string> arguments)
+    {
+        if ((target == NativeTarget.LinuxX64 && OperatingSystem.IsLinux()) ||
+            (target == NativeTarget.MacOsArm64 && OperatingSystem.IsMacOS()))
+        {
+            arguments.RemoveRange(0, 3);
+            return toolchain.CppCompilerPath;
+        }
+
+        return toolchain.CrossCompilerPath;
     }
 
     /// <summary>
@@ -1240,7 +1254,7 @@ public sealed class NativeCompiler
         /// </summary>
         private Value EmitExpression(BoundExpression expression)
         {
-            if (expression.ResolvedType.Kind is SemanticType.Never or SemanticType.Function or SemanticType.Tuple)
+            if (expression.ResolvedType.Kind is SemanticType.Unknown or SemanticType.Callable or SemanticType.Tuple)
             {
                 Unsupported(expression, $"Type '{expression.ResolvedType}' is not in the SS01-08 native subset.");
                 return Value.Error;
@@ -1288,9 +1302,9 @@ public sealed class NativeCompiler
             var type = MlirType(literal.Type);
             var text = literal.Type switch
             {
-                SemanticType.Single => FloatingLiteral((float)literal.Value),
+                SemanticType.Float => FloatingLiteral((float)literal.Value),
                 SemanticType.Double => FloatingLiteral((double)literal.Value),
-                SemanticType.Boolean => (bool)literal.Value ? "1" : "0",
+                SemanticType.Bool => (bool)literal.Value ? "1" : "0",
                 _ => Convert.ToString(literal.Value, System.Globalization.CultureInfo.InvariantCulture)!
             };
             body.AppendLine($"    {name} = llvm.mlir.constant({text} : {type}) : {type}");
@@ -1308,9 +1322,9 @@ public sealed class NativeCompiler
             var name = NextValue();
             var operation = (source.Type.Kind, conversion.Type) switch
             {
-                (SemanticType.Int32, SemanticType.Int64) => "llvm.sext",
-                (SemanticType.Int32, SemanticType.Double) => "llvm.sitofp",
-                (SemanticType.Single, SemanticType.Double) => "llvm.fpext",
+                (SemanticType.Int, SemanticType.Long) => "llvm.sext",
+                (SemanticType.Int, SemanticType.Double) => "llvm.sitofp",
+                (SemanticType.Float, SemanticType.Double) => "llvm.fpext",
                 _ => string.Empty
             };
             if (operation.Length == 0)
@@ -1336,7 +1350,7 @@ public sealed class NativeCompiler
             var name = NextValue();
             if (unary.OperatorKind == TokenKind.Bang)
             {
-                var one = EmitIntegerConstant(1, SemanticType.Boolean);
+                var one = EmitIntegerConstant(1, SemanticType.Bool);
                 body.AppendLine($"    {name} = llvm.xor {operand.Name}, {one} : i1");
                 return new Value(name, unary.ResolvedType);
             }
@@ -1349,7 +1363,7 @@ public sealed class NativeCompiler
             }
 
             var zero = EmitNumericZero(unary.Type);
-            if (unary.Type is SemanticType.Int32 or SemanticType.Int64)
+            if (unary.Type is SemanticType.Int or SemanticType.Long)
                 return EmitCheckedIntegerOperation(TokenKind.Minus, unary.ResolvedType, zero, operand.Name);
 
             body.AppendLine($"    {name} = llvm.fsub {zero}, {operand.Name} : {MlirType(unary.Type)}");
@@ -1375,14 +1389,14 @@ public sealed class NativeCompiler
                 Unsupported(binary, "String concatenation is not in the SS01-08 native subset.");
                 return Value.Error;
             }
-            if (binary.OperatorKind == TokenKind.StarStar)
+            if (binary.OperatorKind == TokenKind.Caret)
             {
                 Unsupported(binary, "Exponentiation is not in the SS01-08 native subset.");
                 return Value.Error;
             }
 
-            if (binary.OperatorKind is TokenKind.EqualEqual or TokenKind.BangEqual or
-                TokenKind.Less or TokenKind.LessEqual or TokenKind.Greater or TokenKind.GreaterEqual)
+            if (binary.OperatorKind is TokenKind.EqualsEquals or TokenKind.BangEquals or
+                TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
             {
                 return EmitComparison(binary, left, right, type);
             }
@@ -1401,7 +1415,7 @@ public sealed class NativeCompiler
                 return new Value(bitwise, binary.ResolvedType);
             }
 
-            if (type is SemanticType.Int32 or SemanticType.Int64 &&
+            if (type is SemanticType.Int or SemanticType.Long &&
                 binary.OperatorKind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star)
                 return EmitCheckedInteger(binary, left, right);
 
@@ -1410,12 +1424,12 @@ public sealed class NativeCompiler
             if (binary.OperatorKind is TokenKind.Slash or TokenKind.Percent)
             {
                 EmitZeroGuard(right, type, binary.OperatorSpan);
-                if (type is SemanticType.Int32 or SemanticType.Int64)
+                if (type is SemanticType.Int or SemanticType.Long)
                     EmitDivisionOverflowGuard(left, right, type);
             }
 
             var result = NextValue();
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var operation = binary.OperatorKind switch
             {
                 TokenKind.Plus => fp ? "llvm.fadd" : "llvm.add",
@@ -1484,13 +1498,13 @@ public sealed class NativeCompiler
         private Value EmitComparison(BoundBinary binary, Value left, Value right, SemanticType type)
         {
             var name = NextValue();
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var predicate = binary.OperatorKind switch
             {
-                TokenKind.EqualEqual => fp ? "oeq" : "eq",
-                TokenKind.BangEqual => fp ? "one" : "ne",
+                TokenKind.EqualsEquals => fp ? "oeq" : "eq",
+                TokenKind.BangEquals => fp ? "one" : "ne",
                 TokenKind.Less => fp ? "olt" : "slt",
-                TokenKind.LessEqual => fp ? "ole" : "sle",
+                TokenKind.LessEquals => fp ? "ole" : "sle",
                 TokenKind.Greater => fp ? "ogt" : "sgt",
                 _ => fp ? "oge" : "sge"
             };
@@ -1506,7 +1520,7 @@ public sealed class NativeCompiler
         {
             var zero = EmitNumericZero(type);
             var condition = NextValue();
-            body.AppendLine($"    {condition} = {(type is SemanticType.Single or SemanticType.Double ? "llvm.fcmp \"oeq\"" : "llvm.icmp \"eq\"")} {divisor.Name}, {zero} : {MlirType(type)}");
+            body.AppendLine($"    {condition} = {(type is SemanticType.Float or SemanticType.Double ? "llvm.fcmp \"oeq\"" : "llvm.icmp \"eq\"")} {divisor.Name}, {zero} : {MlirType(type)}");
             EmitFailureGuard(condition, $"SS4001: Division by zero at {span.Start.Line}:{span.Start.Column}.\n");
         }
 
@@ -1518,7 +1532,7 @@ public sealed class NativeCompiler
         /// </summary>
         private void EmitDivisionOverflowGuard(Value dividend, Value divisor, SemanticType type)
         {
-            var minimum = type == SemanticType.Int32 ? int.MinValue : long.MinValue;
+            var minimum = type == SemanticType.Int ? int.MinValue : long.MinValue;
             var minimumValue = EmitIntegerConstant(minimum, type);
             var minusOne = EmitIntegerConstant(-1, type);
             var dividendIsMinimum = NextValue();
@@ -1538,7 +1552,7 @@ public sealed class NativeCompiler
         /// </summary>
         private void EmitFiniteGuard(string value, SemanticType type)
         {
-            var maximum = type == SemanticType.Single ? float.MaxValue : double.MaxValue;
+            var maximum = type == SemanticType.Float ? float.MaxValue : double.MaxValue;
             var maximumValue = EmitFloatingConstant(maximum, type);
             var minimumValue = EmitFloatingConstant(-maximum, type);
             var positive = NextValue();
@@ -1572,15 +1586,15 @@ public sealed class NativeCompiler
             // The string global and its address are created inside the error block, so the pointer
             // is computed only when the guard fires.
             var address = AddressOfString(message);
-            var handle = EmitIntegerConstant(-12, SemanticType.Int32);
+            var handle = EmitIntegerConstant(-12, SemanticType.Int);
             var standardError = NextValue();
-            var length = EmitIntegerConstant(Encoding.UTF8.GetByteCount(message), SemanticType.Int32);
+            var length = EmitIntegerConstant(Encoding.UTF8.GetByteCount(message), SemanticType.Int);
             var nullPointer = NextValue();
             body.AppendLine($"    {standardError} = llvm.call @GetStdHandle({handle}) : (i32) -> !llvm.ptr");
             body.AppendLine($"    {nullPointer} = llvm.mlir.zero : !llvm.ptr");
             var written = NextValue();
             body.AppendLine($"    {written} = llvm.call @WriteFile({standardError}, {address}, {length}, {nullPointer}, {nullPointer}) : (!llvm.ptr, !llvm.ptr, i32, !llvm.ptr, !llvm.ptr) -> i32");
-            var exitCode = EmitIntegerConstant(1, SemanticType.Int32);
+            var exitCode = EmitIntegerConstant(1, SemanticType.Int);
             body.AppendLine($"    llvm.return {exitCode} : i32");
             body.AppendLine($"  ^{continueBlock}:");
         }
@@ -1604,20 +1618,20 @@ public sealed class NativeCompiler
                     case SemanticType.String:
                         EmitPrintf(AddressOfString("%s"), value);
                         break;
-                    case SemanticType.Boolean:
+                    case SemanticType.Bool:
                         var trueText = AddressOfString("true");
                         var falseText = AddressOfString("false");
                         var text = NextValue();
                         body.AppendLine($"    {text} = llvm.select {value.Name}, {trueText}, {falseText} : i1, !llvm.ptr");
                         EmitPrintf(AddressOfString("%s"), new Value(text, TypeSymbol.String));
                         break;
-                    case SemanticType.Int32:
+                    case SemanticType.Int:
                         EmitPrintf(AddressOfString("%d"), value);
                         break;
-                    case SemanticType.Int64:
+                    case SemanticType.Long:
                         EmitPrintf(AddressOfString("%lld"), value);
                         break;
-                    case SemanticType.Single:
+                    case SemanticType.Float:
                         var converted = NextValue();
                         body.AppendLine($"    {converted} = llvm.fpext {value.Name} : f32 to f64");
                         EmitPrintf(AddressOfString("%.9G"), new Value(converted, TypeSymbol.Double));
@@ -1684,7 +1698,7 @@ public sealed class NativeCompiler
         /// negation compare or subtract at matching width.
         /// </summary>
         private string EmitNumericZero(SemanticType type) =>
-            type is SemanticType.Single or SemanticType.Double
+            type is SemanticType.Float or SemanticType.Double
                 ? EmitFloatingConstant(0, type)
                 : EmitIntegerConstant(0, type);
 
@@ -1707,7 +1721,7 @@ public sealed class NativeCompiler
         {
             var name = NextValue();
             var text = MlirType(type);
-            var literal = type == SemanticType.Single
+            var literal = type == SemanticType.Float
                 ? FloatingLiteral((float)value)
                 : FloatingLiteral(value);
             body.AppendLine($"    {name} = llvm.mlir.constant({literal} : {text}) : {text}");
@@ -1763,11 +1777,11 @@ public sealed class NativeCompiler
         /// </summary>
         private static string MlirType(SemanticType type) => type switch
         {
-            SemanticType.Int32 => "i32",
-            SemanticType.Int64 => "i64",
-            SemanticType.Single => "f32",
+            SemanticType.Int => "i32",
+            SemanticType.Long => "i64",
+            SemanticType.Float => "f32",
             SemanticType.Double => "f64",
-            SemanticType.Boolean => "i1",
+            SemanticType.Bool => "i1",
             SemanticType.String => "!llvm.ptr",
             _ => "!llvm.void"
         };
@@ -1930,12 +1944,12 @@ public sealed class NativeCompiler
             var name = NextValue();
             var value = literal.Type switch
             {
-                SemanticType.Single => ((float)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
+                SemanticType.Float => ((float)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
                 SemanticType.Double => ((double)literal.Value).ToString("R", System.Globalization.CultureInfo.InvariantCulture),
-                SemanticType.Boolean => (bool)literal.Value ? "1" : "0",
+                SemanticType.Bool => (bool)literal.Value ? "1" : "0",
                 _ => Convert.ToString(literal.Value, System.Globalization.CultureInfo.InvariantCulture)!
             };
-            if (literal.Type is SemanticType.Single or SemanticType.Double &&
+            if (literal.Type is SemanticType.Float or SemanticType.Double &&
                 !value.Contains('.', StringComparison.Ordinal) &&
                 !value.Contains('E', StringComparison.OrdinalIgnoreCase))
             {
@@ -1956,9 +1970,9 @@ public sealed class NativeCompiler
             var name = NextValue();
             var operation = (conversion.Expression.Type, conversion.Type) switch
             {
-                (SemanticType.Int32, SemanticType.Int64) => "llvm.sext",
-                (SemanticType.Int32, SemanticType.Double) => "llvm.sitofp",
-                (SemanticType.Single, SemanticType.Double) => "llvm.fpext",
+                (SemanticType.Int, SemanticType.Long) => "llvm.sext",
+                (SemanticType.Int, SemanticType.Double) => "llvm.sitofp",
+                (SemanticType.Float, SemanticType.Double) => "llvm.fpext",
                 _ => string.Empty
             };
             if (operation.Length == 0)
@@ -1984,7 +1998,7 @@ public sealed class NativeCompiler
             if (left.Length == 0 || right.Length == 0) return string.Empty;
 
             var type = binary.Left.Type;
-            if (type is SemanticType.Int32 or SemanticType.Int64 &&
+            if (type is SemanticType.Int or SemanticType.Long &&
                 binary.OperatorKind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star)
             {
                 var overflow = NextValue();
@@ -2010,7 +2024,7 @@ public sealed class NativeCompiler
                 return value;
             }
 
-            var fp = type is SemanticType.Single or SemanticType.Double;
+            var fp = type is SemanticType.Float or SemanticType.Double;
             var operation = binary.OperatorKind switch
             {
                 TokenKind.Plus => fp ? "llvm.fadd" : "llvm.add",
@@ -2047,8 +2061,8 @@ public sealed class NativeCompiler
         /// results.
         /// </summary>
         private static bool IsScalar(TypeSymbol type) => type.Kind is
-            SemanticType.Int32 or SemanticType.Int64 or SemanticType.Single or
-            SemanticType.Double or SemanticType.Boolean or SemanticType.Unit;
+            SemanticType.Int or SemanticType.Long or SemanticType.Float or
+            SemanticType.Double or SemanticType.Bool or SemanticType.Unit;
 
         /// <summary>
         /// Kinds without a C ABI mapping fall back to !llvm.void. EmitFunction's checks keep such
@@ -2056,11 +2070,11 @@ public sealed class NativeCompiler
         /// </summary>
         private static string MlirScalarType(SemanticType type) => type switch
         {
-            SemanticType.Int32 => "i32",
-            SemanticType.Int64 => "i64",
-            SemanticType.Single => "f32",
+            SemanticType.Int => "i32",
+            SemanticType.Long => "i64",
+            SemanticType.Float => "f32",
             SemanticType.Double => "f64",
-            SemanticType.Boolean => "i1",
+            SemanticType.Bool => "i1",
             _ => "!llvm.void"
         };
     }
