@@ -5,7 +5,6 @@ using Belvato.Core;
 using Belvato.Common;
 using Belvato.Core.Base;
 using Belvato.Short;
-using Belvato.Unit;
 namespace Belvato.Alone {
 
 

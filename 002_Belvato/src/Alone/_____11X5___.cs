@@ -439,7 +439,7 @@ namespace Belvato.Alone
             string 大底号码 = string.Empty;
             string 垃圾号码 = string.Empty;
 
-            Base.界面.同步更新(() =>
+            Belvato.Core.Base.界面.同步更新(() =>
             {
                 编辑框_缩水结果.Text = string.Empty;
                 大底号码 = 组件_缩水控制.大底号码;
@@ -650,7 +650,7 @@ namespace Belvato.Alone
             组件_缩水控制.注数(缩水操作.容错处理(组件_缩水控制.最少容错, 组件_缩水控制.最多容错));
             string 缩水结果 = 缩水操作.输出号码();
 
-            Base.界面.异步更新(() =>
+            Belvato.Core.Base.界面.异步更新(() =>
             {
                 组件_缩水结果.自动写出(缩水结果);
             });

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Belvato.Alone.Properties;
 using Belvato.Core.Base;
-using Belvato.Core.Utility;
 
 namespace Belvato.Alone
 {

@@ -4,7 +4,6 @@ using Belvato.Core.Base;
 using Belvato.Short;
 using System;
 using System.Windows.Forms;
-using static Belvato.Common.Method;
 
 namespace Belvato.Alone
 {

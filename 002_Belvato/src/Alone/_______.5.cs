@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
@@ -271,7 +272,7 @@ namespace Belvato.Alone
                 });
                 编辑框.插入菜单("粘贴-组转单式", () =>
                 {
-                    格式号码.格式化(程序.粘贴文本, out var 号码列表, (int)号码星级, true);
+                    格式号码.格式化(程序.粘贴文本, out List<string> 号码列表, (int)号码星级, true);
                     编辑框.Text = 号码生成.组转单式(号码星级, 号码列表).转为文本(" ");
                 });
             }

@@ -1,7 +1,5 @@
 using Belvato.Core;
 using Belvato.Core.Base;
-using Belvato.Core.Save;
-using Belvato.Lotto;
 using Belvato.Short;
 using System;
 using System.Collections.Generic;

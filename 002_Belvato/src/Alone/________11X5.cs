@@ -192,7 +192,7 @@ namespace Belvato.Alone
 
         private Button 按钮_跨度_十;
 
-        private 组件_十个数字_从零开始2 组件_和尾;
+        private 组件_十个数字_从零开始1 组件_和尾;
 
         private Button 按钮_和值_二十一;
 
@@ -642,12 +642,12 @@ namespace Belvato.Alone
                 }
                 胆码注数.Add(出现几次);
             }
-            缩水操作.留胆码(胆码划号, 胆码注数);
+            缩水操作.留胆码(胆码划号, 胆码注数, 0, 0);
             缩水操作.杀定位(new string[2]
             {
                 组件_定位_第一位.组合号码,
                 组件_定位_第二位.组合号码
-            });
+            }, 0, 0);
             List<Button> 按钮列表 = 和值按钮_按钮数组();
             List<int> 杀和值列表 = new List<int>(按钮列表.Count);
             for (int 下标 = 0; 下标 < 按钮列表.Count; 下标++)
@@ -688,7 +688,7 @@ namespace Belvato.Alone
                     杀奇偶列表.Add(按钮列表[下标].Text);
                 }
             }
-            缩水操作.杀奇偶(杀奇偶列表);
+            缩水操作.杀奇偶(杀奇偶列表, string.Empty);
             按钮列表 = 质合按钮_按钮数组();
             List<string> 杀质合列表 = new List<string>(按钮列表.Count);
             for (int 下标 = 0; 下标 < 按钮列表.Count; 下标++)
@@ -698,7 +698,7 @@ namespace Belvato.Alone
                     杀质合列表.Add(按钮列表[下标].Text);
                 }
             }
-            缩水操作.杀质合(杀质合列表);
+            缩水操作.杀质合(杀质合列表, string.Empty);
             按钮列表 = 零一二按钮_按钮数组();
             List<string> 杀零一二列表 = new List<string>(按钮列表.Count);
             for (int 下标 = 0; 下标 < 按钮列表.Count; 下标++)
@@ -859,7 +859,7 @@ namespace Belvato.Alone
             this.按钮_胆码行一_出现零次 = new System.Windows.Forms.Button();
             this.编辑框_缩水结果 = new Belvato.Core.RichTextBoxEX();
             this.分组框_杀和尾 = new System.Windows.Forms.GroupBox();
-            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始2();
+            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
             this.组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
             this.组件_缩水控制 = new Belvato.Alone.组件_缩水控制();
             this.面板_左边 = new System.Windows.Forms.Panel();

@@ -2,15 +2,6 @@ namespace Belvato.Alone
 {
     partial class 窗口_四星缩水_SSC
     {
-        /// <summary>
-        /// 必需的设计器变量。
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_复式个位;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_复式十位;
-        private System.Windows.Forms.Button 按钮_复式个位_形态选中;
-        private System.Windows.Forms.Button 按钮_复式十位_形态选中;
-
         private void 按钮_复式十位_形态选中_Click(object sender, System.EventArgs e) {
             十位数字_形态选中(按钮_复式十位_形态选中, 组件_复式十位);
         }

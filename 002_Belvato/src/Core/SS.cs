@@ -39,7 +39,7 @@ namespace Belvato.Core
         /// than by value, so equal strings in 集合 are treated as separate items and produce
         /// duplicate results.
         /// </summary>
-        public static IEnumerable<string> 排队组合(List<string> 集合, int 个数)
+        public static IEnumerable<string> 排队组合(this List<string> 集合, int 个数)
         {
             if (个数 <= 0) yield return "";
             else
@@ -56,7 +56,7 @@ namespace Belvato.Core
         /// <summary>
         /// Computes the falling factorial, e.g. (10, 3) = 10*9*8 = 720. 个数=0 gives 1.
         /// </summary>
-        public static int 排队数量(int 数量, int 个数)
+        public static int 排队数量(this int 数量, int 个数)
         {
             int 计算 = 1;
             for (int j = 0; j < 个数; j++)
@@ -652,7 +652,7 @@ namespace Belvato.Core
             List<string> 正确号 = 号码生成.单式号码(号码长度(原来号码));
             List<string> 不符合;
             格式化(原来号码, out 不符合, true, @"\d{1,5}");
-            return Belvato.EX_Collections.差集(正确号, 不符合).转为文本(" ");
+            return Belvato.Core.EX_Collections.差集(正确号, 不符合).转为文本(" ");
         }
         public static List<string> 取反号码(IReadOnlyList<string> 原来号码)
         {
@@ -661,7 +661,7 @@ namespace Belvato.Core
                 return new List<string>();
             }
             // The width is taken from the first entry only.
-            return Belvato.EX_Collections.差集(号码生成.单式号码(原来号码[0].Length), 原来号码);
+            return Belvato.Core.EX_Collections.差集(号码生成.单式号码(原来号码[0].Length), 原来号码);
         }
     }
 }
