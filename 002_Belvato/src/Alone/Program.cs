@@ -19,13 +19,20 @@ namespace Belvato.Alone
         /// <summary>
         /// Lottery kind passed to the updater when the tool is not one of a bundle of three.
         /// </summary>
-        public static Belvato.Common.彩种父类 SSType = Belvato.Common.彩种父类.十一选五;
+        public static Belvato.Common.彩种父类 SSType =
+#if SSC
+            Belvato.Common.彩种父类.时时彩;
+#elif PK10
+            Belvato.Common.彩种父类.PK10;
+#else
+            Belvato.Common.彩种父类.十一选五;
+#endif
 
         [STAThread]
         static void Main(string[] Args)
         {
             // 检查更新程序是否文件丢失
-            string UPDATER_FILE = @"updater\updater.exe";
+            string UPDATER_FILE = Path.Combine("updater", "updater.exe");
 
             // The path is relative, so it resolves against the current working directory, not the
             // executable's folder.
@@ -62,10 +69,10 @@ namespace Belvato.Alone
             // keeps the tool from starting.
             P.WaitForExit();
 
-            if (P.ExitCode == 5201) { return; }                 // 返回代码：5201 表示成功启动或下载新的更新程序
-
-            // Any exit code other than 5201 and 9201 stops startup after showing an error.
-            if (P.ExitCode != 9201)
+            // POSIX keeps only the low 8 bits of an exit code (9201 arrives as 241), so both sides
+            // compare in 8 bits. Any other code stops startup after showing an error.
+            if ((P.ExitCode & 0xFF) == (5201 & 0xFF)) { return; }                 // 返回代码：5201 表示成功启动或下载新的更新程序
+            if ((P.ExitCode & 0xFF) != (9201 & 0xFF))
             {
                 MessageBox.Show("updater.exe 运行异常", "FAFAFA缩水->严重错误", MessageBoxButtons.OK, MessageBoxIcon.Error); return;
             }
@@ -74,6 +81,10 @@ namespace Belvato.Alone
 
             // Set before any window opens, so web requests made later use TLS 1.2.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+
+            Application.ThreadException += 异常捕获_界面线程;
+            AppDomain.CurrentDomain.UnhandledException += 异常捕获_其他线程;
+            TaskScheduler.UnobservedTaskException += 异常捕获_未知异常;
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -126,8 +137,6 @@ namespace Belvato.Alone
             #endregion
 
 
-            // The report text is built but never written anywhere; only the generic message box
-            // below is shown.
             System.Text.StringBuilder 内容 = new System.Text.StringBuilder();
             内容.AppendLine("****************************异常文本****************************");
 
@@ -169,6 +178,8 @@ namespace Belvato.Alone
 
             内容.AppendLine("***************************************************************");
             #endregion
+
+            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "异常日志.txt"), 内容.ToString());
 
 
             #region //----- 提示消息
