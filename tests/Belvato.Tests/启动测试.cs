@@ -60,6 +60,22 @@ namespace Belvato.Tests
             Assert.DoesNotContain(界面线程.打开的窗口(), 窗口 => 窗口 is 窗口_启动页);
         }
 
+        [Fact]
+        public void 界面线程的异常写入日志()
+        {
+            string 日志 = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "异常日志.txt");
+            File.Delete(日志);
+            string 目录 = 工作目录(true);
+            界面线程.运行(() => 入口(目录), 窗口 => 窗口 is 窗口_启动页, 启动页 =>
+                // What WinForms does with an exception from an event handler; the report box it
+                // brings up is modal, so it runs from the message loop.
+                启动页.BeginInvoke(new Action(() => Application.OnThreadException(new InvalidOperationException("界面线程测试异常")))),
+                异常可有: true);
+            界面线程.等待(() => File.Exists(日志));
+
+            Assert.Contains("【异常信息】：界面线程测试异常", File.ReadAllText(日志));
+        }
+
         [Theory]
         // Names, not enum values: Mono can't decode an attribute argument typed in an assembly named 11选5缩水.
         [InlineData("时时彩", "SSC")]
@@ -78,7 +94,9 @@ namespace Belvato.Tests
                         catch (Exception 异常) { return 按钮.Text + ": " + 异常.InnerException?.Message; }
                         Application.DoEvents();
                         var 新窗口 = 界面线程.打开的窗口().Last();
-                        return 新窗口.GetType().Name + (新窗口.Visible ? "" : " (hidden)");
+                        string 结果 = 新窗口.GetType().Name + (新窗口.Visible ? "" : " (hidden)");
+                        新窗口.Close();
+                        return 结果;
                     }).ToArray());
 
                 Assert.Equal(new[] { "二星", "三星", "四星", "五星" }.Select(星 => $"窗口_{星}缩水_{后缀}"), 打开);

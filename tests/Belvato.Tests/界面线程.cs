@@ -11,12 +11,13 @@ namespace Belvato.Tests
 {
     /// <summary>
     /// Runs a start routine (Program.Main, or Application.Run of a form) on its own STA thread,
-    /// waits for a form, runs a check on that thread, then closes every form.
+    /// waits for a form, runs a check on that thread, then closes every form it opened.
     /// </summary>
     static class 界面线程
     {
-        public static T 运行<T>(Action 启动, Func<Form, bool> 目标, Func<Form, T> 检查)
+        public static T 运行<T>(Action 启动, Func<Form, bool> 目标, Func<Form, T> 检查, bool 异常可有 = false)
         {
+            var 之前 = 打开的窗口();
             var 界面异常 = new List<Exception>();
             var 线程 = new Thread(() =>
             {
@@ -25,34 +26,39 @@ namespace Belvato.Tests
             });
             线程.SetApartmentState(ApartmentState.STA);
             线程.Start();
-            Form 窗口 = 等待窗口(目标, () => 线程.IsAlive);
+            Form 窗口 = null;
+            等待(() => (窗口 = 打开的窗口().Except(之前).FirstOrDefault(一个 => 目标(一个) && 一个.IsHandleCreated && 一个.Visible)) != null || !线程.IsAlive);
             try
             {
                 if (窗口 == null) throw new Xunit.Sdk.XunitException("no such window opened");
                 T 结果 = (T)窗口.Invoke(new Func<T>(() => 检查(窗口)));
-                if (界面异常.Count > 0) throw new AggregateException(界面异常);
+                if (界面异常.Count > 0 && !异常可有) throw new AggregateException(界面异常);
                 return 结果;
             }
             finally
             {
-                // Newest first, so the launcher (which ends the message loop) closes last.
-                var 任一窗口 = 窗口 ?? 打开的窗口().LastOrDefault();
-                if (任一窗口 != null && 线程.IsAlive)
-                    任一窗口.BeginInvoke(new Action(() => { foreach (var 一个 in 打开的窗口().AsEnumerable().Reverse()) 一个.Close(); }));
-                线程.Join(TimeSpan.FromSeconds(20));
+                // Newest first, so the launcher (which ends the message loop) closes last; again
+                // while a modal box keeps the thread in a nested loop.
+                var 计时 = Stopwatch.StartNew();
+                while (线程.IsAlive && 计时.Elapsed < TimeSpan.FromSeconds(20))
+                {
+                    var 任一窗口 = 打开的窗口().Except(之前).LastOrDefault(一个 => !一个.IsDisposed);
+                    任一窗口?.BeginInvoke(new Action(() =>
+                    {
+                        foreach (var 一个 in 打开的窗口().Except(之前).Reverse().Where(一个 => !一个.IsDisposed)) 一个.Close();
+                    }));
+                    线程.Join(500);
+                }
             }
         }
 
-        public static Form 等待窗口(Func<Form, bool> 目标, Func<bool> 继续等待 = null)
+        /// <summary>
+        /// Polls until 条件 holds, 30 s at most.
+        /// </summary>
+        public static void 等待(Func<bool> 条件)
         {
             var 计时 = Stopwatch.StartNew();
-            while (计时.Elapsed < TimeSpan.FromSeconds(30) && (继续等待 == null || 继续等待()))
-            {
-                var 窗口 = 打开的窗口().FirstOrDefault(目标);
-                if (窗口 != null && 窗口.IsHandleCreated && 窗口.Visible) return 窗口;
-                Thread.Sleep(100);
-            }
-            return null;
+            while (!条件() && 计时.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(100);
         }
 
         public static List<Form> 打开的窗口()

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 
 namespace Belvato.Core.Base
 {
@@ -19,7 +20,7 @@ namespace Belvato.Core.Base
         }
 
         /// <summary>
-        /// 后台执行 后台，完成后在界面线程上执行 完成后；后台的异常交给界面线程抛出
+        /// 后台执行 后台，完成后在界面线程上执行 完成后；后台出错时交给界面线程的异常捕获，不执行 完成后
         /// </summary>
         public static void 执行任务(Action 后台, Action 完成后, bool 长期运行)
         {
@@ -27,8 +28,8 @@ namespace Belvato.Core.Base
             {
                 界面.异步更新(() =>
                 {
-                    if (前一任务.Exception != null) throw 前一任务.Exception;
-                    完成后();
+                    if (前一任务.Exception != null) Application.OnThreadException(前一任务.Exception);
+                    else 完成后();
                 });
             });
         }
