@@ -37,17 +37,14 @@ namespace Belvato.Tests
             }
             finally
             {
-                // Newest first, so the launcher (which ends the message loop) closes last; again
-                // while a modal box keeps the thread in a nested loop.
+                // One at a time, newest first: the launcher, whose closing ends the message loop,
+                // goes last and outside any modal box's nested loop.
                 var 计时 = Stopwatch.StartNew();
                 while (线程.IsAlive && 计时.Elapsed < TimeSpan.FromSeconds(20))
                 {
-                    var 任一窗口 = 打开的窗口().Except(之前).LastOrDefault(一个 => !一个.IsDisposed);
-                    任一窗口?.BeginInvoke(new Action(() =>
-                    {
-                        foreach (var 一个 in 打开的窗口().Except(之前).Reverse().Where(一个 => !一个.IsDisposed)) 一个.Close();
-                    }));
-                    线程.Join(500);
+                    var 最新窗口 = 打开的窗口().Except(之前).LastOrDefault(一个 => !一个.IsDisposed);
+                    最新窗口?.BeginInvoke(new Action(最新窗口.Close));
+                    线程.Join(300);
                 }
             }
         }
