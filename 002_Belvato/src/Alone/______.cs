@@ -104,6 +104,8 @@ namespace Belvato.Alone
             选择夹_主夹.Size = new Size(668, 141);
             选择夹_主夹.TabIndex = 0;
 
+            // The init strip covers the tool buttons until the number tables are built.
+            子夹_工具软件.Controls.Add(组件_初始化值);
             子夹_工具软件.Controls.Add(组件_工具软件);
             子夹_工具软件.Controls.Add(面板_占位_左边);
             子夹_工具软件.Controls.Add(面板_占位_顶边);
@@ -134,6 +136,7 @@ namespace Belvato.Alone
             面板_占位_顶边.TabIndex = 1;
 
             组件_初始化值.BorderStyle = BorderStyle.FixedSingle;
+            组件_初始化值.Dock = DockStyle.Fill;
             组件_初始化值.Location = new Point(0, 0);
             组件_初始化值.Name = "组件_初始化值";
             组件_初始化值.Size = new Size(646, 40);
