@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Belvato.Alone;
+using Belvato.Common;
+using Belvato.Core;
+using Belvato.Core.Base;
+using Xunit;
+
+namespace Belvato.Tests
+{
+    /// <summary>
+    /// The filter windows whose designer parts were missing (四星SSC, 五星PK10, 四星11X5), and the
+    /// banker rows' 全/清 of the windows that passed no row name.
+    /// </summary>
+    public class WindowTests
+    {
+        static readonly Assembly 程序集 = typeof(窗口_启动页).Assembly;
+        static readonly FieldInfo 彩种 = 程序集.GetType("Belvato.Alone.Program").GetField("SSType");
+
+        static object 字段(object 对象, string 名称) =>
+            对象.GetType().GetField(名称, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(对象);
+
+        // Runs the UI thread's messages while waiting, since the windows update through it.
+        static void 等待(Func<bool> 条件)
+        {
+            var 计时 = Stopwatch.StartNew();
+            while (!条件() && 计时.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        [Theory]
+        // Names, not enum values: Mono can't decode an attribute argument typed in an assembly named 11选5缩水.
+        [InlineData("时时彩", "SSC 四星缩水", "按钮_和值_零", "9999 注")]      // 10^4 numbers less 0000
+        [InlineData("PK10", "PK10 五星缩水", "按钮_和值_十五", "30120 注")]    // 10·9·8·7·6 less the 5! orders of 1-5
+        [InlineData("十一选五", "11X5 四星缩水", "按钮_和值_十", "7896 注")]   // 11·10·9·8 less the 4! orders of 1-4
+        public void 启动页按钮打开窗口_杀一个和值缩水(string 彩种名, string 按钮文本, string 和值按钮, string 注数)
+        {
+            object 原值 = 彩种.GetValue(null);
+            彩种.SetValue(null, Enum.Parse(typeof(彩种父类), 彩种名));
+            try
+            {
+                string 结果 = 界面线程.运行(() => Application.Run(new 窗口_启动页()), 窗口 => 窗口 is 窗口_启动页, 启动页 =>
+                {
+                    // The init strip covers the buttons until the number tables are built; the window
+                    // opened first thing after it must get them and enable its start button.
+                    var 初始化 = (Control)字段(启动页, "组件_初始化值");
+                    等待(() => !初始化.Visible);
+                    界面线程.全部控件(启动页).OfType<Button>().Single(按钮 => 按钮.Text == 按钮文本).PerformClick();
+                    Form 窗口 = 界面线程.打开的窗口().Single(一个 => 一个.Text == 按钮文本);
+                    var 开始 = (Button)字段(字段(窗口, "组件_缩水控制"), "按钮_开始缩水");
+                    等待(() => 开始.Enabled);
+                    ((Button)字段(窗口, 和值按钮)).PerformClick();
+                    开始.PerformClick();
+                    等待(() => 开始.Text.EndsWith("注"));
+                    窗口.Close();   // closed here: once the launcher closes, this thread stops taking calls
+                    return 开始.Text;
+                });
+                Assert.Equal(注数, 结果);
+            }
+            finally
+            {
+                彩种.SetValue(null, 原值);
+            }
+        }
+
+        [Theory]
+        [InlineData("窗口_四星缩水_SSC", "五")]
+        [InlineData("窗口_四星缩水_PK10", "五")]
+        [InlineData("窗口_四星缩水_11X5", "五")]
+        [InlineData("窗口_五星缩水_PK10", "六")]
+        [InlineData("窗口_五星缩水_11X5", "六")]
+        public void 胆码行一的全_选中行一而不是末行(string 窗口类型, string 末行)
+        {
+            号码资源.初始化值();
+            bool[] 选中 = 界面线程.运行(() =>
+            {
+                var 新窗口 = (Form)Activator.CreateInstance(程序集.GetType("Belvato.Alone." + 窗口类型));
+                界面.同步环境(新窗口);
+                Application.Run(新窗口);
+            }, 窗口 => 窗口.Name == 窗口类型, 窗口 =>
+            {
+                界面线程.全部控件((Control)字段(窗口, "组件_胆码行一_全选清空")).OfType<Button>().Single(按钮 => 按钮.Text == "全").PerformClick();
+                return new[] { "一", 末行 }.Select(行 => 按钮换色.选中状态((Button)字段(窗口, "按钮_胆码行" + 行 + "_出现一次"))).ToArray();
+            });
+            Assert.Equal(new[] { true, false }, 选中);
+        }
+    }
+}
