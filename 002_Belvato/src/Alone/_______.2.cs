@@ -86,7 +86,7 @@ namespace Belvato.Alone
         {
             // The name has no year and is precise to the second, so two writes in the same second
             // replace one file. 结果文件 always points at the latest write.
-            结果文件 = Application.StartupPath + string.Format(@"\{0}缩水_{1:MM_dd_HH.mm.ss}.txt", 类型, DateTime.Now);
+            结果文件 = System.IO.Path.Combine(Application.StartupPath, string.Format("{0}缩水_{1:MM_dd_HH.mm.ss}.txt", 类型, DateTime.Now));
             // IO errors from WriteAllText propagate to the caller.
             System.IO.File.WriteAllText(结果文件, 缩水结果.Text);
             if (选择框_自动打开.Checked == false) return;
