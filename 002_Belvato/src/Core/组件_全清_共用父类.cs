@@ -18,22 +18,43 @@ namespace Belvato.Core
 		private readonly Button 按钮_全选;
 		private readonly Button 按钮_清空;
 
+		private readonly bool 上下排列;
+
 		protected 组件_全清_共用父类(bool 上下排列)
 		{
-			按钮_全选 = 生成按钮("全", new Point(0, 0), 上下排列 ? new Size(34, 27) : new Size(34, 28));
-			按钮_清空 = 生成按钮("清", 上下排列 ? new Point(0, 28) : new Point(35, 0), 按钮_全选.Size);
+			this.上下排列 = 上下排列;
+			按钮_全选 = 生成按钮("全");
+			按钮_清空 = 生成按钮("清");
 			按钮_全选.Click += (sender, e) => 全选事件?.Invoke();
 			按钮_清空.Click += (sender, e) => 清空();
 			Size = 上下排列 ? new Size(34, 55) : new Size(69, 28);
 		}
 
-		private Button 生成按钮(string 文本, Point 位置, Size 大小)
+		/// <summary>
+		/// 两个按钮平分整个组件，中间留一像素；窗口按字体缩放时也不出界
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			if (按钮_清空 == null) return;   // 构造中
+			int 宽 = ClientSize.Width, 高 = ClientSize.Height;
+			if (上下排列)
+			{
+				按钮_全选.SetBounds(0, 0, 宽, 高 / 2);
+				按钮_清空.SetBounds(0, 高 / 2 + 1, 宽, 高 - 高 / 2 - 1);
+			}
+			else
+			{
+				按钮_全选.SetBounds(0, 0, 宽 / 2, 高);
+				按钮_清空.SetBounds(宽 / 2 + 1, 0, 宽 - 宽 / 2 - 1, 高);
+			}
+		}
+
+		private Button 生成按钮(string 文本)
 		{
 			var 按钮 = new Button
 			{
 				Text = 文本,
-				Location = 位置,
-				Size = 大小,
 				FlatStyle = FlatStyle.Flat,
 				Cursor = Cursors.Hand,
 				UseVisualStyleBackColor = false,

@@ -36,6 +36,20 @@ namespace Belvato.Core
 		}
 
 		/// <summary>
+		/// 按钮按顺序平分整个组件的宽度（与设计器的位置相同）；
+		/// 窗口按字体缩放时（Mono 下没有宋体）最后的按钮也不会出界
+		/// </summary>
+		protected override void OnLayout(LayoutEventArgs e)
+		{
+			base.OnLayout(e);
+			for (int 索引 = 0; 索引 < 按钮数组.Count; 索引++)
+			{
+				int 左边 = ClientSize.Width * 索引 / 按钮数组.Count;
+				按钮数组[索引].SetBounds(左边, 0, ClientSize.Width * (索引 + 1) / 按钮数组.Count - 左边, ClientSize.Height);
+			}
+		}
+
+		/// <summary>
 		/// 点击按钮在透明和杀号颜色之间切换
 		/// </summary>
 		public void 杀号绑定()
