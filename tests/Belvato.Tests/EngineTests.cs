@@ -238,8 +238,9 @@ namespace Belvato.Tests
             线程.Start();
             Assert.True(已显示.Wait(TimeSpan.FromSeconds(60)), "window not shown");
             窗口 = 新窗口;
-            // Opening the written file needs a desktop; the tests read the file instead.
-            在界面(() => ((CheckBox)控件("选择框_自动打开")).Checked = false);
+            // Opening the written file needs a desktop; the tests read the file instead. (二星
+            // windows show their result without writing a file.)
+            在界面(() => { foreach (CheckBox 选择框 in 窗口.Controls.Find("选择框_自动打开", true)) 选择框.Checked = false; });
             等待(() => 控件("按钮_开始缩水").Enabled);
         }
 
