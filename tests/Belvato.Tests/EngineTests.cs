@@ -260,7 +260,7 @@ namespace Belvato.Tests
             在界面(() =>
             {
                 Control 按钮 = 按钮文本 == null ? 控件(名称)
-                    : 全部(控件(名称)).OfType<Button>().First(b => b.Text == 按钮文本);
+                    : 界面线程.全部控件(控件(名称)).OfType<Button>().First(b => b.Text == 按钮文本);
                 typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(按钮, new object[] { EventArgs.Empty });
             });
         }
@@ -301,9 +301,6 @@ namespace Belvato.Tests
             }
             在界面(() => { });
         }
-
-        private static IEnumerable<Control> 全部(Control 父控件) =>
-            父控件.Controls.Cast<Control>().SelectMany(子 => new[] { 子 }.Concat(全部(子)));
 
         public void Dispose()
         {
