@@ -39,11 +39,14 @@ namespace Belvato.Core.Base
     public static class 文件
     {
         /// <summary>
-        /// 用系统关联的程序打开文件
+        /// 用系统关联的程序打开文件（Mono 不按关联打开文件，交给 xdg-open）
         /// </summary>
         public static void 打开(string 文件)
         {
-            Process.Start(文件);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                Process.Start(文件);
+            else
+                Process.Start("xdg-open", "\"" + 文件 + "\"");
         }
     }
 
@@ -57,7 +60,7 @@ namespace Belvato.Core.Base
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 Process.Start("explorer.exe", "/select,\"" + 文件 + "\"");
             else
-                Process.Start(Path.GetDirectoryName(文件));
+                Process.Start("xdg-open", "\"" + Path.GetDirectoryName(文件) + "\"");
         }
     }
 }
