@@ -238,8 +238,9 @@ namespace Belvato.Tests
             线程.Start();
             Assert.True(已显示.Wait(TimeSpan.FromSeconds(60)), "window not shown");
             窗口 = 新窗口;
-            // Opening the written file needs a desktop; the tests read the file instead.
-            在界面(() => ((CheckBox)控件("选择框_自动打开")).Checked = false);
+            // Opening the written file needs a desktop; the tests read the file instead. (二星
+            // windows show their result without writing a file.)
+            在界面(() => { foreach (CheckBox 选择框 in 窗口.Controls.Find("选择框_自动打开", true)) 选择框.Checked = false; });
             等待(() => 控件("按钮_开始缩水").Enabled);
         }
 
@@ -259,7 +260,7 @@ namespace Belvato.Tests
             在界面(() =>
             {
                 Control 按钮 = 按钮文本 == null ? 控件(名称)
-                    : 全部(控件(名称)).OfType<Button>().First(b => b.Text == 按钮文本);
+                    : 界面线程.全部控件(控件(名称)).OfType<Button>().First(b => b.Text == 按钮文本);
                 typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(按钮, new object[] { EventArgs.Empty });
             });
         }
@@ -300,9 +301,6 @@ namespace Belvato.Tests
             }
             在界面(() => { });
         }
-
-        private static IEnumerable<Control> 全部(Control 父控件) =>
-            父控件.Controls.Cast<Control>().SelectMany(子 => new[] { 子 }.Concat(全部(子)));
 
         public void Dispose()
         {
