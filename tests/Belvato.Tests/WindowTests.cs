@@ -91,5 +91,29 @@ namespace Belvato.Tests
             });
             Assert.Equal(new[] { true, false }, 选中);
         }
+
+        [Fact]
+        public void 五星PK10的012路_每位一个余数_添加五位形态()
+        {
+            号码资源.初始化值();
+            string 形态 = 界面线程.运行(() =>
+            {
+                var 新窗口 = new 窗口_五星缩水_PK10();
+                界面.同步环境(新窗口);
+                Application.Run(新窗口);
+            }, 窗口 => 窗口 is 窗口_五星缩水_PK10, 窗口 =>
+            {
+                var 子夹 = (TabPage)字段(窗口, "子夹_零一二");
+                ((TabControl)子夹.Parent).SelectedTab = 子夹;
+                Application.DoEvents();
+                // 万位 0 then 1: a place keeps one remainder, so 0 is cleared.
+                foreach (string 按钮 in new[] { "万位_零", "万位_一", "千位_零", "百位_二", "十位_一", "个位_零", "添加" })
+                {
+                    ((Button)字段(窗口, "按钮_零一二_" + 按钮)).PerformClick();
+                }
+                return ((RichTextBox)字段(窗口, "编辑框_零一二")).Text;
+            });
+            Assert.Equal("10210 ", 形态);
+        }
     }
 }
