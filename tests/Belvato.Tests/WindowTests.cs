@@ -56,6 +56,7 @@ namespace Belvato.Tests
                     Form 窗口 = 界面线程.打开的窗口().Single(一个 => 一个.Text == 按钮文本);
                     var 开始 = (Button)字段(字段(窗口, "组件_缩水控制"), "按钮_开始缩水");
                     等待(() => 开始.Enabled);
+                    ((CheckBox)字段(字段(窗口, "组件_缩水结果"), "选择框_自动打开")).Checked = false;   // no viewer here
                     ((Button)字段(窗口, 和值按钮)).PerformClick();
                     开始.PerformClick();
                     等待(() => 开始.Text.EndsWith("注"));
