@@ -56,6 +56,7 @@ namespace Belvato.Tests
                     Form 窗口 = 界面线程.打开的窗口().Single(一个 => 一个.Text == 按钮文本);
                     var 开始 = (Button)字段(字段(窗口, "组件_缩水控制"), "按钮_开始缩水");
                     等待(() => 开始.Enabled);
+                    ((CheckBox)字段(字段(窗口, "组件_缩水结果"), "选择框_自动打开")).Checked = false;   // no viewer here
                     ((Button)字段(窗口, 和值按钮)).PerformClick();
                     开始.PerformClick();
                     等待(() => 开始.Text.EndsWith("注"));
@@ -90,6 +91,30 @@ namespace Belvato.Tests
                 return new[] { "一", 末行 }.Select(行 => 按钮换色.选中状态((Button)字段(窗口, "按钮_胆码行" + 行 + "_出现一次"))).ToArray();
             });
             Assert.Equal(new[] { true, false }, 选中);
+        }
+
+        [Fact]
+        public void 五星PK10的012路_每位一个余数_添加五位形态()
+        {
+            号码资源.初始化值();
+            string 形态 = 界面线程.运行(() =>
+            {
+                var 新窗口 = new 窗口_五星缩水_PK10();
+                界面.同步环境(新窗口);
+                Application.Run(新窗口);
+            }, 窗口 => 窗口 is 窗口_五星缩水_PK10, 窗口 =>
+            {
+                var 子夹 = (TabPage)字段(窗口, "子夹_零一二");
+                ((TabControl)子夹.Parent).SelectedTab = 子夹;
+                Application.DoEvents();
+                // 万位 0 then 1: a place keeps one remainder, so 0 is cleared.
+                foreach (string 按钮 in new[] { "万位_零", "万位_一", "千位_零", "百位_二", "十位_一", "个位_零", "添加" })
+                {
+                    ((Button)字段(窗口, "按钮_零一二_" + 按钮)).PerformClick();
+                }
+                return ((RichTextBox)字段(窗口, "编辑框_零一二")).Text;
+            });
+            Assert.Equal("10210 ", 形态);
         }
     }
 }
