@@ -68,7 +68,7 @@ namespace Belvato.Core
 
 		public static string[] 换行分割(this string 文本)
 		{
-			return 分割文本(文本, new string[] { "\r\n" });
+			return 分割文本(文本, new string[] { "\r\n", "\n" });
 		}
 
 		/// <summary>

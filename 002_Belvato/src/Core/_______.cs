@@ -41,7 +41,7 @@ namespace Belvato.Core
 		/// <returns></returns>
 		public static int 格式化(string 原来号码, out string 新的号码, bool 去重处理 = false)
 		{
-			// Only "\r\n" separates lines; text joined by a bare "\n" stays one entry.
+			// "\r\n" and a bare "\n" (a line typed into the box under Mono) both separate lines.
 			List<string> 原来号码集合 = new List<string>(EX_string.换行分割(原来号码));
 			if (原来号码集合.Count == 0)
 			{
