@@ -111,7 +111,8 @@ namespace Belvato.Tests
                 窗口.点击("按钮_转为对码");
                 Assert.StartsWith("06 07 08", 窗口.文本("编辑框_缩水结果"));
 
-                窗口.在界面(() => 窗口.控件("编辑框_大底号码").Text = "01 02 03\r\n03 02 05\r\n04,05,09");
+                // Lines typed into the box under Mono end in "\n" alone.
+                窗口.在界面(() => 窗口.控件("编辑框_大底号码").Text = "01 02 03\n03 02 05\n04,05,09");
                 Assert.Equal("大底号码： 3 注", 窗口.文本("标签_大底号码"));
                 Assert.Equal("2 注", 窗口.缩水());
             }
