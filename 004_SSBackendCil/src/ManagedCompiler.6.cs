@@ -19,12 +19,13 @@ public sealed partial class ManagedCompiler
     {
         /// <summary>
         /// Arms are tried top to bottom, so narrower patterns must stay above broader ones: both
-        /// complex conversions above the general Conversion, class and record field access above
-        /// the getter form, and string, tuple and from-end indexing above plain indexing. A call uses its
-        /// differentiated form only while differentiating is set; otherwise, or on a miss, the
-        /// functions table is tried. A node that no arm accepts reaches UnsupportedExpression.
-        /// Quantities print with round-trip format plus a D suffix, so 1.5 becomes 1.5D. Tuple
-        /// indexes shift to one-based ItemN, so index 0 yields Item1.
+        /// complex conversions above the general Conversion, record field access (positional
+        /// properties) above the getter form, which also reaches private class fields, and string,
+        /// tuple and from-end indexing above plain indexing. A call uses its differentiated form
+        /// only while differentiating is set; otherwise, or on a miss, the functions table is tried.
+        /// A node that no arm accepts reaches UnsupportedExpression. Quantities print with
+        /// round-trip format plus a D suffix, so 1.5 becomes 1.5D. Tuple indexes shift to one-based
+        /// ItemN, so index 0 yields Item1.
         /// </summary>
         private string Expression(BoundExpression expression) => expression switch
         {
@@ -75,7 +76,7 @@ public sealed partial class ManagedCompiler
             BoundCancellationOperation operation => Cancellation(operation),
             BoundDelegateCall call => Expression(call.Target) + "(" + string.Join(", ", call.Arguments.Select(Expression)) + ")",
             BoundEventInvocation invocation => $"({Expression(invocation.Target)}).__ss_event_raise_{Sanitize(invocation.Event.Name)}({string.Join(", ", invocation.Arguments.Select(Expression))})",
-            BoundFieldAccess { Target.ResolvedType.UserType.Kind: UserTypeKind.Class or UserTypeKind.Record } access => $"({Expression(access.Target)}).{Sanitize(access.Field.Name)}",
+            BoundFieldAccess { Target.ResolvedType.UserType.Kind: UserTypeKind.Record } access => $"({Expression(access.Target)}).{Sanitize(access.Field.Name)}",
             BoundFieldAccess access => $"({Expression(access.Target)}).__ss_get_{Sanitize(access.Field.Name)}()",
             BoundPropertyAccess access => $"({Expression(access.Target)}).__ss_getp_{Sanitize(access.Property.Name)}()",
             BoundStaticFieldAccess access => UserTypeName(access.DeclaringType) + "." + Sanitize(access.Field.Name),
