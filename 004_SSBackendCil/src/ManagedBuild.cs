@@ -88,15 +88,9 @@ public sealed partial class ManagedCompiler
             return new ManagedBuildResult(csharp, emitter.Diagnostics.AsReadOnly());
 
         var diagnostics = new List<ManagedDiagnostic>();
-        string? runtime = null;
-        if (emitter.RequiresNativeRuntime && (runtime = FindNativeRuntime()) is null)
-        {
-            diagnostics.Add(new ManagedDiagnostic(
-                "SS6003",
-                "GPU dispatch needs the native runtime 'ss_runtime', which was not found.",
-                program.Span));
-            return new ManagedBuildResult(csharp, diagnostics.AsReadOnly());
-        }
+        // GPU dispatch loads ss_runtime beside the assembly when there is one; without it the
+        // emitted launch reports the load failure and takes its CPU route.
+        string? runtime = emitter.RequiresNativeRuntime ? FindNativeRuntime() : null;
 
         var output = Path.GetFullPath(outputDirectory);
         Directory.CreateDirectory(output);

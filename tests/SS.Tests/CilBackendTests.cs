@@ -77,6 +77,25 @@ public sealed class CilBackendTests : IDisposable
     }
 
     [Fact]
+    public void AcceleratedLoopTakesTheCpuRouteWithoutTheNativeRuntime()
+    {
+        var result = new ManagedCompiler().BuildExecutable(Bind("""
+            var output = [0.0, 0.0, 0.0]
+            let input = [1.0, 2.0, 3.0]
+            accelerate {
+                for (var i = 0; i < 3; i++) {
+                    output[i] = input[i] * 3.0
+                }
+            }
+            println(output)
+            """), directory, "accelerated");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
+        Assert.Contains("SelectGpu(", result.GeneratedSource);
+        Assert.Equal((0, "[3, 6, 9]\n"), Run(result.AssemblyPath!));
+    }
+
+    [Fact]
     public void BuiltLibraryExportsItsFunctions()
     {
         var program = Bind("""
