@@ -81,8 +81,16 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ClassesAndRecords() => Assert.Equal(
-        "Point { X = 1, Y = 2 } 3\n2\n",
+        "Point { X = 1, Y = 2 } 3\n2\n9\n",
         Output("""
+            interface IShape {
+                function Area() -> double
+            }
+            class Square(public double Side) : IShape
+            function Square_Area(Square s) -> double {
+                return s.Side * s.Side
+            }
+            IShape shape = Square(3.0)
             record Point(public int X, public int Y)
             class Counter {
                 int count = 0
@@ -96,6 +104,7 @@ public sealed class InterpreterTests : IDisposable
             let c = Counter()
             c.Next()
             println(c.Next())
+            println(shape.Area())
             """));
 
     [Fact]
@@ -221,6 +230,26 @@ public sealed class InterpreterTests : IDisposable
         Assert.Equal("10 cpu false\n", output.ToString().ReplaceLineEndings("\n"));
         var report = Assert.Single(interpreter.GpuExecutionHistory);
         Assert.Equal(("cpu", false, 4L), (report.Device, report.Accelerated, report.ElementCount));
+    }
+
+    [Fact]
+    public void ParallelRegionRunsLoopKernelsOnCpuWorkers()
+    {
+        var output = new StringWriter();
+        var interpreter = Create("""
+            var xs = [1.0, 2.0, 3.0, 4.0, 5.0, 6.0]
+            var ys = [0.0, 0.0, 0.0, 0.0, 0.0, 0.0]
+            gpu(strategy = parallel, workers = 2) {
+                for (var i = 0; i < 6; i++) {
+                    ys[i] = xs[i] * 2.0
+                }
+            }
+            println(ys)
+            """, output);
+        Assert.True(interpreter.Execute().IsSuccessful);
+        Assert.Equal("[2, 4, 6, 8, 10, 12]\n", output.ToString().ReplaceLineEndings("\n"));
+        var report = Assert.Single(interpreter.GpuExecutionHistory);
+        Assert.Equal(("cpu-parallel", 2, false), (report.Mode, report.WorkerCount, report.Accelerated));
     }
 
     [Fact]
