@@ -111,6 +111,26 @@ public sealed class NativeBackendTests : IDisposable
         Assert.False(File.Exists(path));
     }
 
+    [Fact]
+    public void StrictGpuRegionStopsWithTheRuntimesFailure()
+    {
+        var path = Path.Combine(directory, "strict");
+        AssertBuilt(Compiler().Build(Bind("""
+            let a = [1.0, 2.0, 3.0]
+            let c = new double[3]
+            gpu(fallback = error) {
+                for (var i = 0; i < 3; i++) { c[i] = a[i] * 2.0 }
+            }
+            println(c)
+            """), path));
+
+        using var process = Process.Start(new ProcessStartInfo(path) { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false })!;
+        string error = process.StandardError.ReadToEnd();
+        process.WaitForExit();
+        Assert.NotEqual(0, process.ExitCode);
+        Assert.Contains("SS4502: Strict GPU execution failed before output commit: No compatible OpenCL GPU was found.", error);
+    }
+
     private delegate int Create(uint kernels, ulong bytes, out IntPtr context);
     private delegate void Destroy(IntPtr context);
     private delegate int Calibrate(IntPtr context, int backend, int precision, out double fixedNanoseconds, out double perElement);
