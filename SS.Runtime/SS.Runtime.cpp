@@ -183,10 +183,12 @@ struct opencl_api
     }
 };
 
-void check_cl(cl_int status, const char* operation)
+void check(int32_t status, const char* api, const char* operation)
 {
-    if (status != 0) raise(SS_STATUS_DEVICE_FAILED, std::string("OpenCL ") + operation + " failed with status " + std::to_string(status) + ".");
+    if (status != 0) raise(SS_STATUS_DEVICE_FAILED, std::string(api) + " " + operation + " failed with status " + std::to_string(status) + ".");
 }
+
+void check_cl(cl_int status, const char* operation) { check(status, "OpenCL", operation); }
 
 std::string device_text(const opencl_api& cl, cl_handle device, cl_uint property)
 {
@@ -380,10 +382,7 @@ struct cuda_api
     }
 };
 
-void check_cu(cu_result status, const char* operation)
-{
-    if (status != 0) raise(SS_STATUS_DEVICE_FAILED, std::string("CUDA ") + operation + " failed with status " + std::to_string(status) + ".");
-}
+void check_cu(cu_result status, const char* operation) { check(status, "CUDA", operation); }
 
 class cuda_device final : public device
 {
