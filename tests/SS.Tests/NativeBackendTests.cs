@@ -52,6 +52,9 @@ public sealed class NativeBackendTests : IDisposable
         let lengths = from name in names where length(name) > 2 select length(name)
         println(lengths)
         println(3.5 * 2.0)
+        println(from n in [1, 2, 3, 4, 5] group n by n % 2)
+        println(from n in [1, 2, 3] from w in ["a", "bb", "cc"] where length(w) == n select n * 10 + length(w))
+        println(from w in ["ddd", "a", "bb", "cc"] orderby length(w) descending select w)
         """;
 
     [Fact]
@@ -63,7 +66,7 @@ public sealed class NativeBackendTests : IDisposable
         var interpreted = new StringWriter { NewLine = "\n" };
         new SS.Execution.Interpreter(program, interpreted).Execute();
 
-        Assert.Equal("30\n[3, 3]\n7\n", Run(path));
+        Assert.Equal("30\n[3, 3]\n7\n[(1, [1, 3, 5]), (0, [2, 4])]\n[11, 22, 22]\n[ddd, bb, cc, a]\n", Run(path));
         Assert.Equal(interpreted.ToString(), Run(path));
     }
 
