@@ -2,10 +2,9 @@
  * Locates the build tools and libraries the native backend calls and packs their paths into one
  * immutable NativeToolchain, alongside small result types for diagnostics and build output.
  * Discover walks up from a start directory to the folder holding SS.slnx and then branches on the
- * platform. Off Windows it needs clang++ and strip from PATH (and takes the MLIR tools when
- * present). On Windows it gathers the SDK
- * libraries, the Visual Studio installations, the built runtime, clang-cl and its builtins
- * library, the cross-compiler and optional CUDA files. Each missing required piece throws an
+ * platform. Off Windows it needs clang++ and strip from PATH, and takes the MLIR tools when
+ * present. On Windows it gathers the SDK libraries, the Visual Studio installations, the built
+ * runtime, clang-cl and its builtins library, the cross-compiler and optional CUDA files. Each missing required piece throws an
  * InvalidOperationException, so the first gap found is the one reported.
  */
 using System.Runtime.CompilerServices;
