@@ -46,8 +46,8 @@ public sealed class NativeCompiler
     }
 
     /// <summary>
-    /// Tries the direct MLIR lowering first and keeps it only when that lowering reports no
-    /// diagnostics and neither allocation nor lifetime tracking is requested. Otherwise the program
+    /// On Windows, tries the direct MLIR lowering first and keeps it only when that lowering reports
+    /// no diagnostics and neither allocation nor lifetime tracking is requested. Otherwise the program
     /// is lowered again to C++ and compiled by BuildExtended. The MLIR path runs mlir-opt,
     /// mlir-translate, llc with an MSVC triple and the MSVC-style linker. Tool failures come back
     /// as one SS5002 diagnostic rather than an exception, while null or blank arguments still
