@@ -134,11 +134,13 @@ public sealed class NativeBackendTests : IDisposable
         Assert.Contains("SS4502: Strict GPU execution failed before output commit: No compatible OpenCL GPU was found.", error);
     }
 
-    private delegate int Create(uint kernels, ulong bytes, out IntPtr context);
-    private delegate void Destroy(IntPtr context);
-    private delegate int Calibrate(IntPtr context, int backend, int precision, out double fixedNanoseconds, out double perElement);
-    private delegate int Execute(IntPtr context, int backend, byte[] source, ulong sourceLength, NativeArgument[] arguments, uint count, [In, Out] double[] output, ulong outputLength, int start, int end);
-    private delegate IntPtr Text();
+    // Bound by name, as the interpreter's NativeAcceleratorExecutor binds them: the library is
+    // loaded from its path first, and the "ss_runtime" imports resolve to it through its soname.
+    [DllImport("ss_runtime")] private static extern int ss_accelerator_context_create(uint kernels, ulong bytes, out IntPtr context);
+    [DllImport("ss_runtime")] private static extern void ss_accelerator_context_destroy(IntPtr context);
+    [DllImport("ss_runtime")] private static extern int ss_accelerator_calibrate(IntPtr context, int backend, int precision, out double fixedNanoseconds, out double perElement);
+    [DllImport("ss_runtime")] private static extern int ss_accelerator_execute_f64(IntPtr context, int backend, byte[] source, ulong sourceLength, NativeArgument[] arguments, uint count, [In, Out] double[] output, ulong outputLength, int start, int end);
+    [DllImport("ss_runtime")] private static extern IntPtr ss_last_error_message();
 
     [StructLayout(LayoutKind.Sequential)]
     private struct NativeArgument { public IntPtr Data; public ulong Length; public double Scalar; public uint IsArray; }
@@ -146,29 +148,23 @@ public sealed class NativeBackendTests : IDisposable
     [Fact]
     public void RuntimeWithoutAGpuReturnsFailureWithAMessage()
     {
-        var library = NativeLibrary.Load(Path.Combine(Repository(), "out", "runtime", "Release", "linux-x64", "libss_runtime.so"));
-        T Export<T>(string name) => Marshal.GetDelegateForFunctionPointer<T>(NativeLibrary.GetExport(library, name));
-        string LastError() => Marshal.PtrToStringUTF8(Export<Text>("ss_last_error_message")())!;
-        Assert.Equal(0, Export<Create>("ss_accelerator_context_create")(64, 512UL << 20, out var context));
+        NativeLibrary.Load(Path.Combine(Repository(), "out", "runtime", "Release", "linux-x64", "libss_runtime.so"));
+        string LastError() => Marshal.PtrToStringUTF8(ss_last_error_message())!;
+        Assert.Equal(0, ss_accelerator_context_create(64, 512UL << 20, out var context));
         try
         {
             byte[] source = "__kernel void ss_generated(__global double* output,double s,int start,int end){int i=start+(int)get_global_id(0);if(i<end)output[i]=s;}"u8.ToArray();
             var output = new[] { 1.0, 2.0 };
-            var execute = Export<Execute>("ss_accelerator_execute_f64");
 
-            Assert.NotEqual(0, execute(context, 1, source, (ulong)source.Length, [new NativeArgument { Scalar = 9 }], 1, output, 2, 0, 2));
+            Assert.NotEqual(0, ss_accelerator_execute_f64(context, 1, source, (ulong)source.Length, [new NativeArgument { Scalar = 9 }], 1, output, 2, 0, 2));
             Assert.Equal("No compatible OpenCL GPU was found.", LastError());
             Assert.Equal([1.0, 2.0], output);
-            Assert.NotEqual(0, execute(context, 2, source, (ulong)source.Length, [], 0, output, 2, 0, 2));
+            Assert.NotEqual(0, ss_accelerator_execute_f64(context, 2, source, (ulong)source.Length, [], 0, output, 2, 0, 2));
             Assert.NotEmpty(LastError());
-            Assert.NotEqual(0, Export<Calibrate>("ss_accelerator_calibrate")(context, 1, 2, out _, out _));
-            Assert.NotEqual(0, execute(context, 1, source, (ulong)source.Length, [], 0, output, 2, 1, 3));
+            Assert.NotEqual(0, ss_accelerator_calibrate(context, 1, 2, out _, out _));
+            Assert.NotEqual(0, ss_accelerator_execute_f64(context, 1, source, (ulong)source.Length, [], 0, output, 2, 1, 3));
             Assert.Equal("Generated kernel bounds are outside the output buffer.", LastError());
         }
-        finally
-        {
-            Export<Destroy>("ss_accelerator_context_destroy")(context);
-            NativeLibrary.Free(library);
-        }
+        finally { ss_accelerator_context_destroy(context); }
     }
 }
