@@ -129,10 +129,10 @@ internal sealed class NativeAcceleratorExecutor : IDisposable
             {
                 failure = LastError(); return false;
             }
-            // Backend code is 2 for "cuda" and 1 for any other string. Precision code is 1 for
-            // Binary64 and 2 otherwise, so the two code sets differ.
+            // Backend code is 2 for "cuda" and 1 for any other string. Precision code is 2 for
+            // Binary64 and 1 otherwise, as the runtime and both back ends number them.
             if (ss_accelerator_calibrate(context, backend == "cuda" ? 2 : 1,
-                    precision == SS.Compiler.ComputationalKernelPrecision.Float64 ? 1 : 2,
+                    precision == SS.Compiler.ComputationalKernelPrecision.Float64 ? 2 : 1,
                     out double fixedNanoseconds, out double perElement) != 0)
             {
                 failure = LastError(); return false;
