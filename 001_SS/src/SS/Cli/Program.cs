@@ -31,7 +31,7 @@ public static class Program
                 _ => UsageError(),
             };
         }
-        catch (Exception exception) when (exception is IOException or InvalidDataException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidOperationException)
+        catch (Exception exception) when (exception is IOException or InvalidDataException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidOperationException or ArgumentException)
         {
             Console.Error.WriteLine("ss: error: " + exception.Message);
             return 1;
