@@ -52,9 +52,10 @@ public sealed class CommandLineTests : IDisposable
     }
 
     [Fact]
-    public void RunReportsARuntimeErrorAndExitsOne() => Assert.Equal(
-        (1, "before\n", "divide.ss(2,14): error SS4001: Division by zero is not allowed for int values.\n"),
-        Ss("run", Write("divide.ss", "function divide(int a, int b) -> int {\n    return a / b\n}\nprintln(\"before\")\nprintln(divide(1, 0))\n")));
+    public void RunNamesTheModuleWhereARuntimeErrorStopsTheProgram() => Assert.Equal(
+        (1, "before\n", "arith.ss(3,14): error SS4001: Division by zero is not allowed for int values.\n"),
+        Ss("run", Write("main.ss", "import Arith\nprintln(\"before\")\nprintln(Arith.divide(1, 0))\n"),
+            Write("arith.ss", "module Arith\nexport function divide(int a, int b) -> int {\n    return a / b\n}\n")));
 
     [Fact]
     public void CheckPrintsDiagnosticsWithoutRunning()

@@ -74,7 +74,7 @@ public static class Program
         var result = new Interpreter(program, Console.Out, Console.In).Execute();
         Console.Out.Flush();
         foreach (var diagnostic in result.Diagnostics)
-            Report(files[0], diagnostic.Span, "error", diagnostic.Code, diagnostic.Message);
+            Report(diagnostic.StackTrace.FirstOrDefault()?.SourceName ?? files[0], diagnostic.Span, "error", diagnostic.Code, diagnostic.Message);
         return result.IsSuccessful ? result.ExitCode : 1;
     }
 
