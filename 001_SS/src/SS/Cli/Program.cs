@@ -31,7 +31,7 @@ public static class Program
                 _ => UsageError(),
             };
         }
-        catch (Exception exception) when (exception is IOException or InvalidDataException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidOperationException)
+        catch (Exception exception) when (exception is IOException or InvalidDataException or UnauthorizedAccessException or System.Text.Json.JsonException or InvalidOperationException or ArgumentException)
         {
             Console.Error.WriteLine("ss: error: " + exception.Message);
             return 1;
@@ -74,7 +74,7 @@ public static class Program
         var result = new Interpreter(program, Console.Out, Console.In).Execute();
         Console.Out.Flush();
         foreach (var diagnostic in result.Diagnostics)
-            Report(files[0], diagnostic.Span, "error", diagnostic.Code, diagnostic.Message);
+            Report(diagnostic.StackTrace.FirstOrDefault()?.SourceName ?? files[0], diagnostic.Span, "error", diagnostic.Code, diagnostic.Message);
         return result.IsSuccessful ? result.ExitCode : 1;
     }
 
