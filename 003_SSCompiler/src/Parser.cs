@@ -4091,8 +4091,8 @@ public sealed partial class Parser
     /// </summary>
     private bool IsTypeKeyword(TokenKind kind)
     {
-        return kind is TokenKind.UnitKeyword or TokenKind.IntKeyword or TokenKind.LongKeyword or TokenKind.DoubleKeyword or
-                       TokenKind.StringKeyword or TokenKind.BoolKeyword or TokenKind.VoidKeyword;
+        return kind is TokenKind.UnitKeyword or TokenKind.IntKeyword or TokenKind.LongKeyword or TokenKind.FloatKeyword or TokenKind.DoubleKeyword or
+                       TokenKind.DecimalKeyword or TokenKind.StringKeyword or TokenKind.BoolKeyword or TokenKind.VoidKeyword;
     }
 
     /// <summary>

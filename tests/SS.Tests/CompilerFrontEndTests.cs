@@ -82,6 +82,15 @@ public sealed class CompilerFrontEndTests
     }
 
     [Fact]
+    public void FloatAndDecimalKeywordsDeclareVariables()
+    {
+        var result = Analyze("float x = 1.5\ndecimal d = 2.5\n");
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        Assert.Equal([SemanticType.Float, SemanticType.Decimal], result.Program.Statements.Select(item => ((BoundVariableDeclaration)item).Variable.Type));
+    }
+
+    [Fact]
     public void ProjectBindsImportedModule()
     {
         var result = AnalyzeProject(
