@@ -3196,9 +3196,10 @@ public sealed partial class Parser
     /// </summary>
     private LambdaExpressionSyntax ParseSingleParameterLambda()
     {
+        var placeholderType = new TypeSyntax(MissingToken(TokenKind.Identifier), [], [], []);
         var name = NextToken();
         var parameter = new ParameterSyntax(
-            new TypeSyntax(MissingToken(TokenKind.Identifier), [], [], []),
+            placeholderType,
             name,
             null);
         var arrow = NextToken();

@@ -91,6 +91,14 @@ public sealed class CompilerFrontEndTests
     }
 
     [Fact]
+    public void UntypedSingleParameterLambdaParses()
+    {
+        var result = Analyze("let a = [1, 2]\nlet b = a.Map(x => x * 2)\n");
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+    }
+
+    [Fact]
     public void ProjectBindsImportedModule()
     {
         var result = AnalyzeProject(
