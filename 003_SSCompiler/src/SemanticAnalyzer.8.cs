@@ -160,7 +160,7 @@ public sealed partial class SemanticAnalyzer
             boundRight,
             syntax.OperatorToken.Span,
             syntax.Span,
-            expectedType?.Kind
+            binaryExpectedType?.Kind
         );
     }
 

@@ -50,6 +50,13 @@ public sealed class CompilerFrontEndTests
         Assert.Equal("SS2002", Assert.Single(result.Diagnostics).Code);
     }
 
+    [Theory]
+    [InlineData("function f() -> int[] {\n    let a = 1\n    return a + 1\n}\n", "SS3004")]
+    public void MalformedProgramIsReportedNotThrown(string source, string code)
+    {
+        Assert.Contains(code, Analyze(source).Diagnostics.Select(item => item.Code));
+    }
+
     [Fact]
     public void StructuresAreConstructedAndEnumerationsRefused()
     {
