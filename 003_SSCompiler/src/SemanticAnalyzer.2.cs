@@ -431,8 +431,13 @@ public sealed partial class SemanticAnalyzer
         return function.Parameters.Skip(1).Select(parameter => parameter.ResolvedType).SequenceEqual(member.ParameterTypes);
     }
 
-    private BoundUserTypeDeclaration BindTypeDeclaration(TypeDeclarationSyntax syntax)
-        => new(typeDeclarations[syntax], syntax.Span);
+    private BoundStatement BindTypeDeclaration(TypeDeclarationSyntax syntax)
+    {
+        // Only file-scope types are declared by DeclareSymbols; one inside a block is reported.
+        if (typeDeclarations.TryGetValue(syntax, out var type)) return new BoundUserTypeDeclaration(type, syntax.Span);
+        Report("SS3014", "Type declarations are supported only at file scope.", syntax.KindKeyword.Span);
+        return new BoundBlock([], syntax.Span);
+    }
 
     private void RegisterUnit(UnitDeclarationSyntax syntax)
     {
