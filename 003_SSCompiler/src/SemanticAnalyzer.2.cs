@@ -435,8 +435,14 @@ public sealed partial class SemanticAnalyzer
     {
         // Only file-scope types are declared by DeclareSymbols; one inside a block is reported.
         if (typeDeclarations.TryGetValue(syntax, out var type)) return new BoundUserTypeDeclaration(type, syntax.Span);
-        Report("SS3014", "Type declarations are supported only at file scope.", syntax.KindKeyword.Span);
-        return new BoundBlock([], syntax.Span);
+        return ReportNotAtFileScope("Type", syntax.KindKeyword);
+    }
+
+    /// <summary>Reports a declaration that is taken only from file scope but stands inside a block.</summary>
+    private BoundBlock ReportNotAtFileScope(string kind, SyntaxToken keyword)
+    {
+        Report("SS3014", $"{kind} declarations are supported only at file scope.", keyword.Span);
+        return new BoundBlock([], keyword.Span);
     }
 
     private void RegisterUnit(UnitDeclarationSyntax syntax)

@@ -439,6 +439,7 @@ public sealed partial class SemanticAnalyzer
         {
             UnitDeclarationSyntax unit => BindUnitDeclaration(unit),
             TypeDeclarationSyntax type => BindTypeDeclaration(type),
+            ExtensionDeclarationSyntax extension => ReportNotAtFileScope("Extension", extension.ExtensionKeyword),
             VariableDeclarationSyntax variable => BindVariableDeclaration(variable),
             ReferenceVariableDeclarationSyntax reference => BindReferenceVariableDeclaration(reference),
             DestructuringDeclarationSyntax destructuring => BindDestructuringDeclaration(destructuring),
