@@ -190,9 +190,11 @@ public sealed partial class SemanticAnalyzer
         }
 
         symbolsDeclared = true;
+        // A type whose name is missing was already reported by the parser and declares nothing.
+        var types = parseResult.Root.Statements.OfType<TypeDeclarationSyntax>().Where(type => !type.Name.IsMissing).ToArray();
 
         // A type's identity must be visible before its members or globals can mention it.
-        foreach (TypeDeclarationSyntax type in parseResult.Root.Statements.OfType<TypeDeclarationSyntax>())
+        foreach (TypeDeclarationSyntax type in types)
         {
             // Fills typeDeclarations, which the later loops index directly and would throw on if a
             // type were missing.
@@ -206,7 +208,7 @@ public sealed partial class SemanticAnalyzer
             RegisterUnit(unit);
         }
 
-        foreach (TypeDeclarationSyntax type in parseResult.Root.Statements.OfType<TypeDeclarationSyntax>())
+        foreach (TypeDeclarationSyntax type in types)
         {
             DeclareTypeMembers(type);
         }
@@ -216,7 +218,7 @@ public sealed partial class SemanticAnalyzer
             DeclareFunction(function);
         }
 
-        foreach (TypeDeclarationSyntax type in parseResult.Root.Statements.OfType<TypeDeclarationSyntax>())
+        foreach (TypeDeclarationSyntax type in types)
         {
             // Safe to index because the identity loop above added an entry for every type
             // declaration in the same root.
@@ -342,6 +344,7 @@ public sealed partial class SemanticAnalyzer
                 continue;
             }
 
+            if (syntax is TypeDeclarationSyntax { Name.IsMissing: true }) continue;
             boundStatements.Add(BindStatement(syntax));
 
             // A type's bound methods are placed immediately after its type declaration node.
