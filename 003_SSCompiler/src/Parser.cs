@@ -836,6 +836,7 @@ public sealed partial class Parser
                 if (Current.Kind == TokenKind.CloseBrace)
                     break;
 
+                var memberStart = position;
                 enumerationMembers.Add(MatchToken(
                     TokenKind.Identifier,
                     "SS2002",
@@ -844,6 +845,9 @@ public sealed partial class Parser
                     NextToken();
                 else if (Current.Kind != TokenKind.CloseBrace)
                     SkipStatementSeparators();
+                // A token that is no member name is discarded, as the statement loop does.
+                if (position == memberStart)
+                    NextToken();
             }
 
             braceSpan = MatchToken(
