@@ -720,6 +720,7 @@ public sealed partial class Parser
         SkipStatementSeparators();
         while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
         {
+            var accessorStart = position;
             // get and set may arrive as keywords or as plain identifiers. Anything else is
             // reported and, through the missing get token, handled as a getter.
             var accessorKeyword = Current.Kind is TokenKind.SetKeyword or TokenKind.GetKeyword ||
@@ -768,6 +769,9 @@ public sealed partial class Parser
                 extensionKeyword: extensionKeyword);
             methods.Add(new MethodDeclarationSyntax(modifiers.AsReadOnly(), thisKeyword, method));
             SkipStatementSeparators();
+            // A token that starts no accessor is discarded, as the statement loop does.
+            if (position == accessorStart)
+                NextToken();
         }
         var closingBrace = MatchToken(TokenKind.CloseBrace, "SS2004", "Expected '}' after extension indexer accessors.");
         // A getter is required; when it is absent, a missing get token with no body keeps the
