@@ -1242,6 +1242,7 @@ public sealed partial class Parser
             SkipStatementSeparators();
             while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
             {
+                var accessorStart = position;
                 var accessorModifiers = new List<SyntaxToken>();
                 // Accessor-level access modifiers, as in 'private set', stay on the accessor node;
                 // the generated function takes the property's modifiers.
@@ -1284,6 +1285,9 @@ public sealed partial class Parser
                 }
 
                 SkipStatementSeparators();
+                // A token that starts no accessor is discarded, as the statement loop does.
+                if (position == accessorStart)
+                    NextToken();
             }
 
             endPosition = MatchToken(TokenKind.CloseBrace, "SS2004", "Expected '}' after property accessors.").Span.End;
