@@ -154,7 +154,7 @@ public sealed partial class SemanticAnalyzer
     internal ModuleExports DeclaredExports =>
         new(functions,
             fileVariables,
-            typeDeclarations.Values.Distinct().ToDictionary(type => type.Name, options.IdentifierComparer),
+            typeDeclarations.Values.DistinctBy(type => type.Name, options.IdentifierComparer).ToDictionary(type => type.Name, options.IdentifierComparer),
             options.IdentifierComparer);
 
     /// <summary>
@@ -371,7 +371,7 @@ public sealed partial class SemanticAnalyzer
         Exports = new ModuleExports(
             functions,
             fileVariables,
-            typeDeclarations.Values.Distinct().ToDictionary(type => type.Name, options.IdentifierComparer),
+            typeDeclarations.Values.DistinctBy(type => type.Name, options.IdentifierComparer).ToDictionary(type => type.Name, options.IdentifierComparer),
             options.IdentifierComparer);
         var program = new BoundProgram(boundStatements.AsReadOnly(), parseResult.Root.Span);
         // OrderBy is a stable sort, so when diagnostics share a start offset the parser's
