@@ -70,6 +70,8 @@ public sealed partial class SemanticAnalyzer
         var parameters = new Dictionary<string, string>(options.IdentifierComparer);
         foreach (var parameter in syntax.TypeParameters)
         {
+            // A parameter whose name is missing was already reported by the parser.
+            if (parameter.Name.IsMissing) continue;
             var constraint = parameter.Constraint?.Text ?? "any";
             // Besides the four keyword constraints, only an interface already present in userTypes
             // is accepted. Parameter.Constraint cannot be null when reported, because a missing
