@@ -19,6 +19,8 @@ public sealed partial class SemanticAnalyzer
         var typeParameters = new Dictionary<string, string>(options.IdentifierComparer);
         foreach (var parameter in syntax.TypeParameters)
         {
+            // A parameter whose name is missing was already reported by the parser.
+            if (parameter.Name.IsMissing) continue;
             var constraint = parameter.Constraint?.Text ?? "any";
             if (constraint is not ("any" or "value" or "reference" or "numeric") &&
                 (!userTypes.TryGetValue(constraint, out var constrained) || constrained.Kind != UserTypeKind.Interface))

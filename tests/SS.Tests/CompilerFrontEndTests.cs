@@ -55,6 +55,7 @@ public sealed class CompilerFrontEndTests
     [InlineData("class\n", "SS2002")]
     [InlineData("struct S {\n}\nclass S {\n}\n", "SS3040")]
     [InlineData("class Node<> {\n}\n", "SS2002")]
+    [InlineData("function gen<: numeric>(int a) -> int {\n    return a\n}\n", "SS2002")]
     [InlineData("enum Mode { Fast, Slow\nlet x = 1\n", "SS2002")]
     [InlineData("extension(int n) {\n    int this[int r] {\n        n", "SS2006")]
     [InlineData("class G {\n    int p {\n        return 1\n    }\n}\n", "SS2006")]
