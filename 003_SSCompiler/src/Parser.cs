@@ -2572,6 +2572,7 @@ public sealed partial class Parser
         var arms = new List<SwitchExpressionArmSyntax>();
         while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
         {
+            var armStart = position;
             SyntaxToken? relationalOperator = null, variableName = null;
             TypeSyntax? type = null;
             var hasPositionalPattern = false;
@@ -2652,6 +2653,9 @@ public sealed partial class Parser
             if (Current.Kind == TokenKind.Comma)
                 NextToken();
             SkipNewLines();
+            // A token that starts no arm is discarded, as the statement loop does.
+            if (position == armStart)
+                NextToken();
         }
         var closeBrace = MatchClosingToken(TokenKind.CloseBrace, "}");
         groupingDepth--;

@@ -59,6 +59,7 @@ public sealed class CompilerFrontEndTests
     [InlineData("enum Mode { Fast, Slow\nlet x = 1\n", "SS2002")]
     [InlineData("extension(int n) {\n    int this[int r] {\n        n", "SS2006")]
     [InlineData("class G {\n    int p {\n        return 1\n    }\n}\n", "SS2006")]
+    [InlineData("let k = 1 switch { ) }\n", "SS2001")]
     [InlineData("if true {\n    class Q { int a = 1 }\n}\n", "SS3014")]
     [InlineData("if true {\n    extension(int n) {\n        int twice() { return n * 2 }\n    }\n}\n", "SS3014")]
     public void MalformedProgramIsReportedNotThrown(string source, string code)
