@@ -720,6 +720,7 @@ public sealed partial class Parser
         SkipStatementSeparators();
         while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
         {
+            var accessorStart = position;
             // get and set may arrive as keywords or as plain identifiers. Anything else is
             // reported and, through the missing get token, handled as a getter.
             var accessorKeyword = Current.Kind is TokenKind.SetKeyword or TokenKind.GetKeyword ||
@@ -768,6 +769,9 @@ public sealed partial class Parser
                 extensionKeyword: extensionKeyword);
             methods.Add(new MethodDeclarationSyntax(modifiers.AsReadOnly(), thisKeyword, method));
             SkipStatementSeparators();
+            // A token that starts no accessor is discarded, as the statement loop does.
+            if (position == accessorStart)
+                NextToken();
         }
         var closingBrace = MatchToken(TokenKind.CloseBrace, "SS2004", "Expected '}' after extension indexer accessors.");
         // A getter is required; when it is absent, a missing get token with no body keeps the
@@ -836,6 +840,7 @@ public sealed partial class Parser
                 if (Current.Kind == TokenKind.CloseBrace)
                     break;
 
+                var memberStart = position;
                 enumerationMembers.Add(MatchToken(
                     TokenKind.Identifier,
                     "SS2002",
@@ -844,6 +849,9 @@ public sealed partial class Parser
                     NextToken();
                 else if (Current.Kind != TokenKind.CloseBrace)
                     SkipStatementSeparators();
+                // A token that is no member name is discarded, as the statement loop does.
+                if (position == memberStart)
+                    NextToken();
             }
 
             braceSpan = MatchToken(
@@ -1234,6 +1242,7 @@ public sealed partial class Parser
             SkipStatementSeparators();
             while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
             {
+                var accessorStart = position;
                 var accessorModifiers = new List<SyntaxToken>();
                 // Accessor-level access modifiers, as in 'private set', stay on the accessor node;
                 // the generated function takes the property's modifiers.
@@ -1276,6 +1285,9 @@ public sealed partial class Parser
                 }
 
                 SkipStatementSeparators();
+                // A token that starts no accessor is discarded, as the statement loop does.
+                if (position == accessorStart)
+                    NextToken();
             }
 
             endPosition = MatchToken(TokenKind.CloseBrace, "SS2004", "Expected '}' after property accessors.").Span.End;
@@ -2560,6 +2572,7 @@ public sealed partial class Parser
         var arms = new List<SwitchExpressionArmSyntax>();
         while (Current.Kind is not TokenKind.CloseBrace and not TokenKind.EndOfFile)
         {
+            var armStart = position;
             SyntaxToken? relationalOperator = null, variableName = null;
             TypeSyntax? type = null;
             var hasPositionalPattern = false;
@@ -2640,6 +2653,9 @@ public sealed partial class Parser
             if (Current.Kind == TokenKind.Comma)
                 NextToken();
             SkipNewLines();
+            // A token that starts no arm is discarded, as the statement loop does.
+            if (position == armStart)
+                NextToken();
         }
         var closeBrace = MatchClosingToken(TokenKind.CloseBrace, "}");
         groupingDepth--;
@@ -3196,9 +3212,10 @@ public sealed partial class Parser
     /// </summary>
     private LambdaExpressionSyntax ParseSingleParameterLambda()
     {
+        var placeholderType = new TypeSyntax(MissingToken(TokenKind.Identifier), [], [], []);
         var name = NextToken();
         var parameter = new ParameterSyntax(
-            new TypeSyntax(MissingToken(TokenKind.Identifier), [], [], []),
+            placeholderType,
             name,
             null);
         var arrow = NextToken();
@@ -4091,8 +4108,8 @@ public sealed partial class Parser
     /// </summary>
     private bool IsTypeKeyword(TokenKind kind)
     {
-        return kind is TokenKind.UnitKeyword or TokenKind.IntKeyword or TokenKind.LongKeyword or TokenKind.DoubleKeyword or
-                       TokenKind.StringKeyword or TokenKind.BoolKeyword or TokenKind.VoidKeyword;
+        return kind is TokenKind.UnitKeyword or TokenKind.IntKeyword or TokenKind.LongKeyword or TokenKind.FloatKeyword or TokenKind.DoubleKeyword or
+                       TokenKind.DecimalKeyword or TokenKind.StringKeyword or TokenKind.BoolKeyword or TokenKind.VoidKeyword;
     }
 
     /// <summary>

@@ -70,6 +70,8 @@ public sealed partial class SemanticAnalyzer
         var parameters = new Dictionary<string, string>(options.IdentifierComparer);
         foreach (var parameter in syntax.TypeParameters)
         {
+            // A parameter whose name is missing was already reported by the parser.
+            if (parameter.Name.IsMissing) continue;
             var constraint = parameter.Constraint?.Text ?? "any";
             // Besides the four keyword constraints, only an interface already present in userTypes
             // is accepted. Parameter.Constraint cannot be null when reported, because a missing
@@ -431,8 +433,19 @@ public sealed partial class SemanticAnalyzer
         return function.Parameters.Skip(1).Select(parameter => parameter.ResolvedType).SequenceEqual(member.ParameterTypes);
     }
 
-    private BoundUserTypeDeclaration BindTypeDeclaration(TypeDeclarationSyntax syntax)
-        => new(typeDeclarations[syntax], syntax.Span);
+    private BoundStatement BindTypeDeclaration(TypeDeclarationSyntax syntax)
+    {
+        // Only file-scope types are declared by DeclareSymbols; one inside a block is reported.
+        if (typeDeclarations.TryGetValue(syntax, out var type)) return new BoundUserTypeDeclaration(type, syntax.Span);
+        return ReportNotAtFileScope("Type", syntax.KindKeyword);
+    }
+
+    /// <summary>Reports a declaration that is taken only from file scope but stands inside a block.</summary>
+    private BoundBlock ReportNotAtFileScope(string kind, SyntaxToken keyword)
+    {
+        Report("SS3014", $"{kind} declarations are supported only at file scope.", keyword.Span);
+        return new BoundBlock([], keyword.Span);
+    }
 
     private void RegisterUnit(UnitDeclarationSyntax syntax)
     {

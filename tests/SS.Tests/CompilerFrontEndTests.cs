@@ -50,6 +50,23 @@ public sealed class CompilerFrontEndTests
         Assert.Equal("SS2002", Assert.Single(result.Diagnostics).Code);
     }
 
+    [Theory]
+    [InlineData("function f() -> int[] {\n    let a = 1\n    return a + 1\n}\n", "SS3004")]
+    [InlineData("class\n", "SS2002")]
+    [InlineData("struct S {\n}\nclass S {\n}\n", "SS3040")]
+    [InlineData("class Node<> {\n}\n", "SS2002")]
+    [InlineData("function gen<: numeric>(int a) -> int {\n    return a\n}\n", "SS2002")]
+    [InlineData("enum Mode { Fast, Slow\nlet x = 1\n", "SS2002")]
+    [InlineData("extension(int n) {\n    int this[int r] {\n        n", "SS2006")]
+    [InlineData("class G {\n    int p {\n        return 1\n    }\n}\n", "SS2006")]
+    [InlineData("let k = 1 switch { ) }\n", "SS2001")]
+    [InlineData("if true {\n    class Q { int a = 1 }\n}\n", "SS3014")]
+    [InlineData("if true {\n    extension(int n) {\n        int twice() { return n * 2 }\n    }\n}\n", "SS3014")]
+    public void MalformedProgramIsReportedNotThrown(string source, string code)
+    {
+        Assert.Contains(code, Analyze(source).Diagnostics.Select(item => item.Code));
+    }
+
     [Fact]
     public void StructuresAreConstructedAndEnumerationsRefused()
     {
@@ -79,6 +96,23 @@ public sealed class CompilerFrontEndTests
 
         Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
         Assert.Equal(SemanticType.Int, Assert.IsType<BoundVariableDeclaration>(result.Program.Statements[^1]).Variable.Type);
+    }
+
+    [Fact]
+    public void FloatAndDecimalKeywordsDeclareVariables()
+    {
+        var result = Analyze("float x = 1.5\ndecimal d = 2.5\n");
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        Assert.Equal([SemanticType.Float, SemanticType.Decimal], result.Program.Statements.Select(item => ((BoundVariableDeclaration)item).Variable.Type));
+    }
+
+    [Fact]
+    public void UntypedSingleParameterLambdaParses()
+    {
+        var result = Analyze("let a = [1, 2]\nlet b = a.Map(x => x * 2)\n");
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
     }
 
     [Fact]
