@@ -80,6 +80,16 @@ public sealed class InterpreterTests : IDisposable
             """));
 
     [Fact]
+    public void QueryJoinsMatchKeys() => Assert.Equal(
+        "[22, 33, 33] [0, 1, 2]\n",
+        Output("""
+            let xs = [1, 2, 3]
+            let ys = [2, 3, 4, 3]
+            println(from x in xs join y in ys on x equals y select x * 10 + y,
+                from x in xs join y in ys on x equals y into gs select length(gs))
+            """));
+
+    [Fact]
     public void ClassesAndRecords() => Assert.Equal(
         "Point { X = 1, Y = 2 } 3\n2\n9\n",
         Output("""

@@ -232,14 +232,28 @@ public sealed partial class Interpreter
                     throw new InvalidOperationException(
                         "Validated query source is not an array.");
                 }
-                // Every element of the right-hand array is copied into the continuation variable
-                // before recursing, so the right source is re-evaluated once per row of the
-                // enclosing loops.
+                // Every element of the right-hand array is copied into the from's variable before
+                // recursing, so the right source is re-evaluated once per row of the enclosing
+                // loops. A join skips elements whose keys differ; a group join gathers the
+                // matching elements into its group variable and recurses once.
+                List<object?> joined = [];
                 foreach (object? value in right.Values)
                 {
-                    frame[from.ContinuationVariable] = CopyValue(
-                        value,
-                        from.ContinuationVariable.ResolvedType);
+                    frame[from.Variable] = CopyValue(value, from.Variable.ResolvedType);
+                    if (from.IsJoin && !Equals(Evaluate(from.OuterKey), Evaluate(from.InnerKey)))
+                    {
+                        continue;
+                    }
+                    if (from.IsGroupJoin)
+                    {
+                        joined.Add(frame[from.Variable]);
+                        continue;
+                    }
+                    Emit(joinIndex + 1);
+                }
+                if (from.IsGroupJoin)
+                {
+                    frame[from.GroupVariable] = new RuntimeArray(joined);
                     Emit(joinIndex + 1);
                 }
             }
