@@ -90,6 +90,11 @@ public sealed class InterpreterTests : IDisposable
             """));
 
     [Fact]
+    public void QueryWhereReadsLet() => Assert.Equal(
+        "[6, 4]\n",
+        Output("println(from x in [1, 2, 3] let d = x * 2 where d > 2 orderby x descending select d)"));
+
+    [Fact]
     public void ClassesAndRecords() => Assert.Equal(
         "Point { X = 1, Y = 2 } 3\n2\n9\n",
         Output("""

@@ -123,8 +123,8 @@ public sealed partial class Interpreter
 
     /// <summary>
     /// Evaluates a query over an array. The range variable and every additional from are bound in
-    /// one pushed frame, and the froms are walked as nested loops, so the result covers their cross
-    /// product. Rows are filtered by every where clause, extended with let values, then either
+    /// one pushed frame, and the froms are walked as nested loops, a join keeping only rows whose
+    /// keys match. Rows are extended with let values, filtered by every where clause, then either
     /// emitted, buffered for ordering, or folded into groups. With a grouping selector the result
     /// is an array of (key, elements) tuples; otherwise it is an array of selected values.
     /// </summary>
@@ -184,12 +184,6 @@ public sealed partial class Interpreter
             {
                 if (joinIndex == query.AdditionalFroms.Count)
                 {
-                    // The where predicate is tested only after all froms are bound, so it may
-                    // refer to any range variable.
-                    if (query.Predicate is not null && !Truthy(Evaluate(query.Predicate)))
-                    {
-                        return;
-                    }
                     // Lets are evaluated in declaration order, so a later let can read an earlier
                     // one; values pass through CopyValue like range values do.
                     foreach (Compiler.BoundQueryLet let in query.Lets)
@@ -197,6 +191,12 @@ public sealed partial class Interpreter
                         frame[let.Variable] = CopyValue(
                             Evaluate(let.Expression),
                             let.Variable.ResolvedType);
+                    }
+                    // The where predicate is tested only after all froms and lets are bound, so it
+                    // may refer to any range or let variable.
+                    if (query.Predicate is not null && !Truthy(Evaluate(query.Predicate)))
+                    {
+                        return;
                     }
                     // With orderings nothing is emitted yet: the current bindings are captured,
                     // because the shared frame will be overwritten by the next combination.
