@@ -120,9 +120,14 @@ public sealed partial class ManagedCompiler
         string configuration = AppContext.BaseDirectory.Contains("Release", StringComparison.OrdinalIgnoreCase)
             ? "Release"
             : "Debug";
-        string path = Path.Combine(
-            current.FullName, "out", "runtime", configuration, "ss_runtime.dll");
-        // Gives back the path only if the DLL was actually built there.
+        // Linux and macOS build the runtime to out/runtime/Release/<rid>/, the folder the
+        // interpreter's NativeAcceleratorExecutor loads it from.
+        string path = OperatingSystem.IsWindows()
+            ? Path.Combine(current.FullName, "out", "runtime", configuration, "ss_runtime.dll")
+            : Path.Combine(current.FullName, "out", "runtime", "Release",
+                OperatingSystem.IsMacOS() ? "osx-arm64" : "linux-x64",
+                OperatingSystem.IsMacOS() ? "libss_runtime.dylib" : "libss_runtime.so");
+        // Gives back the path only if the library was actually built there.
         return File.Exists(path) ? path : null;
     }
 

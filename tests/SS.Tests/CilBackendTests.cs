@@ -77,7 +77,7 @@ public sealed class CilBackendTests : IDisposable
     }
 
     [Fact]
-    public void AcceleratedLoopTakesTheCpuRouteWithoutTheNativeRuntime()
+    public void AcceleratedLoopTakesTheCpuRouteWithoutAGpu()
     {
         var result = new ManagedCompiler().BuildExecutable(Bind("""
             var output = [0.0, 0.0, 0.0]
@@ -92,6 +92,9 @@ public sealed class CilBackendTests : IDisposable
 
         Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
         Assert.Contains("SelectGpu(", result.GeneratedSource);
+        // The runtime the native back end builds is copied beside the program, which loads it,
+        // finds no device and runs on the CPU.
+        Assert.True(!OperatingSystem.IsLinux() || File.Exists(Path.Combine(directory, "libss_runtime.so")));
         Assert.Equal((0, "[3, 6, 9]\n"), Run(result.AssemblyPath!));
     }
 
