@@ -34,8 +34,8 @@ public sealed class CilBackendTests : IDisposable
         return (process.ExitCode, output.Result + error.Result);
     }
 
-    // Calls, loops, increments, lambdas, queries, object initializers, switch expressions and the
-    // collection operations whose emitted helpers take a direction flag.
+    // Calls, loops, increments, lambdas, queries, object initializers, switch expressions, the
+    // collection operations whose emitted helpers take a direction flag, and expm1/log1p near zero.
     private const string Program = """
         function square(int x) -> int {
             return x * x
@@ -58,6 +58,7 @@ public sealed class CilBackendTests : IDisposable
         println(values.ArgMax(), values.ArgMin(), values.CumulativeMaximum(), values.CumulativeMinimum())
         println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
         println(from n in [1, 2, 3] group n by n % 2)
+        println(expm1(1e-20), log1p(1e-20))
         """;
 
     [Fact]
@@ -73,7 +74,7 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21\n", output);
     }
 
     [Fact]
