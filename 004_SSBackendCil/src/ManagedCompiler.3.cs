@@ -166,8 +166,8 @@ public sealed partial class ManagedCompiler
             // is reported as an invalid view lifetime.
             text.AppendLine("    catch (Exception e) when (e is ObjectDisposedException || e.Message.StartsWith(\"SS4007\", StringComparison.Ordinal)) { RuntimeError(\"SS4007\", \"Borrowed view lifetime is no longer valid.\"); return 1; }");
             // This clause catches arithmetic failures that the two earlier clauses did not, and it
-            // passes their own message through.
-            text.AppendLine("    catch (ArithmeticException e) { RuntimeError(\"SS4003\", e.Message); return 1; }");
+            // passes their own message through, less the "error SS4003: " that RuntimeError adds.
+            text.AppendLine("    catch (ArithmeticException e) { RuntimeError(\"SS4003\", e.Message.Replace(\"error SS4003: \", string.Empty, StringComparison.Ordinal)); return 1; }");
             text.AppendLine("    catch (JsonException e) { RuntimeError(\"SS4011\", $\"JSON operation failed: {e.Message}\"); return 1; }");
             text.AppendLine("    catch (Exception e) when (e is SocketException or TimeoutException) { RuntimeError(\"SS4012\", $\"Network operation failed: {e.Message}\"); return 1; }");
             text.AppendLine("    catch (Exception e) when (e is IOException or UnauthorizedAccessException or ArgumentException) { RuntimeError(\"SS4010\", $\"I/O operation failed: {e.Message}\"); return 1; }");

@@ -154,4 +154,16 @@ public sealed class CilBackendTests : IDisposable
         var diagnostic = Assert.Single(result.Diagnostics, d => d.Code == "CS0117");
         Assert.Equal(3, diagnostic.Span.Start.Line);
     }
+
+    [Fact]
+    public void RuntimeFailureIsReportedWithItsCodeOnce()
+    {
+        var result = new ManagedCompiler().BuildExecutable(Bind("""
+            let zero = 0.0
+            println(1.0 / zero)
+            """), directory, "failing");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
+        Assert.Equal((1, "<ss>(2,1): error SS4003: The numeric operation produced a non-finite result.\n"), Run(result.AssemblyPath!));
+    }
 }
