@@ -134,11 +134,12 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void UnitsAndQuantities() => Assert.Equal(
-        "2.5 km\n2500\n",
+        "2.5 km\n2500\n1250 m*s^-1\n",
         Output("""
             let d = 2.5 km
             println(d)
             println(valueIn(d, "m"))
+            println(d / 2.0 s)
             """));
 
     [Fact]

@@ -235,13 +235,18 @@ public sealed partial class Interpreter
     {
         switch (type.Kind)
         {
-            case SemanticType.Quantity when type.PreferredUnit is { } unit && value is not null:
+            // Without a preferred unit the value is shown coherent, after its dimension (m*s^-1),
+            // as the CIL and native back ends print it.
+            case SemanticType.Quantity when (type.PreferredUnit is not null || type.Dimension is not null) && value is not null:
                 {
+                    var unit = type.PreferredUnit;
+                    string symbol = unit?.Symbol ?? type.Dimension!.ToString();
                     bool single = type.ElementType?.Kind is SemanticType.Float or SemanticType.ComplexFloat;
                     if (value is Complex complex)
-                        return FormatComplex((complex - unit.Offset) / unit.Scale, single) + " " + unit.Symbol;
-                    double scaled = unit.FromCoherent(Convert.ToDouble(value, CultureInfo.InvariantCulture));
-                    return (single ? ((float)scaled).ToString("G9", CultureInfo.InvariantCulture) : scaled.ToString("G17", CultureInfo.InvariantCulture)) + " " + unit.Symbol;
+                        return FormatComplex(unit is null ? complex : (complex - unit.Offset) / unit.Scale, single) + " " + symbol;
+                    double coherent = Convert.ToDouble(value, CultureInfo.InvariantCulture);
+                    double scaled = unit?.FromCoherent(coherent) ?? coherent;
+                    return (single ? ((float)scaled).ToString("G9", CultureInfo.InvariantCulture) : scaled.ToString("G17", CultureInfo.InvariantCulture)) + " " + symbol;
                 }
             case SemanticType.ComplexFloat when value is Complex complexFloat:
                 return FormatComplex(complexFloat, true);
