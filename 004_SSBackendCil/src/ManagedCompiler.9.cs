@@ -246,7 +246,7 @@ public sealed partial class ManagedCompiler
                     $"Finite(({values[0]})*({values[0]}))",
                 MathOperation.CubeRoot => $"Finite(Math.Cbrt({values[0]}))",
                 MathOperation.Power => $"Finite(Math.Pow({values[0]},{values[1]}))",
-                MathOperation.Hypotenuse => $"Finite(Math.Sqrt(({values[0]})*({values[0]})+({values[1]})*({values[1]})))",
+                MathOperation.Hypotenuse => $"Finite(StableHypot({values[0]},{values[1]}))",
                 MathOperation.Sin => $"Finite(Math.Sin({values[0]}))",
                 MathOperation.Cos => $"Finite(Math.Cos({values[0]}))",
                 MathOperation.Tan => $"Finite(Math.Tan({values[0]}))",

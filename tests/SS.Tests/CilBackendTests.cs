@@ -59,7 +59,7 @@ public sealed class CilBackendTests : IDisposable
         println(values.ArgMax(), values.ArgMin(), values.CumulativeMaximum(), values.CumulativeMinimum())
         println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
         println(from n in [1, 2, 3] group n by n % 2)
-        println(expm1(1e-20), log1p(1e-20))
+        println(expm1(1e-20), log1p(1e-20), hypot(3e200, 4e200))
         record Pair(public double X)
         println(bag, Pair(0.1))
         """;
@@ -77,7 +77,7 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21\nBag { size = 3 } Pair { X = 0.10000000000000001 }\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 }\n", output);
     }
 
     [Fact]

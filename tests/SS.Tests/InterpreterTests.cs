@@ -333,11 +333,11 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ArithmeticRules() => Assert.Equal(
-        "2147483647 -2147483648 81\n12 -1 9.9999999999999995E-21 9.9999999999999995E-21\n",
+        "2147483647 -2147483648 81\n12 -1 9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\n",
         Output("""
             let x = 2147483647
             println(x, unchecked(x + 1), 3 ^ 4)
-            println(Math.scaleB(0.75, 4), Math.ilogb(0.75), Math.expm1(1e-20), Math.log1p(1e-20))
+            println(Math.scaleB(0.75, 4), Math.ilogb(0.75), Math.expm1(1e-20), Math.log1p(1e-20), hypot(3e200, 4e200))
             """));
 
     [Fact]

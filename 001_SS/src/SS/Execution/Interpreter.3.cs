@@ -151,7 +151,7 @@ public sealed partial class Interpreter
             MathOperation.SquareRoot => throw Failure("SS4003", "Square root requires a nonnegative value.", expression.Span),
             MathOperation.CubeRoot => Math.Cbrt(values[0]),
             MathOperation.Power => Math.Pow(values[0], values[1]),
-            MathOperation.Hypotenuse => Math.Sqrt((values[0] * values[0]) + (values[1] * values[1])),
+            MathOperation.Hypotenuse => StableHypot(values[0], values[1]),
             MathOperation.Sin => Math.Sin(values[0]),
             MathOperation.Cos => Math.Cos(values[0]),
             MathOperation.Tan => Math.Tan(values[0]),

@@ -412,7 +412,7 @@ public sealed partial class Interpreter
             MathOperation.SquareRoot => Math.Sqrt(operands[0]),
             MathOperation.CubeRoot => Math.Cbrt(operands[0]),
             MathOperation.Power => Math.Pow(operands[0], operands[1]),
-            MathOperation.Hypotenuse => Math.Sqrt(operands[0] * operands[0] + operands[1] * operands[1]),
+            MathOperation.Hypotenuse => StableHypot(operands[0], operands[1]),
             MathOperation.Sin => Math.Sin(operands[0]),
             MathOperation.Cos => Math.Cos(operands[0]),
             MathOperation.Tan => Math.Tan(operands[0]),
