@@ -36,7 +36,7 @@ public sealed class CilBackendTests : IDisposable
 
     // Calls, loops, increments, lambdas, queries, object initializers, switch expressions, the
     // collection operations whose emitted helpers take a direction flag, expm1/log1p near zero and
-    // printed objects.
+    // printed objects and functions.
     private const string Program = """
         function square(int x) -> int {
             return x * x
@@ -61,7 +61,8 @@ public sealed class CilBackendTests : IDisposable
         println(from n in [1, 2, 3] group n by n % 2)
         println(expm1(1e-20), log1p(1e-20), hypot(3e200, 4e200))
         record Pair(public double X)
-        println(bag, Pair(0.1))
+        Func<int, int> named = square
+        println(bag, Pair(0.1), named, twice)
         """;
 
     [Fact]
@@ -77,7 +78,7 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 }\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n", output);
     }
 
     [Fact]
