@@ -34,8 +34,9 @@ public sealed class CilBackendTests : IDisposable
         return (process.ExitCode, output.Result + error.Result);
     }
 
-    // Calls, loops, increments, lambdas, queries, object initializers, switch expressions and the
-    // collection operations whose emitted helpers take a direction flag.
+    // Calls, loops, increments, lambdas, queries, object initializers, switch expressions, the
+    // collection operations whose emitted helpers take a direction flag, expm1/log1p near zero and
+    // printed objects and functions.
     private const string Program = """
         function square(int x) -> int {
             return x * x
@@ -58,6 +59,10 @@ public sealed class CilBackendTests : IDisposable
         println(values.ArgMax(), values.ArgMin(), values.CumulativeMaximum(), values.CumulativeMinimum())
         println([1, 2].IsSubsetOf([1, 2, 3]), [1, 2, 3].IsProperSupersetOf([1, 2]), [1, 2].SetEquals([2, 1]))
         println(from n in [1, 2, 3] group n by n % 2)
+        println(expm1(1e-20), log1p(1e-20), hypot(3e200, 4e200))
+        record Pair(public double X)
+        Func<int, int> named = square
+        println(bag, Pair(0.1), named, twice)
         """;
 
     [Fact]
@@ -73,11 +78,11 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n", output);
     }
 
     [Fact]
-    public void AcceleratedLoopTakesTheCpuRouteWithoutTheNativeRuntime()
+    public void AcceleratedLoopTakesTheCpuRouteWithoutAGpu()
     {
         var result = new ManagedCompiler().BuildExecutable(Bind("""
             var output = [0.0, 0.0, 0.0]
@@ -92,6 +97,9 @@ public sealed class CilBackendTests : IDisposable
 
         Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
         Assert.Contains("SelectGpu(", result.GeneratedSource);
+        // The runtime the native back end builds is copied beside the program, which loads it,
+        // finds no device and runs on the CPU.
+        Assert.True(!OperatingSystem.IsLinux() || File.Exists(Path.Combine(directory, "libss_runtime.so")));
         Assert.Equal((0, "[3, 6, 9]\n"), Run(result.AssemblyPath!));
     }
 
@@ -146,5 +154,17 @@ public sealed class CilBackendTests : IDisposable
         Assert.Null(result.AssemblyPath);
         var diagnostic = Assert.Single(result.Diagnostics, d => d.Code == "CS0117");
         Assert.Equal(3, diagnostic.Span.Start.Line);
+    }
+
+    [Fact]
+    public void RuntimeFailureIsReportedWithItsCodeOnce()
+    {
+        var result = new ManagedCompiler().BuildExecutable(Bind("""
+            let zero = 0.0
+            println(1.0 / zero)
+            """), directory, "failing");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => d.Message)));
+        Assert.Equal((1, "<ss>(2,1): error SS4003: The numeric operation produced a non-finite result.\n"), Run(result.AssemblyPath!));
     }
 }

@@ -80,6 +80,21 @@ public sealed class InterpreterTests : IDisposable
             """));
 
     [Fact]
+    public void QueryJoinsMatchKeys() => Assert.Equal(
+        "[22, 33, 33] [0, 1, 2]\n",
+        Output("""
+            let xs = [1, 2, 3]
+            let ys = [2, 3, 4, 3]
+            println(from x in xs join y in ys on x equals y select x * 10 + y,
+                from x in xs join y in ys on x equals y into gs select length(gs))
+            """));
+
+    [Fact]
+    public void QueryWhereReadsLet() => Assert.Equal(
+        "[6, 4]\n",
+        Output("println(from x in [1, 2, 3] let d = x * 2 where d > 2 orderby x descending select d)"));
+
+    [Fact]
     public void ClassesAndRecords() => Assert.Equal(
         "Point { X = 1, Y = 2 } 3\n2\n9\n",
         Output("""
@@ -119,11 +134,12 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void UnitsAndQuantities() => Assert.Equal(
-        "2.5 km\n2500\n",
+        "2.5 km\n2500\n1250 m*s^-1\n",
         Output("""
             let d = 2.5 km
             println(d)
             println(valueIn(d, "m"))
+            println(d / 2.0 s)
             """));
 
     [Fact]
@@ -317,11 +333,11 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ArithmeticRules() => Assert.Equal(
-        "2147483647 -2147483648 81\n12 -1 9.9999999999999995E-21 9.9999999999999995E-21\n",
+        "2147483647 -2147483648 81\n12 -1 9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\n",
         Output("""
             let x = 2147483647
             println(x, unchecked(x + 1), 3 ^ 4)
-            println(Math.scaleB(0.75, 4), Math.ilogb(0.75), Math.expm1(1e-20), Math.log1p(1e-20))
+            println(Math.scaleB(0.75, 4), Math.ilogb(0.75), Math.expm1(1e-20), Math.log1p(1e-20), hypot(3e200, 4e200))
             """));
 
     [Fact]
