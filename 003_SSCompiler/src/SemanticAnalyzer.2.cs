@@ -340,6 +340,10 @@ public sealed partial class SemanticAnalyzer
                 constructor.Parameters.Select(parameter => parameter.ResolvedType)
                     .SequenceEqual(type.InstanceFields.Select(field => field.Type))))
                 Report("SS3045", $"A secondary constructor for '{type.Name}' duplicates the primary constructor signature.", type.DeclarationSpan);
+            // A primary constructor takes only its own fields and cannot write base(...), so a
+            // base whose primary constructor has fields would be constructed with no arguments.
+            if (type.HasPrimaryConstructor && type.BaseType is { HasPrimaryConstructor: true } positionalBase && positionalBase.InstanceFields.Count != 0)
+                Report("SS3044", $"Constructor '{positionalBase.Name}' expects {positionalBase.InstanceFields.Count} argument(s), but received 0.", type.DeclarationSpan);
 
             // The type is instantiated with its own parameters, so interface type arguments are
             // expressed in terms of those parameters.

@@ -61,6 +61,7 @@ public sealed class CompilerFrontEndTests
     [InlineData("class G {\n    int p {\n        return 1\n    }\n}\n", "SS2006")]
     [InlineData("let k = 1 switch { ) }\n", "SS2001")]
     [InlineData("if true {\n    class Q { int a = 1 }\n}\n", "SS3014")]
+    [InlineData("class Base(public int A)\nclass C(public int B) : Base\n", "SS3044")]
     [InlineData("if true {\n    extension(int n) {\n        int twice() { return n * 2 }\n    }\n}\n", "SS3014")]
     public void MalformedProgramIsReportedNotThrown(string source, string code)
     {

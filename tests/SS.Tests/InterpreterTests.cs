@@ -123,6 +123,18 @@ public sealed class InterpreterTests : IDisposable
             """));
 
     [Fact]
+    public void PrimaryClassKeepsInheritedFields() => Assert.Equal(
+        "2 3\n",
+        Output("""
+            class Base {
+                public int x = 3
+            }
+            class C(public int B) : Base
+            let c = C(2)
+            println(c.B, c.x)
+            """));
+
+    [Fact]
     public void CollectionsAndStatistics() => Assert.Equal(
         "[1, 2, 3, 4] 10 2.5 4\n1.25\n",
         Output("""

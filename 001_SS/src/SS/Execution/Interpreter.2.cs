@@ -322,9 +322,13 @@ public sealed partial class Interpreter {
     private RuntimeObject EvaluateObjectCreation(BoundObjectCreation creation) {
         RuntimeObject instance;
         // With a primary constructor and no explicit constructor, the evaluated arguments become
-        // the field values positionally. Field initialisers are not evaluated on this path.
+        // the values of its own fields positionally, after the inherited slots, which take their
+        // initialisers or defaults. Own field initialisers are not evaluated on this path.
         if (creation.Constructor is null && creation.Declaration.HasPrimaryConstructor) {
-            instance = new RuntimeObject(creation.Declaration, creation.Arguments.Select(Evaluate).ToArray());
+            instance = new RuntimeObject(creation.Declaration, [
+                .. (creation.Declaration.BaseType?.AllInstanceFields ?? [])
+                    .Select(item => item.Initializer is null ? DefaultValue(item.Type) : Evaluate(item.Initializer)),
+                .. creation.Arguments.Select(Evaluate)]);
         } else {
             // Every field initialiser is evaluated in AllInstanceFields order before any
             // constructor runs, so the constructor sees initialised storage.
