@@ -43,15 +43,18 @@ public sealed partial class Interpreter
 
         if (targetValue is RuntimeView view)
         {
-            if (expression.IsFromEnd)
+            lock (view.Owner.SyncRoot)
             {
-                index = view.Count - index;
-            }
+                if (expression.IsFromEnd)
+                {
+                    index = view.Count - index;
+                }
 
-            view.Validate(expression.Span, this);
-            ValidateIndex(index, view.Count, expression.IndexSpan);
-            // The index is relative to the view, so the owner's element sits at Offset plus index.
-            return view.Owner.Values[view.Offset + index];
+                view.Validate(expression.Span, this);
+                ValidateIndex(index, view.Count, expression.IndexSpan);
+                // The index is relative to the view, so the owner's element sits at Offset plus index.
+                return view.Owner.Values[view.Offset + index];
+            }
         }
 
         if (targetValue is RuntimeTuple tuple)
