@@ -282,6 +282,11 @@ public sealed partial class Interpreter
                 client.Dispose();
                 throw new TimeoutException("TCP connection timed out.", exception);
             }
+            catch
+            {
+                client.Dispose();
+                throw;
+            }
             var network = client.GetStream();
             network.ReadTimeout = timeoutMilliseconds;
             network.WriteTimeout = timeoutMilliseconds;
@@ -447,7 +452,10 @@ public sealed partial class Interpreter
             // The file holds raw 8-byte doubles back to back, so a length that is not a multiple
             // of 8 means the contents cannot be read as doubles.
             if (file.Length % 8 != 0)
+            {
+                file.Dispose();
                 throw new InvalidDataException("Chunked data length is not a whole number of doubles.");
+            }
         }
 
         internal int ChunkSize { get; }
