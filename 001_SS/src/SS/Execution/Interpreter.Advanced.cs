@@ -938,15 +938,19 @@ public sealed partial class Interpreter
             throw new InvalidOperationException(
                 "Validated indexed assignment did not produce an array or view.");
         }
-        if (statement.IsFromEnd)
+        object? sliceValue = Evaluate(statement.Value);
+        lock (slice.Owner.SyncRoot)
         {
-            index = slice.Count - index;
+            if (statement.IsFromEnd)
+            {
+                index = slice.Count - index;
+            }
+            // View indexes are relative to the narrowed window, not its owning array.
+            slice.Validate(statement.Span, this);
+            ValidateIndex(index!.Value, slice.Count, statement.IndexSpan);
+            // The owning array's slot is the view offset plus the index, so offset 2 and index 1
+            // write to slot 3 of the owner.
+            slice.Owner.Values[slice.Offset + index.Value] = sliceValue;
         }
-        // View indexes are relative to the narrowed window, not its owning array.
-        slice.Validate(statement.Span, this);
-        ValidateIndex(index!.Value, slice.Count, statement.IndexSpan);
-        // The owning array's slot is the view offset plus the index, so offset 2 and index 1 write
-        // to slot 3 of the owner.
-        slice.Owner.Values[slice.Offset + index.Value] = Evaluate(statement.Value);
     }
 }
