@@ -582,6 +582,8 @@ public sealed partial class Interpreter
     /// </summary>
     private object VectorComponents(IReadOnlyList<object> vector, IReadOnlyList<object> axis, bool rejection, SourceSpan span)
     {
+        if (vector.Count != axis.Count)
+            throw Failure("SS4004", "Vector projection operands must have identical lengths.", span);
         double axisNorm = NumericNorm(axis);
         if (!(axisNorm > 0) || !double.IsFinite(axisNorm))
             throw Failure("SS4004", "Vector projection requires a finite nonzero axis.", span);
@@ -613,6 +615,8 @@ public sealed partial class Interpreter
     {
         double leftNorm = NumericNorm(left);
         double rightNorm = NumericNorm(right);
+        if (left.Count != right.Count)
+            throw Failure("SS4004", "Vector angle operands must have identical lengths.", span);
         if (!(leftNorm > 0) || !(rightNorm > 0) || !double.IsFinite(leftNorm) || !double.IsFinite(rightNorm))
             throw Failure("SS4004", "Vector angle requires finite nonzero vectors.", span);
         double dot = 0;
