@@ -69,7 +69,7 @@ namespace Belvato.Alone
         {
             return 组件_浮动导航.生成标签(标题名称, new Action<Button>(按钮 => 
             {
-                点击事件(); 
+                点击事件?.Invoke(); 
             }), 字体大小);
         }
         public static Button 生成标签(string 标题名称, Action<Button> 点击事件 = null, float 字体大小 = 9)
