@@ -19,7 +19,7 @@ namespace Belvato.Alone
         public bool 分组复制;
         public string 缓存标记 { get; set; } = "MD5Flag";
         private string 后段号码 = string.Empty;
-        private string 前段号码;
+        private string 前段号码 = string.Empty;
 
         public 组件_缩水控制()
         {
@@ -211,6 +211,7 @@ namespace Belvato.Alone
             // message, and the query box returns to its idle label.
             缩水转换.缩水结果 = null;
             this.发送缩水结果通知();
+            this.编辑框_中奖查询_TextChanged(null, null);
             this.编辑框_大底号码.Text = string.Empty;
             this.编辑框_垃圾号码.Text = string.Empty;
             this.功能按钮_恢复操作();
