@@ -117,9 +117,8 @@ namespace Belvato.Core.Base
             {
                 try
                 {
-                    // A timeout also returns true, since the bool from WaitAll is ignored; only
-                    // cancelling gives false.
-                    Task.WaitAll(this.任务数组.ToArray(), 超时毫秒, this.取消标记.Token);
+                    // A timeout or cancelling gives false.
+                    if (!Task.WaitAll(this.任务数组.ToArray(), 超时毫秒, this.取消标记.Token)) { return false; }
                 }
                 catch (OperationCanceledException)
                 {
@@ -128,7 +127,7 @@ namespace Belvato.Core.Base
             }
             else
             {
-                Task.WaitAll(this.任务数组.ToArray(), 超时毫秒);
+                if (!Task.WaitAll(this.任务数组.ToArray(), 超时毫秒)) { return false; }
             }
             return true;
         }
@@ -177,7 +176,7 @@ namespace Belvato.Core.Base
             {
                 try
                 {
-                    Task.WaitAny(this.任务数组.ToArray(), 超时毫秒, this.取消标记.Token);
+                    if (Task.WaitAny(this.任务数组.ToArray(), 超时毫秒, this.取消标记.Token) < 0) { return false; }
                 }
                 catch (OperationCanceledException)
                 {
@@ -186,8 +185,8 @@ namespace Belvato.Core.Base
             }
             else
             {
-                // If the timeout runs out, this still returns true.
-                Task.WaitAny(this.任务数组.ToArray(), 超时毫秒);
+                // If the timeout runs out, this returns false.
+                if (Task.WaitAny(this.任务数组.ToArray(), 超时毫秒) < 0) { return false; }
             }
             return true;
         }
