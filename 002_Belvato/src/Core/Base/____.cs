@@ -141,14 +141,20 @@ namespace Belvato.Core.Base
 
             IPEndPoint point = new IPEndPoint(IP[0], 123);
 
-            Socket now = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            now.Connect(point);
-            // Set after Connect but before Receive, so a reply that never comes throws after one
-            // second and starts the HTTP fallback.
-            now.ReceiveTimeout = 1000;
-            now.Send(ntpData);
-            now.Receive(ntpData);
-            now.Close();
+            Socket now = new Socket(point.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
+            try
+            {
+                now.Connect(point);
+                // Set after Connect but before Receive, so a reply that never comes throws after one
+                // second and starts the HTTP fallback.
+                now.ReceiveTimeout = 1000;
+                now.Send(ntpData);
+                now.Receive(ntpData);
+            }
+            finally
+            {
+                now.Close();
+            }
 
             // 服务器发送应答的时间
             ulong RxTm1 = BitConverter.ToUInt32(ntpData, 40); // 秒部分
@@ -173,9 +179,11 @@ namespace Belvato.Core.Base
             string Get(string url)
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-                return new StreamReader(response.GetResponseStream()).ReadToEnd();
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                {
+                    return reader.ReadToEnd();
+                }
             }
 
             // 腾讯时间
@@ -206,7 +214,7 @@ namespace Belvato.Core.Base
         /// <summary>
         /// 时间戳:10位时间戳
         /// </summary>
-        public static string 时间戳10 => Convert.ToInt32((DateTime.UtcNow - new DateTime(1970, 01, 1, 0, 0, 0, 0)).TotalSeconds).ToString();
+        public static string 时间戳10 => Convert.ToInt32(Math.Floor((DateTime.UtcNow - new DateTime(1970, 01, 1, 0, 0, 0, 0)).TotalSeconds)).ToString();
 
         /// <summary>
         /// 时间戳:13位时间戳
@@ -217,9 +225,8 @@ namespace Belvato.Core.Base
             {
                 DateTime ms = DateTime.UtcNow;
                 string mms = EX_int.前面补零(ms.Millisecond, 3);
-                // The seconds are rounded by Convert.ToInt32, so from .5 seconds on the seconds
-                // part is one too high while the milliseconds still show; the value can jump back.
-                return Convert.ToInt32((ms - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds).ToString() + //秒
+                // The seconds are truncated, so the milliseconds follow the whole seconds.
+                return Convert.ToInt32(Math.Floor((ms - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds)).ToString() + //秒
                        mms; //加上毫秒,获取13位时间戳
             }
         }
