@@ -125,6 +125,7 @@ namespace Belvato.Core
         {
             get
             {
+                if (SelectedIndex < 0) return false;
                 int 点击坐标 = Cursor.Position.X;
                 // Cursor.Position is in screen coordinates, so the header rectangle is converted
                 // to screen before comparing.
