@@ -63,6 +63,7 @@ namespace Belvato.Core
         }
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             if (CurrentNode != null)
             {
                 Graphics graphics = CreateGraphics();
@@ -87,7 +88,7 @@ namespace Belvato.Core
             Boolean use_icon = false;
             int _x = x - 2;
             SizeF size = e.Graphics.MeasureString(e.Node.Text, Font);
-            if (CheckBoxes) x += 16;//多选框
+            if (CheckBoxes) { x += 16; icon_x += 16; }//多选框
             if (ImageList != null && ImageList.Images.Count > 0 &&
                 e.Node.ImageIndex >= 0 &&
                 e.Node.ImageIndex < ImageList.Images.Count)//选中图标
