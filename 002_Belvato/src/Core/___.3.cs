@@ -54,7 +54,6 @@ namespace Belvato.Core
 					// Unchecking the last checked box checks it again, so one box always stays
 					// checked.
 					点击框.Checked = true;
-					选中事件(点击框);
 				}
 			}
 		}
