@@ -283,6 +283,8 @@ namespace Belvato.Alone
         {
             // The range is inclusive, giving 最大容错 + 1 entries: 2 yields 0, 1, 2. Setting
             // SelectedIndex to 0 raises SelectedIndexChanged, which sets both properties to 0.
+            this.组合框_条件_最少容错.Items.Clear();
+            this.组合框_条件_最多容错.Items.Clear();
             for (var i = 0; i <= 最大容错; i++)
             {
                 this.组合框_条件_最少容错.Items.Add(i);
