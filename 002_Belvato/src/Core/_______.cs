@@ -113,9 +113,9 @@ namespace Belvato.Core
 			新的号码 = new Dictionary<string, bool>(原来号码集合.Length);
 			for (int i = 0; i < 原来号码集合.Length; i++)
 			{
-				// Unlike the other overloads, lines are only trimmed, not reformatted; duplicate
+				// Like the other overloads, lines are reformatted; duplicate
 				// lines overwrite one key, so the count can be below the line count.
-				新的号码[原来号码集合[i].Trim()] = true;
+				新的号码[格式号码(原来号码集合[i])] = true;
 			}
 			return 新的号码.Count;
 		}
