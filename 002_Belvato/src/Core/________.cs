@@ -623,6 +623,7 @@ namespace Belvato.Core
             this.Controls.Add(this.按钮_一);
             this.Controls.Add(this.按钮_零);
             this.Name = "组件_十个数字_从零开始1";
+            this.Size = new System.Drawing.Size(260, 28);
             this.ResumeLayout(false);
 
 		}
