@@ -10,7 +10,7 @@ namespace Belvato;
 public static class CryptoExtensions
 {
     /// <summary>
-    /// One shared MD5 instance serves every call, so concurrent callers share its state.
+    /// One shared MD5 instance serves every call; the lock keeps concurrent callers apart.
     /// </summary>
     private static readonly MD5 Md5 = System.Security.Cryptography.MD5.Create();
     
@@ -18,7 +18,10 @@ public static class CryptoExtensions
     {
         // Each hash byte becomes two lowercase hex digits, so the result is always 32 characters
         // long.
-        return string.Join("", Md5.ComputeHash(Encoding.Default.GetBytes(str)).SelectMany(b => b.ToString("x2")).Select(c => c.ToString(CultureInfo.InvariantCulture)).ToArray());
+        lock (Md5)
+        {
+            return string.Join("", Md5.ComputeHash(Encoding.Default.GetBytes(str)).SelectMany(b => b.ToString("x2")).Select(c => c.ToString(CultureInfo.InvariantCulture)).ToArray());
+        }
     }
     
     public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
