@@ -245,7 +245,17 @@ namespace Belvato.Short
             {
                 // Filters the start set as it is when the task runs, not as it was when the call
                 // was made.
-                this.刷新标记(this.筛选号码(this.起始大底, 删除委托));
+                List<string> 删除集合;
+                try
+                {
+                    删除集合 = this.筛选号码(this.起始大底, 删除委托);
+                }
+                catch
+                {
+                    原子.递减(ref this.等待标记);
+                    throw;
+                }
+                this.刷新标记(删除集合);
             }, false);
         }
 
@@ -274,17 +284,23 @@ namespace Belvato.Short
         /// </summary>
         private void 刷新标记(IEnumerable<string> 号码数据)
         {
-            lock (this.同步锁定)
+            try
             {
-                foreach (String 号码 in 号码数据)
+                lock (this.同步锁定)
                 {
-                    // Reading the indexer throws for a number missing from the dictionary. Marked
-                    // lists must therefore come from the same number set as the default set.
-                    this.号码字典[号码]++;
+                    foreach (String 号码 in 号码数据)
+                    {
+                        // Reading the indexer throws for a number missing from the dictionary. Marked
+                        // lists must therefore come from the same number set as the default set.
+                        this.号码字典[号码]++;
+                    }
                 }
             }
-            // Decremented outside the lock, after the counts are written.
-            原子.递减(ref this.等待标记);
+            finally
+            {
+                // Decremented outside the lock, after the counts are written or writing fails.
+                原子.递减(ref this.等待标记);
+            }
         }
 
         /// <summary>
