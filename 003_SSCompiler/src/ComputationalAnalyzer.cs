@@ -54,9 +54,16 @@ public sealed class ComputationalAnalyzer
                     break;
                 case BoundIf branch:
                     VisitBlock(branch.ThenBlock, loops, restrictions, nesting);
-                    // Only an else that is a block is walked here; an else of any other statement
-                    // kind is passed over without a restriction.
-                    if (branch.ElseStatement is BoundBlock alternate)
+                    // Else-if chains are followed to their final else; only a final else that is a
+                    // block is walked, and one of any other statement kind is passed over without a
+                    // restriction.
+                    var elseStatement = branch.ElseStatement;
+                    while (elseStatement is BoundIf elseIf)
+                    {
+                        VisitBlock(elseIf.ThenBlock, loops, restrictions, nesting);
+                        elseStatement = elseIf.ElseStatement;
+                    }
+                    if (elseStatement is BoundBlock alternate)
                         VisitBlock(alternate, loops, restrictions, nesting);
                     break;
                 case BoundVariableDeclaration or BoundAssignment or BoundIndexAssignment:
@@ -97,7 +104,26 @@ public sealed class ComputationalAnalyzer
 
         // InspectStatements fills locals, reads, writes and restrictions, and may clear the
         // eligibility flags or set the output markers through the ref arguments.
+        loopWriteIndices.Clear();
+        loopLocalValues.Clear();
+        loopReductions.Clear();
+        callHasHostEffect = false;
         InspectStatements(innermostBody.Statements, dimensions, locals, reads, writes, restrictions, ref parallelEligible, ref gpuEligible, ref hasIndexedWrite, ref hasReduction, ref requiresIndexGuard);
+        // A called function with statement effects, or a reduction scalar that the body also
+        // reads outside its own accumulation, ties iterations together.
+        if (callHasHostEffect)
+        {
+            parallelEligible = false;
+            gpuEligible = false;
+        }
+        var readReduction = loopReductions.FirstOrDefault(reads.Contains);
+        if (readReduction is not null)
+        {
+            parallelEligible = false;
+            gpuEligible = false;
+            restrictions.Add(new("SS4515", $"Scalar '{readReduction.Name}' is shared across iterations and requires ordered execution or reduction lowering.", ComputationalDependencyKind.ReadAfterWrite, statement.Span));
+        }
+        reads.UnionWith(loopReductions);
         // A loop must produce at least one disjoint indexed write or += reduction. A body that
         // only declares locals or writes through an unproven index has nothing proven disjoint and
         // stays sequential.
@@ -180,6 +206,7 @@ public sealed class ComputationalAnalyzer
                     // Recording the declared variable in locals makes later assignments to it
                     // match the local-assignment case instead of being treated as shared scalars.
                     locals.Add(declaration.Variable);
+                    loopLocalValues.Add(declaration.Initializer);
                     InspectExpression(declaration.Initializer, reads, restrictions, ref gpuEligible);
                     break;
                 case BoundIndexAssignment indexed:
@@ -191,10 +218,18 @@ public sealed class ComputationalAnalyzer
                     if (indexed.Target is BoundVariable targetVariable)
                     {
                         writes.Add(targetVariable.Variable);
+                        if (!loopWriteIndices.TryAdd(targetVariable.Variable, indexed.Index)
+                            && !EquivalentExpression(loopWriteIndices[targetVariable.Variable], indexed.Index))
+                        {
+                            parallelEligible = false;
+                            gpuEligible = false;
+                            restrictions.Add(new("SS4513", $"Indexed writes to '{targetVariable.Variable.Name}' use different indices in one iteration and can overlap across iterations.", ComputationalDependencyKind.WriteAfterWrite, indexed.IndexSpan));
+                        }
                         // A read of the same array at a different index ties one iteration to
                         // another. For example, out[i] = out[i - 1] + 1 is rejected, while out[i]
                         // = out[i] * 2 is not.
-                        if (HasConflictingSelfRead(indexed.Value, targetVariable.Variable, indexed.Index))
+                        if (HasConflictingSelfRead(indexed.Value, targetVariable.Variable, indexed.Index)
+                            || loopLocalValues.Any(value => HasConflictingSelfRead(value, targetVariable.Variable, indexed.Index)))
                         {
                             parallelEligible = false;
                             gpuEligible = false;
@@ -207,7 +242,8 @@ public sealed class ComputationalAnalyzer
                         // An index proven one-to-one over the whole nest, such as 4 * i + 1 over
                         // one dimension, marks a disjoint write. With no dimensions neither test
                         // below can succeed, and the write falls to SS4513.
-                        if (dimensions.Count > 0 && IsDisjointIndex(indexed.Index, dimensions))
+                        var usesBodyLocal = locals.Any(local => dimensions.All(dimension => !ReferenceEquals(dimension.Variable, local)) && ReferencesVariable(indexed.Index, local));
+                        if (dimensions.Count > 0 && !usesBodyLocal && IsDisjointIndex(indexed.Index, dimensions))
                             hasIndexedWrite = true;
                         else if (dimensions.Count == 1 && CanRuntimeGuardScatter(indexed.Index, dimensions[0].Variable))
                         {
@@ -248,16 +284,31 @@ public sealed class ComputationalAnalyzer
                     else if (branch.ElseStatement is not null)
                     { parallelEligible = false; gpuEligible = false; }
                     break;
-                // Assignments to induction variables or body-declared locals stay private to an
-                // iteration and contribute only their reads. This case must come before the
-                // reduction case so that x += 1 on a local is not treated as a reduction.
+                // Assignments to body-declared locals stay private to an iteration and contribute
+                // only their reads, while one to an induction variable makes the loop sequential.
+                // This case must come before the reduction case so that x += 1 on a local is not
+                // treated as a reduction.
                 case BoundAssignment { Variable: var named } assignment when locals.Contains(named):
+                    loopLocalValues.Add(assignment.Expression);
                     InspectExpression(assignment.Expression, reads, restrictions, ref gpuEligible);
+                    if (dimensions.Any(dimension => ReferenceEquals(dimension.Variable, named)))
+                    {
+                        parallelEligible = false; gpuEligible = false;
+                        restrictions.Add(new("SS4511", "The loop bounds are not a canonical integral induction and remain sequential.", ComputationalDependencyKind.ReadAfterWrite, assignment.Span));
+                    }
                     break;
                 // A += to a non-local scalar is accepted as a reduction: the scalar is recorded as
                 // written and the loop counts as having output, with both flags left unchanged.
+                // The scalar's own read in scalar + term is kept out of reads, so that AnalyzeLoop
+                // sees only reads of it from elsewhere in the body.
                 case BoundAssignment { OperatorKind: TokenKind.PlusEquals } reduction:
-                    writes.Add(reduction.Variable); InspectExpression(reduction.Expression, reads, restrictions, ref gpuEligible);
+                    writes.Add(reduction.Variable); loopReductions.Add(reduction.Variable);
+                    if (reduction.Expression is BoundBinary { OperatorKind: TokenKind.Plus, Left: BoundVariable accumulator } sum && ReferenceEquals(accumulator.Variable, reduction.Variable))
+                    {
+                        InspectExpression(accumulator, [], restrictions, ref gpuEligible);
+                        InspectExpression(sum.Right, reads, restrictions, ref gpuEligible);
+                    }
+                    else InspectExpression(reduction.Expression, reads, restrictions, ref gpuEligible);
                     hasReduction = true;
                     break;
                 // Any other assignment to a non-local scalar clears both flags. A *= is reported
@@ -267,11 +318,23 @@ public sealed class ComputationalAnalyzer
                     parallelEligible = false; gpuEligible = false;
                     restrictions.Add(new("SS4515", $"Scalar '{plain.Variable.Name}' is shared across iterations and requires ordered execution or reduction lowering.", plain.OperatorKind == TokenKind.StarEquals ? ComputationalDependencyKind.ReadAfterWrite : ComputationalDependencyKind.WriteAfterWrite, plain.Span));
                     break;
-                // A nested loop outside the perfect nest keeps CPU eligibility but clears GPU
-                // eligibility. Its body is not inspected, so its reads and writes are not recorded
-                // for this loop.
+                // A nested loop outside the perfect nest clears GPU eligibility. A canonical one
+                // has its bounds and body inspected with its induction variable as a body local;
+                // any other nested loop also clears CPU eligibility.
                 case BoundCStyleFor or BoundFor:
                     gpuEligible = false;
+                    if (TryGetDimension(statement, out var nestedDimension, out var nestedBody))
+                    {
+                        locals.Add(nestedDimension!.Variable);
+                        InspectExpression(nestedDimension.Start, reads, restrictions, ref gpuEligible);
+                        InspectExpression(nestedDimension.End, reads, restrictions, ref gpuEligible);
+                        InspectStatements(nestedBody!.Statements, dimensions, locals, reads, writes, restrictions, ref parallelEligible, ref gpuEligible, ref hasIndexedWrite, ref hasReduction, ref requiresIndexGuard);
+                    }
+                    else
+                    {
+                        parallelEligible = false;
+                        restrictions.Add(new("SS4511", "The loop bounds are not a canonical integral induction and remain sequential.", ComputationalDependencyKind.ReadAfterWrite, statement.Span));
+                    }
                     break;
                 default:
                     // Output, try, while, resource scopes, returns and any other statement land
@@ -285,8 +348,9 @@ public sealed class ComputationalAnalyzer
 
     /// <summary>
     /// Recursively records every variable an expression reads and clears gpuEligible for constructs
-    /// without device lowering. It never touches CPU eligibility, so host-only expressions alone
-    /// keep a loop CPU-parallel. The same method also serves called function bodies, where reads is
+    /// without device lowering. It never touches CPU eligibility itself; only a called function
+    /// with statement effects makes the loop sequential, through AnalyzeLoop. The same method also
+    /// serves called function bodies, where reads is
     /// the callee's closure set.
     /// </summary>
     private void InspectExpression(BoundExpression expression,
@@ -455,6 +519,8 @@ public sealed class ComputationalAnalyzer
                     default:
                         restrictions.Add(new("SS4520", $"Function '{function.Name}' contains '{Describe(statement)}'; device functions may contain only local scalar declarations and one value return.", ComputationalDependencyKind.HostEffect, statement.Span));
                         eligible = false;
+                        if (statement is not BoundAssignment { Variable: var assigned } || !locals.Contains(assigned))
+                            callHasHostEffect = true;
                         break;
                 }
             }
@@ -510,8 +576,8 @@ public sealed class ComputationalAnalyzer
             current = body.Statements[0];
         }
         // Reached when a loop in the chain is not canonical. The outermost loop's body is
-        // returned, so a non-canonical inner loop is inspected as a nested statement and only
-        // clears GPU eligibility.
+        // returned, so a non-canonical inner loop is inspected as a nested statement and clears
+        // both eligibility flags.
         return statement is BoundCStyleFor cStyle ? cStyle.Body : ((BoundFor)statement).Body;
     }
 
@@ -908,6 +974,10 @@ public sealed class ComputationalAnalyzer
                 return math.Arguments.Any(argument => HasConflictingSelfRead(argument, output, writeIndex));
             case BoundFunctionCall call:
                 return call.Arguments.Any(argument => HasConflictingSelfRead(argument, output, writeIndex));
+            case BoundConditionalExpression conditional:
+                return HasConflictingSelfRead(conditional.Condition, output, writeIndex)
+                       || HasConflictingSelfRead(conditional.WhenTrue, output, writeIndex)
+                       || HasConflictingSelfRead(conditional.WhenFalse, output, writeIndex);
             default:
                 return false;
         }
@@ -959,6 +1029,16 @@ public sealed class ComputationalAnalyzer
     /// is removed in a finally block.
     /// </summary>
     private readonly HashSet<FunctionSymbol> functionsBeingInspected = [];
+
+    /// <summary>
+    /// Per-loop state reset by AnalyzeLoop: the first write index of each indexed output, the
+    /// values given to body locals, the += reduction scalars, and whether a called function has
+    /// statement effects.
+    /// </summary>
+    private readonly Dictionary<VariableSymbol, BoundExpression> loopWriteIndices = new();
+    private readonly List<BoundExpression> loopLocalValues = new();
+    private readonly HashSet<VariableSymbol> loopReductions = new();
+    private bool callHasHostEffect;
 
     /// <summary>
     /// One dimension of a perfect loop nest. Start and End are unevaluated bound expressions, and
