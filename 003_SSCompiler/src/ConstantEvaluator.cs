@@ -194,13 +194,21 @@ internal static class ConstantEvaluator
         SemanticType.Int when !isChecked && value is double d => UncheckedInt(d),
         SemanticType.Int when !isChecked && value is float f => UncheckedInt(f),
         SemanticType.Int when !isChecked && value is long l => unchecked((int)l),
-        SemanticType.Int => Convert.ToInt32(value, CultureInfo.InvariantCulture),
+        SemanticType.Int => Convert.ToInt32(TruncateFraction(value), CultureInfo.InvariantCulture),
         SemanticType.Long when !isChecked && value is double d => UncheckedLong(d),
         SemanticType.Long when !isChecked && value is float f => UncheckedLong(f),
-        SemanticType.Long => Convert.ToInt64(value, CultureInfo.InvariantCulture),
+        SemanticType.Long => Convert.ToInt64(TruncateFraction(value), CultureInfo.InvariantCulture),
         SemanticType.Float => Convert.ToSingle(value, CultureInfo.InvariantCulture),
         SemanticType.Double => Convert.ToDouble(value, CultureInfo.InvariantCulture),
         SemanticType.Decimal => Convert.ToDecimal(value, CultureInfo.InvariantCulture),
+        _ => value
+    };
+
+    private static object TruncateFraction(object value) => value switch
+    {
+        double d => Math.Truncate(d),
+        float f => MathF.Truncate(f),
+        decimal m => Math.Truncate(m),
         _ => value
     };
 
