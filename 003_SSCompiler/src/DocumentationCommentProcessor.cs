@@ -56,7 +56,7 @@ public static partial class DocumentationCommentProcessor
         // ids.Add succeeds for the first entry with a given ID, so each later duplicate is
         // reported at its own declaration span; every entry still stays in the output.
         foreach (var entry in entries.Where(entry => !ids.Add(entry.Id))) diagnostics.Add(new Diagnostic("SS2013", DiagnosticSeverity.Error, $"Documentation ID '{entry.Id}' is not unique.", entry.DeclarationSpan));
-        var members = new XElement("members", entries.Select(entry => new XElement("member", new XAttribute("name", entry.Id), XElement.Parse($"<documentation>{entry.Xml}</documentation>").Nodes())));
+        var members = new XElement("members", entries.Select(entry => new XElement("member", new XAttribute("name", entry.Id), XElement.Parse($"<documentation>{entry.Xml}</documentation>", LoadOptions.PreserveWhitespace).Nodes())));
         var xml = new XDocument(new XElement("doc", members)).ToString(SaveOptions.DisableFormatting);
         return new(entries.AsReadOnly(), diagnostics.AsReadOnly(), xml);
     }
