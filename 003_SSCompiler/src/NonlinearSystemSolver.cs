@@ -32,8 +32,8 @@ public sealed class NonlinearSystemSolver
         // with both tolerances at 1e-10 gives 1e-10 + 1e-8 = 1.01e-8.
         var tolerance = options.AbsoluteTolerance + options.RelativeTolerance * norm;
         if (norm <= tolerance) return Success(x, r, iterations);
-        // The loop does not stop once the norm falls within tolerance. Convergence is reported
-        // either when the line search can no longer reduce the norm, or after the last iteration.
+        // Convergence is reported as soon as a step brings the norm within tolerance, when the
+        // line search can no longer reduce the norm, or after the last iteration.
         for (var iteration = 1; iteration <= options.MaximumIterations; iteration++)
         {
             var jacobianValue = jacobian(x);
@@ -60,8 +60,8 @@ public sealed class NonlinearSystemSolver
             }
             if (!improved)
             {
-                // A converged iterate often has no further strict decrease left in floating point,
-                // so this is the usual way to succeed.
+                // A converged iterate may have no further strict decrease left in floating point,
+                // so this still counts as success.
                 if (currentNorm <= tolerance) return Success(x, r, iterations);
                 return Failure("SS5004", "Line search could not find a residual-reducing Newton step.", x, r, iterations);
             }
@@ -72,6 +72,7 @@ public sealed class NonlinearSystemSolver
             // taken.
             var incrementNorm = Norm(delta) * scale;
             iterations.Add(new NonlinearIteration(iteration, nextNorm, incrementNorm, scale));
+            if (nextNorm <= tolerance) return Success(x, r, iterations);
         }
         return Norm(r) <= tolerance
             ? Success(x, r, iterations)
