@@ -47,7 +47,7 @@ public static class ScientificDiscovery
         int t=Column(samples,time),s=Column(samples,state); if(samples.RowCount<5) throw new DiscoveryException("SS5005","ODE discovery requires at least five ordered samples.");
         // Each new row copies every original column, then appends the derivative; e.g. t=0,1,2 and
         // s=0,1,4 give (4-0)/(2-0)=2 at the middle sample.
-        var rows=new List<double>(); for(int i=1;i<samples.RowCount-1;i++){double dt=samples[i+1,t]-samples[i-1,t]; if(!(dt>0)) throw new DiscoveryException("SS5005","ODE sample coordinates must be strictly increasing."); rows.AddRange(Enumerable.Range(0,samples.Columns.Count).Select(c=>samples[i,c])); rows.Add((samples[i+1,s]-samples[i-1,s])/dt);} 
+        var rows=new List<double>(); for(int i=1;i<samples.RowCount-1;i++){double dt=samples[i+1,t]-samples[i-1,t]; if(!(dt>0) || !(samples[i,t]>samples[i-1,t]) || !(samples[i+1,t]>samples[i,t])) throw new DiscoveryException("SS5005","ODE sample coordinates must be strictly increasing."); rows.AddRange(Enumerable.Range(0,samples.Columns.Count).Select(c=>samples[i,c])); rows.Add((samples[i+1,s]-samples[i-1,s])/dt);} 
         var derivative=new DiscoveryColumn($"d{state}/d{time}",samples.Columns[s].Unit+"/"+samples.Columns[t].Unit,samples.Columns[s].Dimension.Divide(samples.Columns[t].Dimension));
         // The derived dataset has RowCount-2 rows, and its lineage records the differencing step.
         return DiscoverAlgebraic(new DiscoveryDataset(samples.Columns.Concat(new[]{derivative}).ToArray(),rows,samples.RowCount-2,samples.Lineage+":central-difference"),derivative.Name,library,ridge);
