@@ -66,7 +66,8 @@ public static class ScientificReport
                 "Report title and plots are required.");
         }
 
-        // The SVG markup is inserted without encoding, unlike the title and JSON.
+        // The SVG markup and the JSON are inserted without encoding, unlike the title; the JSON
+        // serializer already escapes '<'.
         var figures = string.Join(
             "\n",
             plots.Select(ScientificPlotRenderer.Svg));
@@ -74,7 +75,7 @@ public static class ScientificReport
         // ToJson is called without arguments, so the report always carries redacted values, and
         // its validation error surfaces here after the title and plot check.
         return $$"""
-<!doctype html><html lang="en"><head><meta charset="utf-8"><title>{{System.Net.WebUtility.HtmlEncode(title)}}</title></head><body><h1>{{System.Net.WebUtility.HtmlEncode(title)}}</h1><script type="application/json" id="explanation">{{System.Net.WebUtility.HtmlEncode(explanation.ToJson())}}</script>{{figures}}</body></html>
+<!doctype html><html lang="en"><head><meta charset="utf-8"><title>{{System.Net.WebUtility.HtmlEncode(title)}}</title></head><body><h1>{{System.Net.WebUtility.HtmlEncode(title)}}</h1><script type="application/json" id="explanation">{{explanation.ToJson()}}</script>{{figures}}</body></html>
 """;
     }
 }
