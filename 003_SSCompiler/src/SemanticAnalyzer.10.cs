@@ -227,10 +227,14 @@ public sealed partial class SemanticAnalyzer
             return arguments.Count == 0 ? new BoundCancellationSourceCreation(syntax.Span) : new BoundError(syntax.Span);
         }
 
+        BoundExpression? boundCallReceiver = null;
         if (syntax.Callee is MemberAccessExpressionSyntax cancellationCall
-            && cancellationCall.Name.Text is "Cancel" or "ThrowIfCancellationRequested")
+            && cancellationCall.Name.Text is "Cancel" or "ThrowIfCancellationRequested"
+            && !(cancellationCall.Target is NameExpressionSyntax cancellationOwner
+                && (userTypes.ContainsKey(cancellationOwner.IdentifierToken.Text) || importedModules.ContainsKey(cancellationOwner.IdentifierToken.Text) || NameEquals(cancellationOwner.IdentifierToken.Text, "base"))))
         {
             var target = BindExpression(cancellationCall.Target);
+            boundCallReceiver = target;
             var operation = cancellationCall.Name.Text == "Cancel" ? CancellationOperation.Cancel : CancellationOperation.ThrowIfCancellationRequested;
             // Cancel needs a CancellationTokenSource, and ThrowIfCancellationRequested needs a
             // CancellationToken. Calling one on the other's type falls through rather than
@@ -267,7 +271,8 @@ public sealed partial class SemanticAnalyzer
                 // A member access that binds to something other than an event gives null through
                 // the as cast. The call then falls to the later cases as an ordinary method named
                 // Invoke.
-                bound = BindMemberAccess(eventMember) as BoundEventAccess;
+                boundCallReceiver = BindMemberAccess(eventMember);
+                bound = boundCallReceiver as BoundEventAccess;
             }
             if (bound is not null)
             {
@@ -648,7 +653,7 @@ public sealed partial class SemanticAnalyzer
         }
         if (syntax.Callee is MemberAccessExpressionSyntax instanceMember && !(instanceMember.Target is NameExpressionSyntax alias && importedModules.ContainsKey(alias.IdentifierToken.Text)))
         {
-            var receiverExpression = BindExpression(instanceMember.Target);
+            var receiverExpression = boundCallReceiver ?? BindExpression(instanceMember.Target);
             var optionalReceiverType = receiverExpression.ResolvedType.UserType;
             // A property of that name is preferred over a non-static field. If its type is
             // callable, the member is invoked as a delegate, with an arity check and per-argument
