@@ -154,7 +154,7 @@ public sealed partial class SemanticAnalyzer
                 ? SemanticType.ComplexDouble
                 : SemanticType.ComplexFloat);
             var complexSymbolType = TypeSymbol.FromPrimitive(complexType);
-            var complexArguments = arguments.Select(argument => IsRealNumeric(argument.ResolvedType.Kind)
+            var complexArguments = arguments.Select(argument => argument.ResolvedType.Kind != complexType
                 ? BindConversion(argument, complexSymbolType, argument.Span)
                 : argument).ToArray();
             var componentType = complexType == SemanticType.ComplexFloat ? TypeSymbol.Float : TypeSymbol.Double;
@@ -192,7 +192,7 @@ public sealed partial class SemanticAnalyzer
             // variable exponent gives null, which is reported as SS3031 below.
             var exponent = operation == MathOperation.Square ? 2 :
                 operation == MathOperation.Power && arguments[1] is BoundLiteral { Value: int power } ? power :
-                operation == MathOperation.Power && arguments[1] is BoundLiteral { Value: double powerD } && powerD == Math.Truncate(powerD) ? checked((int)powerD) :
+                operation == MathOperation.Power && arguments[1] is BoundLiteral { Value: double powerD } && powerD == Math.Truncate(powerD) && powerD >= int.MinValue && powerD <= int.MaxValue ? checked((int)powerD) :
                 (int?)null;
             // Roots divide the dimension's exponents and powers multiply them. For example
             // SquareRoot of an area gives a length, and Power of a length by 3 gives a volume.
