@@ -357,7 +357,7 @@ public sealed partial class SemanticAnalyzer
             var result = operation is CollectionOperation.Average or CollectionOperation.Median or CollectionOperation.Variance or CollectionOperation.StandardDeviation or CollectionOperation.MeanAbsoluteDeviation or CollectionOperation.GeometricMean or CollectionOperation.HarmonicMean or CollectionOperation.Skewness or CollectionOperation.ExcessKurtosis or CollectionOperation.Norm or CollectionOperation.L1Norm or CollectionOperation.InfinityNorm or CollectionOperation.RootMeanSquare or CollectionOperation.LogSumExp or CollectionOperation.Quantile or CollectionOperation.Covariance or CollectionOperation.Correlation or CollectionOperation.Distance or CollectionOperation.ManhattanDistance or CollectionOperation.ChebyshevDistance or CollectionOperation.MeanAbsoluteError or CollectionOperation.MeanSquaredError or CollectionOperation.CosineSimilarity ? TypeSymbol.Double
                 : operation is CollectionOperation.ArgMin or CollectionOperation.ArgMax ? TypeSymbol.Int
                 : operation is CollectionOperation.CumulativeSum or CollectionOperation.CumulativeProduct or CollectionOperation.CumulativeMinimum or CollectionOperation.CumulativeMaximum or CollectionOperation.Hadamard ? firstType
-                : operation == CollectionOperation.Differences && firstType.IsScientificContainer ? TypeSymbol.ScientificArrayOf(firstType.ElementType!, ScientificContainerKind.Vector, [Math.Max(0, firstType.Shape[0] - 1)])
+                : operation == CollectionOperation.Differences && firstType.IsScientificContainer ? TypeSymbol.ScientificArrayOf(firstType.ElementType!, ScientificContainerKind.Vector, [firstType.Shape[0] < 0 ? firstType.Shape[0] : Math.Max(0, firstType.Shape[0] - 1)])
                 : operation == CollectionOperation.Differences ? TypeSymbol.ArrayOf(firstType.ElementType!)
                 : operation == CollectionOperation.Clamp && firstType.IsScientificContainer ? firstType
                 : operation == CollectionOperation.Clamp ? TypeSymbol.ArrayOf(firstType.ElementType!)
@@ -405,9 +405,9 @@ public sealed partial class SemanticAnalyzer
             return new BoundError(span);
         }
         // Runtime clone excludes owned I/O resources and borrowed views.
-        if (operation == CollectionOperation.DeepCopy && firstType.Kind is SemanticType.LogFile or SemanticType.CsvFile or SemanticType.XmlFile or SemanticType.ConfigFile)
+        if (operation == CollectionOperation.DeepCopy && firstType.Kind is SemanticType.View or SemanticType.LogFile or SemanticType.CsvFile or SemanticType.XmlFile or SemanticType.ConfigFile)
         {
-            // Only the four file kinds are tested here, and the rejection uses its own code,
+            // Views and the four file kinds are tested here, and the rejection uses its own code,
             // SS3044.
             Report("SS3044", "Borrowed views and owned I/O resources cannot be deep-copied.", span);
             return new BoundError(span);
