@@ -170,7 +170,11 @@ public sealed partial class SemanticAnalyzer
             if (arguments[0].Type != SemanticType.TcpClient) Report("SS3037", "'networkSendLine' requires a TCP client.", arguments[0].Span);
             StringArgument(1);
         }
-        else if (operation is IoOperation.NetworkReadLine && arguments[0].Type != SemanticType.TcpClient) Report("SS3037", "'networkReadLine' requires a TCP client.", arguments[0].Span);
+        else if (operation is IoOperation.NetworkReadLine)
+        {
+            if (arguments[0].Type != SemanticType.TcpClient) Report("SS3037", "'networkReadLine' requires a TCP client.", arguments[0].Span);
+            IntArgument(1);
+        }
         // Result type by operation. Operations not listed, such as writeText, createDirectory,
         // writeBytes, the stream writes, streamFlush and networkSendLine, fall to Unit.
         // writeVersionedText yields an int, and the stream position and length yield long.
