@@ -580,7 +580,9 @@ public sealed partial class SemanticAnalyzer
             // that has already been converted is still checked.
             if (literal is BoundLiteral { Value: int or long } integer &&
                 !ScientificIntegerIsExact(Convert.ToInt64(((BoundLiteral)integer).Value, CultureInfo.InvariantCulture),
-                    elementType.Kind))
+                    elementType.Kind == SemanticType.Quantity
+                        ? (elementType.ElementType?.Kind ?? SemanticType.Double)
+                        : elementType.Kind))
             {
                 var literalValue = Convert.ToInt64(((BoundLiteral)integer).Value, CultureInfo.InvariantCulture);
                 Report("SS3007", $"Integer literal '{literalValue.ToString(CultureInfo.InvariantCulture)}' is not exactly representable as {DisplayType(elementType.Kind)}.", element.Span);
