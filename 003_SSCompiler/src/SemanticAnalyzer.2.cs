@@ -50,8 +50,8 @@ public sealed partial class SemanticAnalyzer
             // Type parameters are compared as name-to-constraint pairs, with a missing constraint
             // counted as "any", the same default used below when a new symbol is built.
             if (shared.Kind != kind || shared.Access != access || shared.HasPrimaryConstructor != syntax.HasPrimaryConstructor ||
-                !shared.TypeParameters.SequenceEqual(syntax.TypeParameters.ToDictionary(
-                    item => item.Name.Text, item => item.Constraint?.Text ?? "any", options.IdentifierComparer)))
+                !shared.TypeParameters.SequenceEqual(syntax.TypeParameters.Select(
+                    item => KeyValuePair.Create(item.Name.Text, item.Constraint?.Text ?? "any"))))
                 Report("SS3060", $"Partial declaration '{syntax.Name.Text}' has incompatible kind, accessibility, generic parameters, or constructor form.", syntax.Name.Span);
             typeDeclarations[syntax] = shared;
             userTypes[syntax.Name.Text] = shared;
@@ -146,11 +146,11 @@ public sealed partial class SemanticAnalyzer
             var getterAccess = ResolveAccess(property.Getter.Modifiers, access, property.Getter.Keyword.Span);
             var setterAccess = property.Setter is null ? null : (AccessModifier?)ResolveAccess(property.Setter.Modifiers, access,
                 property.Setter.Keyword.Span);
-            // Reported when an explicit accessor modifier resolves to the property's own access,
-            // for example 'public get' on a public property.
-            if (property.Getter.Modifiers.Count > 0 && getterAccess == access)
+            // Reported when an explicit accessor modifier is not more restrictive than the
+            // property's own access, for example 'public get' on a public property.
+            if (property.Getter.Modifiers.Count > 0 && !IsMoreRestrictive(getterAccess, access))
                 Report("SS3056", "An accessor modifier must be more restrictive than its property.", property.Getter.Keyword.Span);
-            if (property.Setter?.Modifiers.Count > 0 && setterAccess == access)
+            if (property.Setter?.Modifiers.Count > 0 && !IsMoreRestrictive(setterAccess!.Value, access))
                 Report("SS3056", "An accessor modifier must be more restrictive than its property.", property.Setter.Keyword.Span);
             var type = ResolveType(property.Type);
             // Automatic means the getter has no body and the setter is either absent or also
@@ -275,6 +275,16 @@ public sealed partial class SemanticAnalyzer
         Report("SS3056", "Invalid or duplicated accessibility modifiers.", access[1].Span);
         return defaultAccess;
     }
+
+    private static bool IsMoreRestrictive(AccessModifier accessor, AccessModifier property)
+        => property switch {
+            AccessModifier.Public => accessor != AccessModifier.Public,
+            AccessModifier.ProtectedInternal => accessor is AccessModifier.Internal or AccessModifier.Protected
+                or AccessModifier.PrivateProtected or AccessModifier.Private,
+            AccessModifier.Internal or AccessModifier.Protected => accessor is AccessModifier.PrivateProtected or AccessModifier.Private,
+            AccessModifier.PrivateProtected => accessor == AccessModifier.Private,
+            _ => false
+        };
 
     /// <summary>
     /// A function with no declaring type is a free function and is always accessible.
