@@ -151,7 +151,7 @@ public sealed partial class SemanticAnalyzer
             if (!hasReturnType || syntax.TupleReturnTypes.Count > 0) Report("SS3026", "An external function requires one explicit scalar return type.", syntax.Identifier.Span);
             // IsManagedForeignScalar admits decimal, string, type parameters and arrays of those,
             // while IsForeignScalar admits only the numeric and bool kinds.
-            var validScalar = managedPackageTarget ? IsManagedForeignScalar(returnType) : IsForeignScalar(returnType);
+            var validScalar = managedPackageTarget ? IsManagedForeignScalar(returnType) : returnType.Kind == SemanticType.Unit || IsForeignScalar(returnType);
             if (!validScalar || resolvedParameters.Any(parameter => !(managedPackageTarget ? IsManagedForeignScalar(parameter.ResolvedType) : IsForeignScalar(parameter.ResolvedType))))
                 Report("SS3026", managedPackageTarget ? "Managed NuGet functions currently support int, long, float, double, bool, or string signature types." : "External functions currently support only int, long, float, double, bool, or unit ABI types.", syntax.Identifier.Span);
             if (resolvedParameters.Any(parameter => parameter.ParameterMode != ParameterMode.Value))
@@ -341,7 +341,7 @@ public sealed partial class SemanticAnalyzer
     }
     /// <summary>
     /// A block returns if any statement in it definitely returns; a try returns when its finally
-    /// returns or when both body and catch return, and an if needs an else with both branches
+    /// returns or when its body and any catch return, and an if needs an else with both branches
     /// returning.
     /// </summary>
     private bool DefinitelyReturns(BoundStatement statement) => statement switch
@@ -351,7 +351,7 @@ public sealed partial class SemanticAnalyzer
         BoundResourceScope resource => DefinitelyReturns(resource.Body),
         BoundThrow => true,
         BoundTry { FinallyBody: not null } protectedScope when DefinitelyReturns(protectedScope.FinallyBody) => true,
-        BoundTry { CatchBody: not null } protectedScope => DefinitelyReturns(protectedScope.Body) && DefinitelyReturns(protectedScope.CatchBody),
+        BoundTry protectedScope => DefinitelyReturns(protectedScope.Body) && (protectedScope.CatchBody is null || DefinitelyReturns(protectedScope.CatchBody)),
         BoundIf { ElseStatement: not null } conditional => DefinitelyReturns(conditional.ThenBlock) && DefinitelyReturns(conditional.ElseStatement),
         _ => false,
     };
