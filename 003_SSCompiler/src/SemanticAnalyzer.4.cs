@@ -136,8 +136,9 @@ public sealed partial class SemanticAnalyzer
             _                        => "heterogeneous",
         };
         // The advice is added straight to diagnostics with Advice severity, without going through
-        // Report, and only when allowExplicitEntryPoint is set.
-        if (allowExplicitEntryPoint)
+        // Report, and only when explicit entry points are allowed and the optimization option is
+        // 'advise', as for statement-level advice.
+        if (allowExplicitEntryPoint && optimization == "advise")
         {
             diagnostics.Add(new Diagnostic(
                 "SS4500", DiagnosticSeverity.Advice,
