@@ -34,9 +34,9 @@ public sealed partial class SemanticAnalyzer
         // more than once.
         FunctionSymbol[] instanceCandidates = [.. userType.AllMethods.Distinct().Where(function => function.Name == "Deconstruct" && function.Parameters.Count == outputCount + 1)];
         // Static candidates are gathered under both the plain name and the type-prefixed name.
-        // They must be intrinsic, carry two extra parameters, and have a second parameter whose
+        // They must be intrinsic, carry one extra parameter, and have a first parameter whose
         // type is exactly the source type.
-        FunctionSymbol[] staticCandidates = [.. FindFunctions("Deconstruct").Concat(FindFunctions($"{userType.Name}_Deconstruct")).Distinct().Where(function => function.IsIntrinsic && function.Parameters.Count == outputCount + 2 && function.Parameters[1].ResolvedType == sourceType)];
+        FunctionSymbol[] staticCandidates = [.. FindFunctions("Deconstruct").Concat(FindFunctions($"{userType.Name}_Deconstruct")).Distinct().Where(function => function.IsIntrinsic && function.Parameters.Count == outputCount + 1 && function.Parameters[0].ResolvedType == sourceType)];
         // Instance candidates take precedence, so static ones are considered only when no instance
         // candidate matched.
         FunctionSymbol[] candidates = instanceCandidates.Length > 0 ? instanceCandidates : staticCandidates;
@@ -347,14 +347,34 @@ public sealed partial class SemanticAnalyzer
         // a[i] * 2.
         TypeSymbol elementType = target.ResolvedType.ElementType;
         BoundExpression value = BindExpression(syntax.Expression, elementType);
+        List<BoundStatement> hiddenDeclarations = [];
         if (syntax.OperatorToken.Kind != TokenKind.Equals)
         {
+            // Only a target or index that may have side effects goes into hidden locals, so a
+            // loop body such as ys[i] += xs[i] keeps the plain element write that region
+            // analysis recognizes.
+            static bool IsPlain(BoundExpression expression) => expression is BoundVariable or BoundLiteral
+                || expression is BoundBinary binary && IsPlain(binary.Left) && IsPlain(binary.Right);
+            if (target is not BoundVariable || !IsPlain(index))
+            {
+                VariableSymbol targetValue = new($"<elementTarget{hiddenVariableId++}>", target.ResolvedType, BindingKind.ReadOnly, syntax.Target.Target.Span);
+                VariableSymbol indexValue = new($"<elementIndex{hiddenVariableId++}>", TypeSymbol.Int, BindingKind.ReadOnly, syntax.Target.Index.Span);
+                hiddenDeclarations.Add(new BoundVariableDeclaration(targetValue, target, syntax.Target.Target.Span));
+                hiddenDeclarations.Add(new BoundVariableDeclaration(indexValue, index, syntax.Target.Index.Span));
+                target = new BoundVariable(targetValue, syntax.Target.Target.Span);
+                index = new BoundVariable(indexValue, syntax.Target.Index.Span);
+            }
             BoundExpression current = new BoundIndex(target, index, elementType, syntax.Target.Index.Span, syntax.Target.Span, syntax.Target.IsFromEnd);
             value = BindBinaryOperation(current, AssignmentBinaryOperator(syntax.OperatorToken.Kind), value, syntax.OperatorToken.Span, syntax.Span, elementType.Kind);
         }
         // Conversion to the element type applies to both plain and compound values, after any
         // combination.
         value = BindConversion(value, elementType, syntax.Expression.Span);
-        return new BoundIndexAssignment(target, index, value, syntax.Target.Index.Span, syntax.Span, syntax.Target.IsFromEnd);
+        BoundStatement elementAssignment = new BoundIndexAssignment(target, index, value, syntax.Target.Index.Span, syntax.Span, syntax.Target.IsFromEnd);
+        if (hiddenDeclarations.Count == 0)
+        {
+            return elementAssignment;
+        }
+        return new BoundBlock([.. hiddenDeclarations, elementAssignment], syntax.Span);
     }
 }
