@@ -257,20 +257,12 @@ public sealed partial class SemanticAnalyzer
     }
 
     /// <summary>
-    /// Resolves Target.Name by trying, in order, cancellation members, standard constants,
-    /// enumeration members, static fields, instance members, and finally exports of an imported
+    /// Resolves Target.Name by trying, in order, standard constants, enumeration members, static
+    /// fields, cancellation members, instance members, and finally exports of an imported
     /// module.
     /// </summary>
     private BoundExpression BindMemberAccess(MemberAccessExpressionSyntax syntax)
     {
-        // Token and IsCancellationRequested bind specially only when the target has the matching
-        // cancellation type; otherwise the lookup continues below.
-        if (syntax.Name.Text is "Token" or "IsCancellationRequested")
-        {
-            var target = BindExpression(syntax.Target);
-            if (syntax.Name.Text == "Token" && target.ResolvedType.Kind == SemanticType.CancellationTokenSource) return new BoundCancellationTokenAccess(target, syntax.Span);
-            if (syntax.Name.Text == "IsCancellationRequested" && target.ResolvedType.Kind == SemanticType.CancellationToken) return new BoundCancellationOperation(target, CancellationOperation.IsCancellationRequested, syntax.Span);
-        }
         // A target name is first tried as a standard-constant group, an enumeration or a user type
         // with that static field before being bound as an expression. These readings therefore win
         // over a variable of the same name.
@@ -295,6 +287,10 @@ public sealed partial class SemanticAnalyzer
         if (syntax.Target is not NameExpressionSyntax moduleTarget || !importedModules.TryGetValue(moduleTarget.IdentifierToken.Text, out var module))
         {
             var instance = BindExpression(syntax.Target);
+            // Token and IsCancellationRequested bind specially only when the target has the matching
+            // cancellation type; otherwise the lookup continues below.
+            if (syntax.Name.Text == "Token" && instance.ResolvedType.Kind == SemanticType.CancellationTokenSource) return new BoundCancellationTokenAccess(instance, syntax.Span);
+            if (syntax.Name.Text == "IsCancellationRequested" && instance.ResolvedType.Kind == SemanticType.CancellationToken) return new BoundCancellationOperation(instance, CancellationOperation.IsCancellationRequested, syntax.Span);
             // Container metadata is folded into constants from the static shape: a matrix with
             // shape [3, 4] gives Rank 2, Shape [3, 4], Rows 3 and Columns 4.
             if (instance.ResolvedType.IsScientificContainer && NameEquals(syntax.Name.Text, "Rank")) return new BoundLiteral(instance.ResolvedType.Shape.Count, TypeSymbol.Int, syntax.Span);
