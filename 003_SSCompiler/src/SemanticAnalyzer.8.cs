@@ -108,8 +108,10 @@ public sealed partial class SemanticAnalyzer
             // The left side of `??` is bound with no expected type, so its own type decides the
             // element type.
             BoundExpression left = BindExpression(syntax.Left);
-            // Both Optional and Union left operands are accepted here. A non-optional left side,
-            // including an error-typed one, reports SS3073.
+            // Both Optional and Union left operands are accepted here. An error-typed left side
+            // yields an error without a second report, and any other non-optional one reports SS3073.
+            if (left.Type == SemanticType.Error)
+                return new BoundError(syntax.Span);
             if (
                 left.ResolvedType.Kind
                 is not (SemanticType.Optional or SemanticType.Union)
