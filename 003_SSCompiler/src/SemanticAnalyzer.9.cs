@@ -155,11 +155,21 @@ public sealed partial class SemanticAnalyzer
                 return new BoundError(span);
             }
             var powered = left.ResolvedType.Dimension.Power(exponent);
-            // A power that cancels every dimension, such as an exponent of 0, gives a plain double
-            // rather than a quantity.
+            var poweredVector = left.ResolvedType.ElementType?.Kind
+                is SemanticType.Float64x2 or SemanticType.Float64x4;
+            // A power that cancels every dimension, such as an exponent of 0, gives the plain
+            // element type rather than a quantity.
             var resultType = powered == PhysicalDimension.Dimensionless
-                ? TypeSymbol.Double
-                : DerivedQuantity(powered);
+                ? (poweredVector ? left.ResolvedType.ElementType! : TypeSymbol.Double)
+                : poweredVector
+                    ? TypeSymbol.Quantity(
+                        powered,
+                        powered == PhysicalDimension.TemperatureDimension
+                            ? QuantityKind.TemperatureDifference
+                            : QuantityKind.Linear,
+                        null,
+                        left.ResolvedType.ElementType!)
+                    : DerivedQuantity(powered);
             // The int exponent is wrapped in a conversion to double before the node is built.
             return new BoundBinary(
                 left,
