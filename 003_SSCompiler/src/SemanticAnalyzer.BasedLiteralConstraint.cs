@@ -59,8 +59,9 @@ public sealed partial class SemanticAnalyzer
         {
             // The synthesized name is numbered from the current count of anonymous types, so the
             // first one is __ss_anonymous_1.
-            var name = $"__ss_anonymous_{anonymousTypes.Count + 1}";
-            while (userTypes.ContainsKey(name)) name = $"__ss_anonymous_{anonymousTypes.Count + 1}";
+            var suffix = anonymousTypes.Count + 1;
+            var name = $"__ss_anonymous_{suffix}";
+            while (userTypes.ContainsKey(name) || anonymousTypes.Any(item => NameEquals(item.Name, name))) name = $"__ss_anonymous_{++suffix}";
             // The type is a private sealed record with a primary constructor, and its fields are
             // public and neither mutable nor writable. Construction therefore goes through the
             // positional values in member order.
