@@ -160,6 +160,15 @@ public sealed partial class SemanticAnalyzer
         {
             return argument.Kind == parameter.Kind && TryInferTypeArguments(parameter.ElementType, argument.ElementType, inferred);
         }
+        if (parameter.Kind == SemanticType.Optional && argument.Kind == SemanticType.Optional)
+        {
+            return TryInferTypeArguments(parameter.ElementType, argument.ElementType, inferred);
+        }
+        if (parameter.Kind == SemanticType.Result && argument.Kind == SemanticType.Result)
+        {
+            return parameter.ElementTypes.Zip(argument.ElementTypes).All(pair =>
+                TryInferTypeArguments(pair.First, pair.Second, inferred));
+        }
         // Only instances of the same user type with equal type-argument counts are descended
         // pairwise; any other combination is accepted unchanged.
         return parameter.Kind != SemanticType.User || argument.Kind != SemanticType.User ||
