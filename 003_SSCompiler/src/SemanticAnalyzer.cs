@@ -416,7 +416,7 @@ public sealed partial class SemanticAnalyzer
     /// </summary>
     private void ValidateConstructorChains()
     {
-        foreach (FunctionSymbol constructor in typeDeclarations.Values.SelectMany(item => item.Methods).Where(item => item.IsConstructor))
+        foreach (FunctionSymbol constructor in typeDeclarations.Values.Distinct().SelectMany(item => item.Methods).Where(item => item.IsConstructor))
         {
             // Follows ChainedConstructor until it reaches null or a constructor already seen.
             // Stopping on a repeat means a cycle. For A→B→A, seen becomes {A, B}, adding A again
