@@ -89,9 +89,11 @@ public static class UncertaintyPropagation
     for (var i = 0; i < n; i++) for (var j = 0; j <= i; j++)
       {
         var sum = matrix[i,j]; for (var k = 0; k < j; k++) sum -= l[i,k]*l[j,k];
-        // Pivots down to −1e-12 are clamped to zero, and a zero pivot zeroes its column:
+        // Pivots down to −1e-12 are clamped to zero, and a zero pivot zeroes its column unless an
+        // entry below it remains nonzero, which is rejected:
         // [[4,2],[2,1]] gives l00=2, l10=1, then pivot 1−1=0, so l11=0.
         if (i == j) { if (sum < -1e-12) throw new UncertaintyException("SS5111", "Covariance is not positive semidefinite."); l[i,j] = Math.Sqrt(Math.Max(0, sum)); }
+        else if (l[j,j] == 0 && Math.Abs(sum) > 1e-12) throw new UncertaintyException("SS5111", "Covariance is not positive semidefinite.");
         else l[i,j] = l[j,j] == 0 ? 0 : sum / l[j,j];
       }
     return l;
