@@ -216,8 +216,9 @@ public sealed partial class ManagedCompiler
                 {
                     // The hash combines the same fields that Equals compares, so equal values hash
                     // alike.
-                    text.Append("    public override int GetHashCode() => HashCode.Combine(")
-                        .Append(string.Join(", ", type.Fields.Select(field => Sanitize(field.Name)))).AppendLine(");");
+                    text.Append("    public override int GetHashCode() { var __ssHash = new HashCode(); ")
+                        .Append(string.Join(" ", type.Fields.Select(field => "__ssHash.Add(" + Sanitize(field.Name) + ");")))
+                        .AppendLine(" return __ssHash.ToHashCode(); }");
                 }
                 // Both operators go through Equals, so ==, != and Equals always agree.
                 text.Append("    public static bool operator ==(").Append(declaredType).Append(" left, ")
@@ -337,32 +338,37 @@ public sealed partial class ManagedCompiler
             {
                 text.AppendLine("      if (copies.TryGetValue(this, out object existing)) return existing;");
             }
-            // With user constructors, the clone constructor receives every slot deep-copied, plus
-            // true. A primary constructor on a reference type gets default(T)! arguments, and its
-            // mutable fields are filled below. A primary constructor on a struct passes each field
-            // through Clone. With neither, the parameterless implicit constructor runs the field
-            // initializers.
+            // With user constructors, the clone constructor receives every slot, plus true. A
+            // reference type passes default(T)! for mutable fields, filled below, and deep copies
+            // for immutable ones. A primary constructor on a struct passes each field through
+            // Clone. With neither, the parameterless implicit constructor runs the field
+            // initializers and the mutable fields are copied below. An inherited slot may be
+            // private to its base, so it is read and written through the internal helpers.
+            string Slot(FieldSymbol field) => type.InstanceFields.Contains(field) ? Sanitize(field.Name) : "__ss_get_" + Sanitize(field.Name) + "()";
             text.Append("      var clone = new ").Append(declaredType).Append('(')
                 .Append(type.HasPrimaryConstructor || constructors.Length != 0
                     ? string.Join(", ", (constructors.Length != 0 ? type.AllInstanceFields : type.InstanceFields).Select(field =>
-                    // With user constructors every slot is deep-copied into the clone constructor;
-                    // reference types otherwise start from defaults and copy mutable fields below.
-                    constructors.Length != 0
-                        ? DeepCopyValue(field.Type, Sanitize(field.Name), "copies", 0)
-                        : type.IsReferenceType ? "default(" + NormalType(field.Type) + ")!"
+                    // Reference types start mutable fields from defaults and copy them below; every
+                    // other slot is deep-copied into the constructor.
+                    type.IsReferenceType && field.IsMutable
+                        ? "default(" + NormalType(field.Type) + ")!"
+                        : constructors.Length != 0 || type.IsReferenceType
+                        ? DeepCopyValue(field.Type, Slot(field), "copies", 0)
                         : "Clone(" + Sanitize(field.Name) + ", copies)"))
                     : string.Empty)
                 .Append(constructors.Length == 0 ? string.Empty : type.AllInstanceFields.Count == 0 ? "true" : ", true").AppendLine(");");
             if (type.IsReferenceType)
             {
-                // The clone is registered before its fields are copied. Any later copy that
-                // reaches this object again, through the check at the top of this method,
-                // therefore finds the clone.
+                // The clone is registered before its mutable fields are copied. Any later copy
+                // that reaches this object again through one of them, by the check at the top of
+                // this method, therefore finds the clone.
                 text.AppendLine("      copies[this] = clone;");
-                foreach (var field in type.InstanceFields.Where(field => field.IsMutable))
-                    text.Append("      clone.").Append(Sanitize(field.Name)).Append(" = ")
-                        .Append(DeepCopyValue(field.Type, Sanitize(field.Name), "copies", 0)).AppendLine(";");
             }
+            if (type.IsReferenceType || (!type.HasPrimaryConstructor && constructors.Length == 0))
+                foreach (var field in type.AllInstanceFields.Where(field => field.IsMutable))
+                    text.Append("      clone.").Append(type.InstanceFields.Contains(field)
+                        ? Sanitize(field.Name) + " = " + DeepCopyValue(field.Type, Slot(field), "copies", 0)
+                        : "__ss_set_" + Sanitize(field.Name) + "(" + DeepCopyValue(field.Type, Slot(field), "copies", 0) + ")").AppendLine(";");
             text.AppendLine("      return clone;");
             text.AppendLine("    }");
             text.AppendLine("  }");
