@@ -21,7 +21,7 @@ internal sealed partial class ExtendedNativeLowerer
     /// <summary>
     /// Builds one C++ parameter. When differentiating, the type comes from
     /// DifferentiatedParameterType, so only parameters marked by the pre-pass change type. Ref and
-    /// InOut parameters become pointers, and so do Out parameters, with const added. A non-external
+    /// InOut parameters become pointers, and so do Out parameters. A non-external
     /// array parameter that the body never assigns as a whole is passed as a const reference
     /// instead of by value.
     /// </summary>
@@ -36,13 +36,14 @@ internal sealed partial class ExtendedNativeLowerer
         string parameterName = this.capturedVariables.Contains(variable) ? this.InputName(variable) : this.StorageName(variable);
         if (variable.ParameterMode == ParameterMode.Out)
         {
-            return "const " + type + "* " + parameterName;
+            return type + "* " + parameterName;
         }
         if (variable.ParameterMode is ParameterMode.Ref)
         {
             return type + "* " + parameterName;
         }
-        // IsAssigned only sees whole-variable assignments reachable through blocks, ifs and loops.
+        // IsAssigned only sees whole-variable assignments reachable through blocks, ifs, loops,
+        // switches, try and resource scopes and GPU blocks.
         // External functions keep by-value arrays whatever their bodies hold.
         bool readOnly = !declaration.Function.IsExternal
             && variable.ResolvedType.Kind == SemanticType.Array
@@ -78,7 +79,7 @@ internal sealed partial class ExtendedNativeLowerer
 
     /// <summary>
     /// Returns true only for a BoundAssignment whose target is the variable itself. Other statement
-    /// kinds, including try and resource scopes, count as not assigning.
+    /// kinds, apart from those searched below, count as not assigning.
     /// </summary>
     private static bool IsAssigned(BoundStatement statement, VariableSymbol variable)
     {
@@ -89,6 +90,13 @@ internal sealed partial class ExtendedNativeLowerer
             BoundIf control => IsAssigned(control.ThenBlock, variable) || control.ElseStatement is not null && IsAssigned(control.ElseStatement, variable),
             BoundWhile loop => IsAssigned(loop.Body, variable),
             BoundFor loop => IsAssigned(loop.Body, variable),
+            BoundCStyleFor loop => IsAssigned(loop.Body, variable),
+            BoundSwitch control => control.Arms.Any(arm => IsAssigned(arm.Body, variable)),
+            BoundGpuBlock gpu => IsAssigned(gpu.Body, variable),
+            BoundResourceScope scope => IsAssigned(scope.Declaration, variable) || IsAssigned(scope.Body, variable),
+            BoundTry controlFlow => IsAssigned(controlFlow.Body, variable)
+                || controlFlow.CatchBody is not null && IsAssigned(controlFlow.CatchBody, variable)
+                || controlFlow.FinallyBody is not null && IsAssigned(controlFlow.FinallyBody, variable),
             _ => false
         };
     }
