@@ -180,7 +180,7 @@ internal sealed partial class ExtendedNativeLowerer
                 .Append(type.HasPrimaryConstructor ? string.Join(", ", type.InstanceFields.Select(field => NormalType(field.Type) + "{}")) : string.Empty).AppendLine(");copies[value.get()]=clone;");
             // Each field is copied through the same map, so identity is kept across the whole
             // object graph.
-            foreach (var field in type.InstanceFields) source.Append("clone->").Append(Sanitize(field.Name)).Append("=ss_deep_copy_value(value->").Append(Sanitize(field.Name)).AppendLine(",copies);");
+            foreach (var field in type.AllInstanceFields) source.Append("clone->").Append(Sanitize(field.Name)).Append("=ss_deep_copy_value(value->").Append(Sanitize(field.Name)).AppendLine(",copies);");
             source.AppendLine("return clone;}");
         }
         else if (!type.IsAbstract)
@@ -189,7 +189,14 @@ internal sealed partial class ExtendedNativeLowerer
             // field order; when there are no fields, the (void) casts keep both parameters used.
             source.Append("static ").Append(displayType).Append(" ss_deep_copy_value(const ").Append(displayType).Append("& value,ss_copy_map& copies){");
             if (type.InstanceFields.Count == 0) source.Append("(void)value;(void)copies;");
-            source.Append("return ").Append(displayType).Append('(').Append(string.Join(", ", type.InstanceFields.Select(field => "ss_deep_copy_value(value." + Sanitize(field.Name) + ",copies)"))).AppendLine(");}");
+            if (type.HasPrimaryConstructor || type.InstanceFields.Count == 0)
+                source.Append("return ").Append(displayType).Append('(').Append(string.Join(", ", type.InstanceFields.Select(field => "ss_deep_copy_value(value." + Sanitize(field.Name) + ",copies)"))).AppendLine(");}");
+            else
+            {
+                source.Append(displayType).Append(" copy=value;");
+                foreach (var field in type.InstanceFields) source.Append("copy.").Append(Sanitize(field.Name)).Append("=ss_deep_copy_value(value.").Append(Sanitize(field.Name)).Append(",copies);");
+                source.AppendLine("return copy;}");
+            }
         }
     }
     /// <summary>
