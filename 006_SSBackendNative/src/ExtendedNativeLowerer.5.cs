@@ -152,7 +152,7 @@ internal sealed partial class ExtendedNativeLowerer
         var subject = $"ss_switch_value_{conditionalId++}";
         // This local builder hides the class's `source` field inside this method, so the lambda
         // text is returned rather than written into the main output.
-        var source = new System.Text.StringBuilder($"[&](){{auto {subject}={Expression(expression.Subject)};");
+        var source = new System.Text.StringBuilder($"[&]() -> {Type(expression.ResolvedType)} {{auto {subject}={Expression(expression.Subject)};");
         foreach (var arm in expression.Arms)
         {
             // A declaration pattern binds the subject to the arm's variable, and the name comes
