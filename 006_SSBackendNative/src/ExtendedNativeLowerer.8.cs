@@ -136,7 +136,7 @@ internal sealed partial class ExtendedNativeLowerer
         {
             if (Op == TokenKind.Slash) return $"ss_complex_divide({Left},{Right})";
             string Operator2 = Op == TokenKind.Plus ? "+" : Op == TokenKind.Minus ? "-" : Op == TokenKind.Star ? "*" : "?";
-            return $"ss_complex_finite(({Left} {Operator2} {Right}))";
+            return Operator2 == "?" ? UnsupportedExpression(binary) : $"ss_complex_finite(({Left} {Operator2} {Right}))";
         }
         // Checked and unchecked differ only for add, subtract and multiply; divide and remainder
         // always use the same helper.
@@ -188,7 +188,7 @@ internal sealed partial class ExtendedNativeLowerer
             TokenKind.Percent => "ss_remainder",
             _ => string.Empty
         };
-        return $"{Helper0}({left}, {right})";
+        return Helper0.Length == 0 ? UnsupportedExpression(binary) : $"{Helper0}({left}, {right})";
     }
 
     private string GpuQuery(BoundGpuQuery query) => query.Operation switch
