@@ -623,7 +623,7 @@ public sealed class ProceduralAutomaticDifferentiator
         {
             SemanticType.Float or SemanticType.Double or SemanticType.Quantity => AsDual(value),
             SemanticType.Int => Integer(value),
-            SemanticType.Long => System.Convert.ToInt64(value is Dual dual ? dual.Value : value, CultureInfo.InvariantCulture),
+            SemanticType.Long => System.Convert.ToInt64(value is Dual dual ? Math.Truncate(dual.Value) : value, CultureInfo.InvariantCulture),
             _ => value
         };
     }
@@ -678,10 +678,10 @@ public sealed class ProceduralAutomaticDifferentiator
         value is Dual dual ? dual.Value : System.Convert.ToDouble(value, CultureInfo.InvariantCulture);
 
     /// <summary>
-    /// Convert.ToInt32 rounds a fractional double to the nearest even integer, so 2.5 becomes 2,
-    /// and it throws OverflowException outside the int range.
+    /// A fractional value is truncated toward zero as a cast does, so 2.7 becomes 2, and
+    /// Convert.ToInt32 throws OverflowException outside the int range.
     /// </summary>
-    private int Integer(object? value) => System.Convert.ToInt32(value is Dual dual ? dual.Value : value, CultureInfo.InvariantCulture);
+    private int Integer(object? value) => System.Convert.ToInt32(value is Dual dual ? Math.Truncate(dual.Value) : value, CultureInfo.InvariantCulture);
 
     private bool Boolean(object? value) =>
         value is bool result ? result : throw new InvalidOperationException("A differentiable condition must evaluate to bool.");
