@@ -377,6 +377,22 @@ public sealed class InterpreterTests : IDisposable
             }
             """));
 
+    [Fact]
+    public void VectorsOfDifferentLengthsFail()
+    {
+        const string functions = """
+            function onto(Vector<f64> x, Vector<f64> axis) -> Vector<f64> {
+                return x.ProjectionOnto(axis)
+            }
+            function angle(Vector<f64> x, Vector<f64> y) -> double {
+                return x.AngleTo(y)
+            }
+
+            """;
+        Assert.Equal("SS4004", Failure(functions + "println(onto(Vector([3.0, 4.0, 1.0]), Vector([1.0, 0.0])))"));
+        Assert.Equal("SS4004", Failure(functions + "println(angle(Vector([3.0, 4.0]), Vector([1.0, 0.0, 0.0])))"));
+    }
+
     [Theory]
     [InlineData("Parallel.For(5, 1, (int i) => { })", "SSC1001")]
     [InlineData("Parallel.For(0, 4, (int i) => { }, 2000)", "SSC1002")]
