@@ -179,6 +179,47 @@ public sealed class CompilerFrontEndTests
         Assert.True(Assert.Single(region.Analysis.Loops).IsParallelEligible);
     }
 
+    [Theory]
+    [InlineData("total += a[i]", true)]
+    [InlineData("let previous = c[i - 1]\nc[i] = previous + 1.0", false)]
+    [InlineData("c[i] = i > 0 ? c[i - 1] : 0.0", false)]
+    [InlineData("c[i] = a[i]\nc[i + 1] = a[i]", false)]
+    [InlineData("c[i] = a[i]\ni = i + 1", false)]
+    [InlineData("total += a[i]\nc[i] = total", false)]
+    [InlineData("c[i] = a[i]\nfor (var j = 0; j < 2; j++) { total = a[j] }", false)]
+    [InlineData("c[i] = keep(a[i])", false)]
+    [InlineData("let k = i\nc[i - k] = a[i]", false)]
+    public void ExecutionRegionKeepsCrossIterationDependenciesSequential(string body, bool parallel)
+    {
+        var result = Analyze($$"""
+            let a = [1.0, 2.0, 3.0]
+            let c = new double[4]
+            var total = 0.0
+            function keep(double x) -> double {
+                total = x
+                return x
+            }
+            parallel {
+                for (var i = 0; i < 3; i++) {
+            {{body}}
+                }
+            }
+            """);
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+        var region = Assert.IsType<BoundGpuBlock>(result.Program.Statements[^1]);
+        Assert.Equal(parallel, Assert.Single(region.Analysis.Loops).IsParallelEligible);
+    }
+
+    [Fact]
+    public void ConstantCastsTruncateFractions()
+    {
+        var result = Analyze("const int a = checked((int)2.7)\nconst long b = checked((long)-2.7)\n");
+
+        Assert.True(result.IsSuccessful);
+        Assert.Equal(new object[] { 2, -2L }, result.Program.Statements.Cast<BoundVariableDeclaration>().Select(item => ((BoundLiteral)item.Initializer).Value));
+    }
+
     [Fact]
     public void StandardLibraryListsSquareRoot()
     {

@@ -63,6 +63,16 @@ public class ScientificTests
         Assert.Equal([6.0, 2.0], result.Residual);
         Assert.Equal(new double[,] { { 2, 3 }, { 0, 1 } }, result.Jacobian);
         Assert.Contains("Acos", Assert.Throws<ArithmeticException>(() => differentiator.Jacobian(function, [new List<object?> { 1.0, 5.0 }], 0)).Message);
+        var cast = Analyze("function c(double[] x) -> double[] {\n    let k = (int)x[0]\n    return [x[0] * k]\n}\n").Program;
+        Assert.Equal(new double[,] { { 2 } }, new ProceduralAutomaticDifferentiator(cast).Jacobian(cast.Statements.OfType<BoundFunctionDeclaration>().Single(), [new List<object?> { 2.7 }], 0).Jacobian);
+    }
+
+    [Fact]
+    public void Newton_solve_converges_at_a_repeated_root()
+    {
+        var result = new NonlinearSystemSolver().Solve([1.0], x => [x[0] * x[0]], x => new double[,] { { 2 * x[0] } });
+        Assert.True(result.Converged, result.FailureMessage);
+        Assert.Equal(0, result.Solution[0], 4);
     }
 
     [Fact]
@@ -125,6 +135,7 @@ public class ScientificTests
         var sampled = UncertaintyPropagation.MonteCarlo(v => [2 * v[0] + 3 * v[1]], [1, 2], covariance, 20000, 7);
         Assert.Equal(0.97, sampled.Covariance[0, 0], 1);
         Assert.Throws<UncertaintyException>(() => UncertaintyPropagation.Linearized(v => v, [1, 2], new double[,] { { 1, 2 }, { 0, 1 } }));
+        Assert.Equal("SS5111", Assert.Throws<UncertaintyException>(() => UncertaintyPropagation.MonteCarlo(v => v, [1, 2], new double[,] { { 0, 0.5 }, { 0.5, 1 } }, 10, 7)).Code);
     }
 
     [Fact]
@@ -177,6 +188,8 @@ public class ScientificTests
         Assert.Equal("SS5002", Assert.Throws<DiscoveryException>(() => new AxiomDiscoveryAdapter(new ReplyingEngine("{")).Discover(Line(), "y", 1)).Code);
         Assert.Equal("SS5003", Assert.Throws<DiscoveryException>(() => new AxiomDiscoveryAdapter(new ReplyingEngine(other)).Discover(Line(), "Y", 1)).Code);
         Assert.Equal("SS5000", Assert.Throws<DiscoveryException>(() => new DiscoveryDataset([new("x", "m", PhysicalDimension.Dimensionless)], [1, 2], 2, "l")).Code);
+        var misordered = new DiscoveryDataset([new("t", "s", PhysicalDimension.Dimensionless), new("s", "m", PhysicalDimension.Dimensionless)], [0, 0, 2, 4, 1, 1, 3, 9, 4, 16], 5, "l");
+        Assert.Equal("SS5005", Assert.Throws<DiscoveryException>(() => ScientificDiscovery.DiscoverOde(misordered, "t", "s", [("t", 1)])).Code);
     }
 
     [Fact]
@@ -230,6 +243,8 @@ public class ScientificTests
         var html = ScientificReport.Compose("Report", explanation, [Scene(400, 300)]);
         Assert.Contains("[REDACTED]", html);
         Assert.DoesNotContain("secret", html);
+        var embedded = html.Split("id=\"explanation\">")[1].Split("</script>")[0];
+        Assert.Equal("[REDACTED]", JsonDocument.Parse(embedded).RootElement.GetProperty("steps")[0].GetProperty("sensitiveValue").GetString());
         Assert.Equal("SS5207", Assert.Throws<VisualizationException>(() => (explanation with { Steps = [] }).ToJson()).Code);
     }
 
