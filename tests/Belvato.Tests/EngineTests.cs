@@ -51,8 +51,10 @@ namespace Belvato.Tests
                 Assert.Equal("显示缩水结果", 窗口.文本("按钮_缩水结果"));
 
                 窗口.容错(0, 0);
+                Assert.Equal("【恭喜中奖】", 窗口.查询("999"));
                 窗口.点击("按钮_清空条件");
                 Assert.Equal("", 窗口.文本("编辑框_缩水结果"));
+                Assert.Equal("【中奖查询】", 窗口.文本("标签_中奖查询"));   // no result left to match
                 Assert.Equal("1000 注", 窗口.缩水());
             }
         }

@@ -116,5 +116,19 @@ namespace Belvato.Tests
             });
             Assert.Equal("10210 ", 形态);
         }
+
+        [Fact]
+        public void 容错列表_再次设置只留新范围()
+        {
+            var 范围 = new 组件_容错范围 { 容错范围 = 6 };
+            范围.容错范围 = 4;
+            var 控制 = new 组件_缩水控制();
+            控制.容错(6);
+            控制.容错(4);
+            foreach (string 名称 in new[] { "组合框_最少容错", "组合框_最多容错" })
+                Assert.Equal(new object[] { 0, 1, 2, 3, 4 }, ((ComboBox)字段(范围, 名称)).Items.Cast<object>());
+            foreach (string 名称 in new[] { "组合框_条件_最少容错", "组合框_条件_最多容错" })
+                Assert.Equal(new object[] { 0, 1, 2, 3, 4 }, ((ComboBox)字段(控制, 名称)).Items.Cast<object>());
+        }
     }
 }
