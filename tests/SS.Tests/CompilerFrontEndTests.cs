@@ -63,9 +63,49 @@ public sealed class CompilerFrontEndTests
     [InlineData("if true {\n    class Q { int a = 1 }\n}\n", "SS3014")]
     [InlineData("class Base(public int A)\nclass C(public int B) : Base\n", "SS3044")]
     [InlineData("if true {\n    extension(int n) {\n        int twice() { return n * 2 }\n    }\n}\n", "SS3014")]
+    [InlineData("let d = 2.0 m\nlet p = Math.pow(d, 3e10)\n", "SS3031")]
+    [InlineData("function gaps(Vector<f64> v) -> int {\n    return v.Differences().Shape[0]\n}\n", "SS3071")]
     public void MalformedProgramIsReportedNotThrown(string source, string code)
     {
         Assert.Contains(code, Analyze(source).Diagnostics.Select(item => item.Code));
+    }
+
+    [Theory]
+    [InlineData("function pick(int a) -> int {\n    try {\n        return a + 1\n    } finally {\n        println(a)\n    }\n}\n")]
+    [InlineData("extern function tick(int a) -> unit = \"libtick.so\"\n")]
+    [InlineData("function same<T>(T? value) -> T? {\n    return value\n}\nint? k = 3\nlet r = same(k)\n")]
+    [InlineData("class K {\n    public static int Cancel() { return 1 }\n}\nlet v = K.Cancel()\n")]
+    [InlineData("enum Color { Red, Token }\nlet c = Color.Token\n")]
+    public void ValidProgramBinds(string source)
+    {
+        var result = Analyze(source);
+
+        Assert.True(result.IsSuccessful, string.Join("; ", result.Diagnostics.Select(item => $"{item.Code} {item.Message}")));
+    }
+
+    [Theory]
+    [InlineData("missing.Cancel()\n")]
+    [InlineData("class A {\n    public int x = 1\n}\nlet a = new A()\na.y.Invoke()\n")]
+    [InlineData("class A {\n    public int x = 1\n}\nlet a = new A()\nlet t = a.y.Token\n")]
+    [InlineData("let v = missing ?? 2\n")]
+    [InlineData("partial class P {\n    P(int a) : this(\"s\") { }\n}\npartial class P {\n    P(string s) : this(1) { }\n}\n")]
+    [InlineData("partial class G<T> {\n}\npartial class G<T, T> {\n}\n")]
+    public void FaultIsReportedOnceWhereItIs(string source)
+    {
+        var diagnostics = AnalyzeProject(("main.ss", source)).Diagnostics;
+
+        Assert.Equal(diagnostics.Count, diagnostics.DistinctBy(item => item.Span.Start).Count());
+    }
+
+    [Fact]
+    public async Task AnonymousTypesSkipNamesAlreadyTaken()
+    {
+        var result = await Task.Run(() => Analyze("record __ss_anonymous_1(public int Z)\nlet a = new { X = 1 }\nlet b = new { Y = \"s\" }\n"))
+            .WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.True(result.IsSuccessful);
+        Assert.Equal(3, result.Program.Statements.OfType<BoundVariableDeclaration>()
+            .Select(item => item.Variable.ResolvedType.UserType!.Name).Append("__ss_anonymous_1").Distinct().Count());
     }
 
     [Fact]

@@ -417,4 +417,30 @@ public sealed class InterpreterTests : IDisposable
 
     [Fact]
     public void ReadLineReadsTheGivenInput() => Assert.Equal("hi!\n", Run("println(readLine() + \"!\")", "hi\n").Output);
+
+    [Fact]
+    public void CompoundElementAssignmentEvaluatesTargetAndIndexOnce()
+    {
+        var output = new StringWriter();
+        var interpreter = Create("""
+            var calls = 0
+            function next() -> int {
+                calls = calls + 1
+                return 0
+            }
+            var a = [10, 20]
+            a[next()] += 5
+            var xs = [1.0, 2.0, 3.0, 4.0]
+            var ys = [1.0, 1.0, 1.0, 1.0]
+            gpu(strategy = parallel, workers = 2) {
+                for (var i = 0; i < 4; i++) {
+                    ys[i] += xs[i]
+                }
+            }
+            println(a, calls, ys)
+            """, output);
+        Assert.True(interpreter.Execute().IsSuccessful);
+        Assert.Equal("[15, 20] 1 [2, 3, 4, 5]\n", output.ToString().ReplaceLineEndings("\n"));
+        Assert.Equal("cpu-parallel", Assert.Single(interpreter.GpuExecutionHistory).Mode);
+    }
 }
