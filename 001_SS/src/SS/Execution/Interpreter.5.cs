@@ -198,9 +198,9 @@ public sealed partial class Interpreter
                             ? new GeneratedFloatKernelArgument(SnapshotComputationalStorage(value, loop.Span).Select(item => Convert.ToSingle(item, CultureInfo.InvariantCulture)).ToArray(), 0)
                             : new GeneratedFloatKernelArgument(null, Convert.ToSingle(value, CultureInfo.InvariantCulture)));
                     }
-                    // A reduction gets a zero buffer of length end rather than iterationCount, so
-                    // absolute indexes up to end fit. A Map kernel gets a binary32 copy of the
-                    // output window.
+                    // A reduction gets a zero buffer of length end rather than iterationCount, as
+                    // the runtime requires; the kernel writes each term at its offset from start.
+                    // A Map kernel gets a binary32 copy of the output window.
                     var inputValues = kernel.Kind == ComputationalKernelKind.SumReduction
                         ? new float[end]
                         : SnapshotComputationalStorage(outputValue, loop.Span).Select(item => Convert.ToSingle(item, CultureInfo.InvariantCulture)).ToArray();
