@@ -35,8 +35,10 @@ public sealed class CilBackendTests : IDisposable
     }
 
     // Calls, loops, increments, lambdas, queries, object initializers, switch expressions, the
-    // collection operations whose emitted helpers take a direction flag, expm1/log1p near zero and
-    // printed objects and functions.
+    // collection operations whose emitted helpers take a direction flag, expm1/log1p near zero,
+    // printed objects and functions, a struct of nine fields and deep copies of a struct changed
+    // after construction, a self-referencing object and a primary-constructor class with an
+    // immutable and an inherited field.
     private const string Program = """
         function square(int x) -> int {
             return x * x
@@ -63,6 +65,24 @@ public sealed class CilBackendTests : IDisposable
         record Pair(public double X)
         Func<int, int> named = square
         println(bag, Pair(0.1), named, twice)
+        struct Wide { public int a; public int b; public int c; public int d; public int e; public int f; public int g; public int h; public int i }
+        var wide = Wide()
+        wide.i = 9
+        class Node {
+            public int value
+            public Node next
+            public Node(int v) {
+                this.value = v
+                this.next = this
+            }
+        }
+        class Base { public int x = 3 }
+        class Tagged(public readonly int[] b) : Base
+        let tagged = Tagged([4])
+        tagged.x = 7
+        let node = deepCopy(Node(1))
+        node.value = 2
+        println(deepCopy(wide).i, node.next.value, deepCopy(tagged).b, deepCopy(tagged).x)
         """;
 
     [Fact]
@@ -78,7 +98,7 @@ public sealed class CilBackendTests : IDisposable
         var (exitCode, output) = Run(result.AssemblyPath!);
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n", output);
+        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n9 2 [4] 7\n", output);
     }
 
     [Fact]

@@ -55,6 +55,22 @@ public sealed class NativeBackendTests : IDisposable
         println(from n in [1, 2, 3, 4, 5] group n by n % 2)
         println(from n in [1, 2, 3] from w in ["a", "bb", "cc"] where length(w) == n select n * 10 + length(w))
         println(from w in ["ddd", "a", "bb", "cc"] orderby length(w) descending select w)
+        struct Cell { public int n = 1 }
+        class Base { public int x = 3 }
+        class Tagged(public int b) : Base
+        var tagged = Tagged(4)
+        tagged.x = 7
+        function halve(int n, out int half) -> int {
+            half = n / 2
+            return n % 2
+        }
+        function grow(int[] xs) -> int {
+            try { xs = [1, 2] } catch (code, message) { println(message) }
+            return length(xs)
+        }
+        var half = 0
+        int? maybe = total switch { 30 => null, _ => 1 }
+        println(deepCopy(tagged).x, halve(7, out half), half, grow([5]), maybe ?? -1, deepCopy(Cell()).n)
         """;
 
     [Fact]
@@ -66,7 +82,7 @@ public sealed class NativeBackendTests : IDisposable
         var interpreted = new StringWriter { NewLine = "\n" };
         new SS.Execution.Interpreter(program, interpreted).Execute();
 
-        Assert.Equal("30\n[3, 3]\n7\n[(1, [1, 3, 5]), (0, [2, 4])]\n[11, 22, 22]\n[ddd, bb, cc, a]\n", Run(path));
+        Assert.Equal("30\n[3, 3]\n7\n[(1, [1, 3, 5]), (0, [2, 4])]\n[11, 22, 22]\n[ddd, bb, cc, a]\n7 1 3 2 -1 1\n", Run(path));
         Assert.Equal(interpreted.ToString(), Run(path));
     }
 
