@@ -906,7 +906,7 @@ namespace Belvato.Alone
             this.组件_大小_全选清空 = new Belvato.Core.组件_全清上下();
             this.编辑框_缩水结果 = new Belvato.Core.RichTextBoxEX();
             this.分组框_杀和尾 = new System.Windows.Forms.GroupBox();
-            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
+            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始();
             this.组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
             this.组件_缩水结果 = new Belvato.Alone.组件_缩水结果();
             this.组件_缩水控制 = new Belvato.Alone.组件_缩水控制();
@@ -3391,7 +3391,7 @@ namespace Belvato.Alone
         private System.Windows.Forms.Button 按钮_排除_上山;
         private System.Windows.Forms.Button 按钮_排除_二连;
         private System.Windows.Forms.Button 按钮_排除_不连;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_和尾;
+        private Belvato.Core.组件_十个数字_从零开始 组件_和尾;
         private Belvato.Core.组件_全清左右 组件_定位_第三位_全选清空;
         private Belvato.Core.组件_全清左右 组件_定位_第二位_全选清空;
         private Belvato.Core.组件_全清左右 组件_定位_第一位_全选清空;

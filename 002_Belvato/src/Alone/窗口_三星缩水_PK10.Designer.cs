@@ -182,7 +182,7 @@ namespace Belvato.Alone
         private System.Windows.Forms.Button 按钮_跨度_二;
         private Belvato.Core.组件_全清左右 组件_跨度_全选清空;
         private System.Windows.Forms.GroupBox 分组框_杀和尾;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_和尾;
+        private Belvato.Core.组件_十个数字_从零开始 组件_和尾;
         private System.Windows.Forms.Label 标签_和尾_提示;
         private Belvato.Core.组件_全清左右 组件_和尾_全选清空;
         private System.Windows.Forms.Label 标签_跨度_提示;
@@ -398,7 +398,7 @@ namespace Belvato.Alone
             this.组件_大小_全选清空 = new Belvato.Core.组件_全清上下();
             this.编辑框_缩水结果 = new Belvato.Core.RichTextBoxEX();
             this.分组框_杀和尾 = new System.Windows.Forms.GroupBox();
-            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
+            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始();
             this.组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
             this.组件_缩水结果 = new 组件_缩水结果();
             this.组件_缩水控制 = new 组件_缩水控制();

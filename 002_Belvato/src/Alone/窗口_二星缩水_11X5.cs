@@ -192,7 +192,7 @@ namespace Belvato.Alone
 
         private Button 按钮_跨度_十;
 
-        private 组件_十个数字_从零开始1 组件_和尾;
+        private 组件_十个数字_从零开始 组件_和尾;
 
         private Button 按钮_和值_二十一;
 
@@ -859,7 +859,7 @@ namespace Belvato.Alone
             this.按钮_胆码行一_出现零次 = new System.Windows.Forms.Button();
             this.编辑框_缩水结果 = new Belvato.Core.RichTextBoxEX();
             this.分组框_杀和尾 = new System.Windows.Forms.GroupBox();
-            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
+            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始();
             this.组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
             this.组件_缩水控制 = new Belvato.Alone.组件_缩水控制();
             this.面板_左边 = new System.Windows.Forms.Panel();

@@ -105,7 +105,7 @@ namespace Belvato.Alone
             this.编辑框_缩水结果 = new Belvato.Core.RichTextBoxEX();
             this.分组框_杀和尾 = new System.Windows.Forms.GroupBox();
             this.组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
-            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
+            this.组件_和尾 = new Belvato.Core.组件_十个数字_从零开始();
             this.组件_缩水控制 = new 组件_缩水控制();
             this.面板_左边 = new System.Windows.Forms.Panel();
             this.面板_右边 = new System.Windows.Forms.Panel();
@@ -1302,7 +1302,7 @@ namespace Belvato.Alone
         private Belvato.Core.RichTextBoxEX 编辑框_缩水结果;
         private System.Windows.Forms.GroupBox 分组框_杀和尾;
         private Belvato.Core.组件_全清左右 组件_和尾_全选清空;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_和尾;
+        private Belvato.Core.组件_十个数字_从零开始 组件_和尾;
         private System.Windows.Forms.Button 按钮_和值_十九;
         private System.Windows.Forms.Button 按钮_跨度_九;
         private System.Windows.Forms.Button 按钮_跨度_八;

@@ -126,7 +126,7 @@ namespace Belvato.Alone
             this.组件_和尾_全选清空 = new 组件_全清左右();
             this.按钮_和值_三十七 = new Button();
             this.按钮_和值_三十六 = new Button();
-            this.组件_和尾 = new 组件_十个数字_从零开始1();
+            this.组件_和尾 = new 组件_十个数字_从零开始();
             this.标签_和尾_提示 = new Label();
             this.按钮_和值_三十五 = new Button();
             this.按钮_和值_三十四 = new Button();

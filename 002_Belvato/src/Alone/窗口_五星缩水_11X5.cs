@@ -198,7 +198,7 @@ namespace Belvato.Alone {
         private System.Windows.Forms.Button 按钮_胆码行六_出现一次;
         private System.Windows.Forms.Button 按钮_胆码行六_出现零次;
         private Belvato.Core.组件_全清左右 组件_和尾_全选清空;
-        private Belvato.Core.组件_十个数字_从零开始1 组件_和尾;
+        private Belvato.Core.组件_十个数字_从零开始 组件_和尾;
         private System.Windows.Forms.Label 标签_和尾_提示;
         private Belvato.Core.组件_全清左右 组件_大小_全选清空;
         private Belvato.Core.组件_全清左右 组件_奇偶_全选清空;

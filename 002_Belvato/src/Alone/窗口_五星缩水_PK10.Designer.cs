@@ -20,7 +20,7 @@ namespace Belvato.Alone
             组件_和尾_全选清空 = new 组件_全清左右();
             按钮_和值_三十七 = new Button();
             按钮_和值_三十六 = new Button();
-            组件_和尾 = new 组件_十个数字_从零开始1();
+            组件_和尾 = new 组件_十个数字_从零开始();
             标签_和尾_提示 = new Label();
             按钮_和值_三十五 = new Button();
             按钮_和值_三十四 = new Button();

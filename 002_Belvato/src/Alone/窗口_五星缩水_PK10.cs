@@ -288,7 +288,7 @@ namespace Belvato.Alone
         private Button 按钮_质合_合合质合质;
         private Button 按钮_质合_合合质质合;
         private 组件_全清左右 组件_和尾_全选清空;
-        private 组件_十个数字_从零开始1 组件_和尾;
+        private 组件_十个数字_从零开始 组件_和尾;
         private Label 标签_和尾_提示;
         private 组件_全清左右 组件_大小_全选清空;
         private 组件_全清左右 组件_奇偶_全选清空;

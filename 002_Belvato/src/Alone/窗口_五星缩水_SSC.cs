@@ -80,27 +80,27 @@ namespace Belvato.Alone
         private TabPage 子夹_零一二;
         private GroupBox 分组框_杀定位;
         private 组件_全清左右 组件_定位千位_全选清空;
-        private 组件_十个数字_从零开始1 组件_定位千位;
+        private 组件_十个数字_从零开始 组件_定位千位;
         private Label 标签_定位_千位;
         private 组件_全清左右 组件_定位个位_全选清空;
         private 组件_全清左右 组件_定位十位_全选清空;
         private 组件_全清左右 组件_定位百位_全选清空;
-        private 组件_十个数字_从零开始1 组件_定位个位;
-        private 组件_十个数字_从零开始1 组件_定位十位;
-        private 组件_十个数字_从零开始1 组件_定位百位;
+        private 组件_十个数字_从零开始 组件_定位个位;
+        private 组件_十个数字_从零开始 组件_定位十位;
+        private 组件_十个数字_从零开始 组件_定位百位;
         private Label 标签_定位_百位;
         private Label 标签_定位_个位;
         private Label 标签_定位_十位;
         private GroupBox 分组框_杀复式;
         private 组件_全清左右 组件_复式千位_全选清空;
-        private 组件_十个数字_从零开始1 组件_复式千位;
+        private 组件_十个数字_从零开始 组件_复式千位;
         private Label 标签_复式千位;
         private 组件_全清左右 组件_复式个位_全选清空;
         private 组件_全清左右 组件_复式十位_全选清空;
         private 组件_全清左右 组件_复式百位_全选清空;
-        private 组件_十个数字_从零开始1 组件_复式个位;
-        private 组件_十个数字_从零开始1 组件_复式十位;
-        private 组件_十个数字_从零开始1 组件_复式百位;
+        private 组件_十个数字_从零开始 组件_复式个位;
+        private 组件_十个数字_从零开始 组件_复式十位;
+        private 组件_十个数字_从零开始 组件_复式百位;
         private Label 标签_复式_百位;
         private Label 标签_复式_个位;
         private Label 标签_复式_十位;
@@ -114,10 +114,10 @@ namespace Belvato.Alone
         private Button 按钮_和值_三十八;
         private Button 按钮_和值_三十七;
         private 组件_全清左右 组件_定位万位_全选清空;
-        private 组件_十个数字_从零开始1 组件_定位万位;
+        private 组件_十个数字_从零开始 组件_定位万位;
         private Label 标签_定位_万位;
         private 组件_全清左右 组件_复式万位_全选清空;
-        private 组件_十个数字_从零开始1 组件_复式万位;
+        private 组件_十个数字_从零开始 组件_复式万位;
         private Label 标签_复式_万位;
         private TabPage 子夹_杀奇偶;
         /// <summary>
@@ -230,10 +230,10 @@ namespace Belvato.Alone
         private Button 按钮_胆码行二_出现三次;
         private Button 按钮_胆码行三_出现三次;
         private Button 按钮_胆码行四_出现三次;
-        private 组件_十个数字_从零开始1 组件_胆码行一;
-        private 组件_十个数字_从零开始1 组件_胆码行二;
-        private 组件_十个数字_从零开始1 组件_胆码行三;
-        private 组件_十个数字_从零开始1 组件_胆码行四;
+        private 组件_十个数字_从零开始 组件_胆码行一;
+        private 组件_十个数字_从零开始 组件_胆码行二;
+        private 组件_十个数字_从零开始 组件_胆码行三;
+        private 组件_十个数字_从零开始 组件_胆码行四;
         private 组件_全清左右 组件_胆码行一_全选清空;
         private 组件_全清左右 组件_胆码行二_全选清空;
         private 组件_全清左右 组件_胆码行三_全选清空;
@@ -250,7 +250,7 @@ namespace Belvato.Alone
         private Button 按钮_胆码行五_出现一次;
         private Button 按钮_胆码行五_出现二次;
         private Button 按钮_胆码行五_出现三次;
-        private 组件_十个数字_从零开始1 组件_胆码行五;
+        private 组件_十个数字_从零开始 组件_胆码行五;
         private 组件_全清左右 组件_胆码行五_全选清空;
         private Button 按钮_胆码行五_出现四次;
         private Button 按钮_胆码行五_出现五次;
@@ -258,13 +258,13 @@ namespace Belvato.Alone
         private Button 按钮_胆码行六_出现五次;
         private Button 按钮_胆码行六_出现四次;
         private 组件_全清左右 组件_胆码行六_全选清空;
-        private 组件_十个数字_从零开始1 组件_胆码行六;
+        private 组件_十个数字_从零开始 组件_胆码行六;
         private Button 按钮_胆码行六_出现三次;
         private Button 按钮_胆码行六_出现二次;
         private Button 按钮_胆码行六_出现一次;
         private Button 按钮_胆码行六_出现零次;
         private 组件_全清左右 组件_和尾_全选清空;
-        private 组件_十个数字_从零开始1 组件_和尾;
+        private 组件_十个数字_从零开始 组件_和尾;
         private Label 标签_和尾_提示;
         private 组件_全清左右 组件_大小_全选清空;
         private 组件_全清左右 组件_奇偶_全选清空;
@@ -298,14 +298,14 @@ namespace Belvato.Alone
         /// A span is the largest digit minus the smallest, so it always falls between 0 and 9. That
         /// is why one ten-digit component covers it.
         /// </summary>
-        private 组件_十个数字_从零开始1 组件_跨度;
+        private 组件_十个数字_从零开始 组件_跨度;
         private Label 标签_跨度_提示;
         private 组件_全清左右 组件_跨度_全选清空;
         private GroupBox 分组框_大小号;
-        private 组件_十个数字_从零开始1 组件_最大号;
+        private 组件_十个数字_从零开始 组件_最大号;
         private Label 标签_最小号;
         private 组件_全清左右 组件_最大号_全选清空;
-        private 组件_十个数字_从零开始1 组件_最小号;
+        private 组件_十个数字_从零开始 组件_最小号;
         private 组件_全清左右 组件_最小号_全选清空;
         private Label 标签_最大号;
         private TabPage 子夹_杀特殊;

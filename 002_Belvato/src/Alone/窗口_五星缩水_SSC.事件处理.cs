@@ -466,7 +466,7 @@ namespace Belvato.Alone
         /// </summary>
         /// <param name="按钮">弹出菜单的按钮.</param>
         /// <param name="组件">要选中号码的组件.</param>
-        private void 十位数字_形态选中(Button 按钮, Core.组件_十个数字_从零开始1 组件)
+        private void 十位数字_形态选中(Button 按钮, Core.组件_十个数字_从零开始 组件)
         {
             按钮菜单.弹出菜单(按钮, new Dictionary<string, Action>(6)
             {{

@@ -191,7 +191,7 @@ namespace Belvato.Alone
         private Label 标签_最大号;
         private 组件_全清左右 组件_和尾_全选清空;
         private Label 标签_和尾_提示;
-        private 组件_十个数字_从零开始1 组件_和尾;
+        private 组件_十个数字_从零开始 组件_和尾;
         private TabControl 选择夹_杀号;
         private TabPage 子夹_杀形态;
         private TabPage 子夹_零一二;

@@ -191,7 +191,7 @@ namespace Belvato.Alone
             分组框_杀和值 = new System.Windows.Forms.GroupBox();
             组件_和尾_全选清空 = new Belvato.Core.组件_全清左右();
             标签_和尾_提示 = new System.Windows.Forms.Label();
-            组件_和尾 = new Belvato.Core.组件_十个数字_从零开始1();
+            组件_和尾 = new Belvato.Core.组件_十个数字_从零开始();
             按钮_和值_三十四 = new System.Windows.Forms.Button();
             按钮_和值_三十三 = new System.Windows.Forms.Button();
             按钮_和值_三十二 = new System.Windows.Forms.Button();

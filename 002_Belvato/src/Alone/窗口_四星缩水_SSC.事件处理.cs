@@ -742,7 +742,7 @@ namespace Belvato.Alone
 			new 按钮换色(保留奇号按钮_按钮数组()).取消选中();
 			new 按钮换色(保留质号按钮_按钮数组()).取消选中();
 		}
-		private void 十位数字_形态选中(Button 按钮, 组件_十个数字_从零开始1 组件)
+		private void 十位数字_形态选中(Button 按钮, 组件_十个数字_从零开始 组件)
 		{
 			// Each menu entry selects one digit class in the given ten-digit component. The menu
 			// text is the key, so entries must stay unique.

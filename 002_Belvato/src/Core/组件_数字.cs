@@ -432,7 +432,7 @@ namespace Belvato.Core
 	/// <summary>
 	/// Ten buttons labelled "0" to "9", 26 px each, spanning 260 px.
 	/// </summary>
-	public class 组件_十个数字_从零开始1 : 组件_连续位置_共用父类
+	public class 组件_十个数字_从零开始 : 组件_连续位置_共用父类
 	{
 		#region 设计器代码
 		
@@ -449,7 +449,7 @@ namespace Belvato.Core
 		private Button 按钮_零;
 		
 		#region 构造
-		public 组件_十个数字_从零开始1()
+		public 组件_十个数字_从零开始()
 		{
 			// 该调用是设计器所必需的。
 			InitializeComponent();
@@ -608,7 +608,7 @@ namespace Belvato.Core
             this.按钮_零.Text = "0";
             this.按钮_零.UseVisualStyleBackColor = false;
             // 
-            // 组件_十个数字_从零开始1
+            // 组件_十个数字_从零开始
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -622,7 +622,7 @@ namespace Belvato.Core
             this.Controls.Add(this.按钮_二);
             this.Controls.Add(this.按钮_一);
             this.Controls.Add(this.按钮_零);
-            this.Name = "组件_十个数字_从零开始1";
+            this.Name = "组件_十个数字_从零开始";
             this.Size = new System.Drawing.Size(260, 28);
             this.ResumeLayout(false);
 

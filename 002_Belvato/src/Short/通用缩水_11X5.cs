@@ -7,7 +7,7 @@ namespace Belvato.Short;
 /// <summary>
 /// 通用缩水_11X5，定位、跨度、胆码、形态排除。
 /// </summary>
-public class 通用缩水_11X5 : 通用缩水2
+public class 通用缩水_11X5 : 通用缩水_两位一号
 {
     /// <summary>
     /// This builds ordered arrangements of the eleven numbers, taking as many numbers as the star

@@ -9,7 +9,7 @@ namespace Belvato.Short
     /// 通用缩水_SSC：时时彩的号码一位一个数字，如 "0719"。
     /// 每个条件给它杀中的号码记一次错，最后由 容错处理 按条件容错取号。
     /// </summary>
-    public class 通用缩水_SSC : 通用缩水1
+    public class 通用缩水_SSC : 通用缩水_一位一号
     {
         /// <summary>
         /// 通用缩水_SSC构造

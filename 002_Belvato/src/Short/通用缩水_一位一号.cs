@@ -6,7 +6,7 @@ using Belvato.Core.Base;
 
 namespace Belvato.Short
 {
-    public abstract class 通用缩水1
+    public abstract class 通用缩水_一位一号
     {
         /// <summary>
         /// Cache tag default; 初始化值 overloads in subclasses take their own 缓存标记 value.
@@ -58,7 +58,7 @@ namespace Belvato.Short
         /// </summary>
         /// <param name="号码星级">号码星级</param>
         /// <param name="截取单号">截取单号</param>
-        public 通用缩水1(int 号码星级, Func<String, int, String> 截取单号)
+        public 通用缩水_一位一号(int 号码星级, Func<String, int, String> 截取单号)
         {
             this.号码星级 = 号码星级;
             this.截取单号 = 截取单号;

@@ -9,13 +9,13 @@ namespace Belvato.Short
     /// <summary>
     /// Numbers are stored as packed two-char units per position, e.g. "0105".
     /// </summary>
-    public abstract class 通用缩水2 : 通用缩水1
+    public abstract class 通用缩水_两位一号 : 通用缩水_一位一号
     {
         /// <summary>
-        /// 通用缩水2
+        /// 通用缩水_两位一号
         /// </summary>
         /// <param name="号码星级">号码星级</param>
-        public 通用缩水2(int 号码星级) : base(号码星级, (String s, int i) => s.Substring(i * 2, 2))
+        public 通用缩水_两位一号(int 号码星级) : base(号码星级, (String s, int i) => s.Substring(i * 2, 2))
         {
         }
 
