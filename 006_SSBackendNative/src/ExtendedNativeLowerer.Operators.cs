@@ -17,37 +17,37 @@ internal sealed partial class ExtendedNativeLowerer
     {
         // Both operands are lowered before any case is chosen; branches that build a lambda bind
         // each to a local so it is evaluated once.
-        string Left = Expression(binary.Left);
-        string Right = Expression(binary.Right);
-        TokenKind Op = binary.OperatorKind;
+        string left = Expression(binary.Left);
+        string right = Expression(binary.Right);
+        TokenKind operation = binary.OperatorKind;
         // Only the left operand's type is tested: it must be an optional boolean, and the operator
         // must be & or |.
-        bool HasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && (Op == TokenKind.Ampersand || Op == TokenKind.Pipe);
-        if (HasOptionalLogic)
+        bool hasOptionalLogic = binary.Left.ResolvedType.Kind == SemanticType.Optional && binary.Left.ResolvedType.ElementType?.Kind == SemanticType.Bool && (operation == TokenKind.Ampersand || operation == TokenKind.Pipe);
+        if (hasOptionalLogic)
         {
-            string Negation = Op == TokenKind.Ampersand ? "!" : string.Empty;
-            string Short = Op == TokenKind.Ampersand ? "false" : "true";
-            string Definite = Op == TokenKind.Ampersand ? "true" : "false";
+            string negation = operation == TokenKind.Ampersand ? "!" : string.Empty;
+            string shortCircuitResult = operation == TokenKind.Ampersand ? "false" : "true";
+            string definiteResult = operation == TokenKind.Ampersand ? "true" : "false";
             // For &, a present false on either side gives false even if the other side is empty;
             // both present gives true; otherwise the result is empty. Example: l=false, r=empty
             // gives false. For |, the negation is dropped and a present true wins.
-            return $"([&](){{auto l={Left};auto r={Right};if((l&&{Negation}*l)||(r&&{Negation}*r))return std::optional<bool>({Short});if(l&&r)return std::optional<bool>({Definite});return std::optional<bool>{{}};}}())";
+            return $"([&](){{auto l={left};auto r={right};if((l&&{negation}*l)||(r&&{negation}*r))return std::optional<bool>({shortCircuitResult});if(l&&r)return std::optional<bool>({definiteResult});return std::optional<bool>{{}};}}())";
         }
         // Any other optional result is empty if either side is empty; otherwise the operation runs
         // on *l and *r.
         if (binary.ResolvedType.Kind == SemanticType.Optional)
         {
-            string ValueType = Type(binary.ResolvedType.ElementType);
-            string Op0 = LiftedNumericOperation(binary, "*l", "*r");
-            return $"([&](){{auto l={Left};auto r={Right};if(!l||!r)return std::optional<{ValueType}>{{}};return std::optional<{ValueType}>{{{Op0}}};}}())";
+            string valueType = Type(binary.ResolvedType.ElementType);
+            string liftedOperation = LiftedNumericOperation(binary, "*l", "*r");
+            return $"([&](){{auto l={left};auto r={right};if(!l||!r)return std::optional<{valueType}>{{}};return std::optional<{valueType}>{{{liftedOperation}}};}}())";
         }
         // Flag values are combined as int32; only ^, & and | are cast back to the flag type, and
         // other operators keep the integer result.
         if (binary.Left.ResolvedType.UserType is { Kind: UserTypeKind.Enumeration })
         {
-            string Operator0 = Op == TokenKind.Caret ? "^" : Operator(Op);
-            string Expression0 = $"(static_cast<std::int32_t>({Left}) {Operator0} static_cast<std::int32_t>({Right}))";
-            return Op is TokenKind.Caret or TokenKind.Ampersand or TokenKind.Pipe ? $"static_cast<{Type(binary.Left.ResolvedType)}>({Expression0})" : Expression0;
+            string flagOperator = operation == TokenKind.Caret ? "^" : Operator(operation);
+            string flagExpression = $"(static_cast<std::int32_t>({left}) {flagOperator} static_cast<std::int32_t>({right}))";
+            return operation is TokenKind.Caret or TokenKind.Ampersand or TokenKind.Pipe ? $"static_cast<{Type(binary.Left.ResolvedType)}>({flagExpression})" : flagExpression;
         }
         // Two vectors use '+' for Plus and '-' for every other operator. A vector with a scalar on
         // either side puts the vector first, so 2*v and v*2 emit the same call.
@@ -55,22 +55,22 @@ internal sealed partial class ExtendedNativeLowerer
         {
             if (binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector && binary.Right.ResolvedType.ScientificContainer == ScientificContainerKind.Vector)
             {
-                string Operator1 = Op == TokenKind.Plus ? "+" : "-";
-                return $"ss_vector_binary({Left},{Right},'{Operator1}')";
+                string vectorOperator = operation == TokenKind.Plus ? "+" : "-";
+                return $"ss_vector_binary({left},{right},'{vectorOperator}')";
             }
-            string Vector = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? Left : Right;
-            string Scalar = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? Right : Left;
-            return $"ss_vector_scale({Vector},{Scalar})";
+            string vector = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? left : right;
+            string scalar = binary.Left.ResolvedType.ScientificContainer == ScientificContainerKind.Vector ? right : left;
+            return $"ss_vector_scale({vector},{scalar})";
         }
         // Decimal comparisons pass a predicate from DecimalPredicate. Arithmetic maps to a named
         // helper, and any other operator is unsupported.
         if (binary.Left.Type == SemanticType.Decimal)
         {
-            if (Op is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
+            if (operation is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals)
             {
-                return $"ss_decimal_compare({Left}, {Right}, '{DecimalPredicate(Op)}')";
+                return $"ss_decimal_compare({left}, {right}, '{DecimalPredicate(operation)}')";
             }
-            string? Helper = Op switch
+            string? decimalHelper = operation switch
             {
                 TokenKind.Plus => "ss_decimal_add",
                 TokenKind.Minus => "ss_decimal_subtract",
@@ -79,78 +79,78 @@ internal sealed partial class ExtendedNativeLowerer
                 TokenKind.Percent => "ss_decimal_remainder",
                 _ => null
             };
-            return Helper is null ? UnsupportedExpression(binary) : $"{Helper}({Left}, {Right})";
+            return decimalHelper is null ? UnsupportedExpression(binary) : $"{decimalHelper}({left}, {right})";
         }
         // Flags were handled earlier, so caret means power here. When differentiating is set it
         // emits the dual helper; single and double use std::pow; other types choose the checked or
         // unchecked helper.
-        if (Op == TokenKind.Caret)
+        if (operation == TokenKind.Caret)
         {
-            if (differentiating) return $"ss_dual_power({Left}, {Right})";
+            if (differentiating) return $"ss_dual_power({left}, {right})";
             return (binary.Type is SemanticType.Float or SemanticType.Double)
-                ? $"ss_complex_finite(std::pow({Left}, {Right}))"
-                : $"{(binary.IsChecked ? "ss_power" : "ss_unchecked_power")}({Left}, {Right})";
+                ? $"ss_complex_finite(std::pow({left}, {right}))"
+                : $"{(binary.IsChecked ? "ss_power" : "ss_unchecked_power")}({left}, {right})";
         }
-        if (Op == TokenKind.Plus && binary.Type == SemanticType.String)
+        if (operation == TokenKind.Plus && binary.Type == SemanticType.String)
         {
-            return $"({Left} + {Right})";
+            return $"({left} + {right})";
         }
-        if (Op is TokenKind.Ampersand or TokenKind.Pipe)
+        if (operation is TokenKind.Ampersand or TokenKind.Pipe)
         {
             // The result is cast to the resolved type, so the emitted type matches it even where
             // C++ promotes the operands.
-            return $"[&](){{auto bit_left={Left};auto bit_right={Right};return static_cast<{Type(binary.ResolvedType)}>(bit_left {Operator(Op)} bit_right);}}()";
+            return $"[&](){{auto bit_left={left};auto bit_right={right};return static_cast<{Type(binary.ResolvedType)}>(bit_left {Operator(operation)} bit_right);}}()";
         }
-        if (Op == TokenKind.LessLess)
+        if (operation == TokenKind.LessLess)
         {
             // The value is shifted as unsigned and then cast back, and the count is masked to the
             // bit width: int x << 33 shifts by 33 & 31 = 1. Any left type other than Int is
             // treated as 64-bit.
-            string SignedType = binary.Left.Type == SemanticType.Int ? "std::int32_t" : "std::int64_t";
-            string UnsignedType = binary.Left.Type == SemanticType.Int ? "std::uint32_t" : "std::uint64_t";
-            int Mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
-            return $"static_cast<{SignedType}>(static_cast<{UnsignedType}>({Left}) << ({Right} & {Mask}))";
+            string signedType = binary.Left.Type == SemanticType.Int ? "std::int32_t" : "std::int64_t";
+            string unsignedType = binary.Left.Type == SemanticType.Int ? "std::uint32_t" : "std::uint64_t";
+            int mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
+            return $"static_cast<{signedType}>(static_cast<{unsignedType}>({left}) << ({right} & {mask}))";
         }
-        if (Op == TokenKind.GreaterGreater)
+        if (operation == TokenKind.GreaterGreater)
         {
             // The value keeps its signed type here, unlike the logical shift below; only the count
             // is masked.
-            return $"({Left} >> ({Right} & {(binary.Left.Type == SemanticType.Int ? 31 : 63)}))";
+            return $"({left} >> ({right} & {(binary.Left.Type == SemanticType.Int ? 31 : 63)}))";
         }
-        if (Op == TokenKind.GreaterGreaterGreater)
+        if (operation == TokenKind.GreaterGreaterGreater)
         {
             // Converting to unsigned first fills from the top with zeros: int -8 >>> 28 becomes
             // 0xFFFFFFF8 >> 28 = 15.
-            string SignedType = binary.Left.Type == SemanticType.Int ? "std::int32_t" : "std::int64_t";
-            string UnsignedType = binary.Left.Type == SemanticType.Int ? "std::uint32_t" : "std::uint64_t";
-            int Mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
-            return $"static_cast<{SignedType}>(static_cast<{UnsignedType}>({Left}) >> ({Right} & {Mask}))";
+            string signedType = binary.Left.Type == SemanticType.Int ? "std::int32_t" : "std::int64_t";
+            string unsignedType = binary.Left.Type == SemanticType.Int ? "std::uint32_t" : "std::uint64_t";
+            int mask = binary.Left.Type == SemanticType.Int ? 31 : 63;
+            return $"static_cast<{signedType}>(static_cast<{unsignedType}>({left}) >> ({right} & {mask}))";
         }
-        if (Op is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals or TokenKind.AmpersandAmpersand or TokenKind.PipePipe)
+        if (operation is TokenKind.EqualsEquals or TokenKind.BangEquals or TokenKind.Less or TokenKind.LessEquals or TokenKind.Greater or TokenKind.GreaterEquals or TokenKind.AmpersandAmpersand or TokenKind.PipePipe)
         {
-            return $"({Left} {Operator(Op)} {Right})";
+            return $"({left} {Operator(operation)} {right})";
         }
         // Complex values of either precision take this path (its helpers take std::complex only).
-        bool Complex = binary.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble;
-        if (Complex)
+        bool isComplex = binary.ResolvedType.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble;
+        if (isComplex)
         {
-            if (Op == TokenKind.Slash) return $"ss_complex_divide({Left},{Right})";
-            string Operator2 = Op == TokenKind.Plus ? "+" : Op == TokenKind.Minus ? "-" : Op == TokenKind.Star ? "*" : "?";
-            return Operator2 == "?" ? UnsupportedExpression(binary) : $"ss_complex_finite(({Left} {Operator2} {Right}))";
+            if (operation == TokenKind.Slash) return $"ss_complex_divide({left},{right})";
+            string complexOperator = operation == TokenKind.Plus ? "+" : operation == TokenKind.Minus ? "-" : operation == TokenKind.Star ? "*" : "?";
+            return complexOperator == "?" ? UnsupportedExpression(binary) : $"ss_complex_finite(({left} {complexOperator} {right}))";
         }
         // Checked and unchecked differ only for add, subtract and multiply; divide and remainder
         // always use the same helper.
-        string Prefix = binary.IsChecked ? "ss_" : "ss_unchecked_";
-        string? Float = Op switch
+        string prefix = binary.IsChecked ? "ss_" : "ss_unchecked_";
+        string? arithmeticHelper = operation switch
         {
-            TokenKind.Plus => Prefix + "add",
-            TokenKind.Minus => Prefix + "subtract",
-            TokenKind.Star => Prefix + "multiply",
+            TokenKind.Plus => prefix + "add",
+            TokenKind.Minus => prefix + "subtract",
+            TokenKind.Star => prefix + "multiply",
             TokenKind.Slash => "ss_divide",
             TokenKind.Percent => "ss_remainder",
             _ => null
         };
-        return Float is null ? UnsupportedExpression(binary) : $"{Float}({Left}, {Right})";
+        return arithmeticHelper is null ? UnsupportedExpression(binary) : $"{arithmeticHelper}({left}, {right})";
     }
 
     /// <summary>
@@ -160,10 +160,10 @@ internal sealed partial class ExtendedNativeLowerer
     /// </summary>
     private string LiftedNumericOperation(BoundBinary binary, string left, string right)
     {
-        TokenKind Op = binary.OperatorKind;
+        TokenKind operation = binary.OperatorKind;
         if (binary.ResolvedType.ElementType.Kind == SemanticType.Decimal)
         {
-            string? Helper = Op switch
+            string? decimalHelper = operation switch
             {
                 TokenKind.Plus => "ss_decimal_add",
                 TokenKind.Minus => "ss_decimal_subtract",
@@ -172,23 +172,23 @@ internal sealed partial class ExtendedNativeLowerer
                 TokenKind.Percent => "ss_decimal_remainder",
                 _ => null
             };
-            return Helper is null ? UnsupportedExpression(binary) : $"{Helper}({left}, {right})";
+            return decimalHelper is null ? UnsupportedExpression(binary) : $"{decimalHelper}({left}, {right})";
         }
-        if (Op == TokenKind.Caret)
+        if (operation == TokenKind.Caret)
         {
             return $"{(binary.IsChecked ? "ss_power" : "ss_unchecked_power")}({left}, {right})";
         }
-        string Prefix = binary.IsChecked ? "ss_" : "ss_unchecked_";
-        string Helper0 = Op switch
+        string prefix = binary.IsChecked ? "ss_" : "ss_unchecked_";
+        string arithmeticHelper = operation switch
         {
-            TokenKind.Plus => Prefix + "add",
-            TokenKind.Minus => Prefix + "subtract",
-            TokenKind.Star => Prefix + "multiply",
+            TokenKind.Plus => prefix + "add",
+            TokenKind.Minus => prefix + "subtract",
+            TokenKind.Star => prefix + "multiply",
             TokenKind.Slash => "ss_divide",
             TokenKind.Percent => "ss_remainder",
             _ => string.Empty
         };
-        return Helper0.Length == 0 ? UnsupportedExpression(binary) : $"{Helper0}({left}, {right})";
+        return arithmeticHelper.Length == 0 ? UnsupportedExpression(binary) : $"{arithmeticHelper}({left}, {right})";
     }
 
     private string GpuQuery(BoundGpuQuery query) => query.Operation switch
@@ -209,13 +209,13 @@ internal sealed partial class ExtendedNativeLowerer
         // VectorSum passes an empty brace initializer as the second operand, where VectorDot
         // passes its second argument; the matrix operations forward all
         // arguments in order.
-        string[] Arguments = call.Arguments.Select(Expression).ToArray();
+        string[] arguments = call.Arguments.Select(Expression).ToArray();
         return call.Operation switch
         {
-            HeterogeneousOperation.VectorSum => "ss_vector_reduce(" + Arguments[0] + ",{})",
-            HeterogeneousOperation.VectorDot => $"ss_vector_reduce({Arguments[0]},{Arguments[1]})",
-            HeterogeneousOperation.DenseMatrixVector => "ss_dense_matrix_vector(" + string.Join(",", Arguments) + ")",
-            HeterogeneousOperation.DenseMatrixMultiply => "ss_dense_matrix_multiply(" + string.Join(",", Arguments) + ")",
+            HeterogeneousOperation.VectorSum => "ss_vector_reduce(" + arguments[0] + ",{})",
+            HeterogeneousOperation.VectorDot => $"ss_vector_reduce({arguments[0]},{arguments[1]})",
+            HeterogeneousOperation.DenseMatrixVector => "ss_dense_matrix_vector(" + string.Join(",", arguments) + ")",
+            HeterogeneousOperation.DenseMatrixMultiply => "ss_dense_matrix_multiply(" + string.Join(",", arguments) + ")",
             _ => UnsupportedExpression(call)
         };
     }
