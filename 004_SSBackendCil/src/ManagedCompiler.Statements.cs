@@ -284,14 +284,14 @@ public sealed partial class ManagedCompiler
             // the output.
             if(loop.Body.Statements.Count!=1||loop.Body.Statements[0] is not BoundIndexAssignment assignment||
                 assignment.Target is not BoundVariable output)return false;
-            var indent0=new string(' ',indent);var identifier=nextLoop++;
+            var pad=new string(' ',indent);var identifier=nextLoop++;
             var start="__computationalStart"+identifier;var end="__computationalEnd"+identifier;
-            text.Append(indent0).AppendLine("{");
-            text.Append(indent0).Append("  int ").Append(start).Append(" = ")
+            text.Append(pad).AppendLine("{");
+            text.Append(pad).Append("  int ").Append(start).Append(" = ")
                 .Append(Expression(initializer.Initializer)).AppendLine(";");
             // An inclusive bound is turned into an exclusive end. For example, `i <= 9` starting
             // at 0 gives end 10, which is ten iterations.
-            text.Append(indent0).Append("  int ").Append(end).Append(" = ").Append(Expression(condition.Right));
+            text.Append(pad).Append("  int ").Append(end).Append(" = ").Append(Expression(condition.Right));
             if(condition.OperatorKind==TokenKind.LessEquals)text.Append(" + 1");
             text.AppendLine(";");
             // Each array or list input is copied with ToArray, and the variables map is pointed at
@@ -302,27 +302,27 @@ public sealed partial class ManagedCompiler
             foreach(var input in candidate.Reads.Where(item=>item.ResolvedType.Kind is SemanticType.Array).Distinct()){
                 var name="__computationalInput"+identifier+"_"+inputCount++;
                 runtimeInputsView[input]=variables.TryGetValue(input,out var mapped)?mapped:null;
-                text.Append(indent0).Append("  var ").Append(name).Append(" = ")
+                text.Append(pad).Append("  var ").Append(name).Append(" = ")
                     .Append(Name(input)).AppendLine(".ToArray();");
                 variables[input]=name;
             }
             var bodyIndex=Expression(assignment.Index);var bodyValue=Expression(assignment.Value);
             foreach(var item in runtimeInputsView){if(item.Value==null)variables.Remove(item.Key);else variables[item.Key]=item.Value;}
-            text.Append(indent0).Append("  bool __runtimeSafe").Append(identifier).AppendLine("=true;");
+            text.Append(pad).Append("  bool __runtimeSafe").Append(identifier).AppendLine("=true;");
             // Storage overlap is checked only for inputs other than the output that share its
             // element type. Any overlap clears the runtime-safe flag.
             foreach(var input in candidate.Reads.Where(item=>item!=output.Variable&&
                 item.ResolvedType.Kind is SemanticType.Array&&item.ResolvedType.ElementType.Equals(
                     output.Variable.ResolvedType.ElementType)).Distinct())
-                text.Append(indent0).Append("  __runtimeSafe").Append(identifier).Append("=__runtimeSafe").Append(identifier)
+                text.Append(pad).Append("  __runtimeSafe").Append(identifier).Append("=__runtimeSafe").Append(identifier)
                     .Append("&&!StorageOverlap(").Append(Name(output.Variable)).Append(',').Append(Name(input))
                     .AppendLine(");");
             // The guard loop evaluates every index once before any write happens. An index outside
             // the output's Count, or a repeated one, clears the flag. For example, indexes 0, 2, 2
             // fail on the second 2 because HashSet.Add returns false.
             if(candidate.RequiresIndexGuard){
-                text.Append(indent0).Append("  var __guardIndexes").Append(identifier).AppendLine("=new HashSet<int>();");
-                text.Append(indent0).Append("  for(int ").Append(Name(initializer.Variable)).Append('=').Append(start)
+                text.Append(pad).Append("  var __guardIndexes").Append(identifier).AppendLine("=new HashSet<int>();");
+                text.Append(pad).Append("  for(int ").Append(Name(initializer.Variable)).Append('=').Append(start)
                     .Append(';').Append(Name(initializer.Variable)).Append('<').Append(end).Append(';')
                     .Append(Name(initializer.Variable)).Append("++){int __guardIndex=").Append(bodyIndex)
                     .Append(";if(__guardIndex<0||__guardIndex>=").Append(Name(output.Variable))
@@ -345,13 +345,13 @@ public sealed partial class ManagedCompiler
                 var execute=gpu.Precision==ComputationalKernelPrecision.Float32?
                     "ExecuteGpuF32":"ExecuteGpu";
                 // Keep selection before GPU marshalling so a proven-safe backend failure can exercise CPU fallback.
-                text.Append(indent0).Append("  string __gpuFailure").Append(identifier).AppendLine("=string.Empty;");
-                text.Append(indent0).Append("  if(!__runtimeSafe").Append(identifier).Append(")__gpuFailure")
+                text.Append(pad).Append("  string __gpuFailure").Append(identifier).AppendLine("=string.Empty;");
+                text.Append(pad).Append("  if(!__runtimeSafe").Append(identifier).Append(")__gpuFailure")
                     .Append(identifier).AppendLine("=\"A runtime alias or scatter guard requires source order.\";");
                 // The call is chained with && so an unsafe loop never selects a device, and a
                 // refused selection never executes. SelectGpu receives 2 for CUDA or 1 for OpenCL,
                 // 1 for Float32 or 2 otherwise, and the element count end minus start.
-                text.Append(indent0).Append("  bool __gpuExecuted").Append(identifier).Append(" = __runtimeSafe").Append(identifier)
+                text.Append(pad).Append("  bool __gpuExecuted").Append(identifier).Append(" = __runtimeSafe").Append(identifier)
                     .Append("&&SelectGpu(").Append(cuda?"2":"1").Append(',')
                     .Append(gpu.Precision==ComputationalKernelPrecision.Float32?"1":"2").Append(",")
                     .Append(end).Append('-').Append(start).Append(")&&").Append(execute).Append('(').Append(cuda?"2":"1").Append(',')
@@ -366,34 +366,34 @@ public sealed partial class ManagedCompiler
                 // In strict mode a failed or skipped GPU run throws. When the runtime guard
                 // failed, the message is the alias or scatter text set above.
                 if(executionBlock.Options.Fallback=="error")
-                    text.Append(indent0).Append("  if(!__gpuExecuted").Append(identifier)
+                    text.Append(pad).Append("  if(!__gpuExecuted").Append(identifier)
                         .Append(")throw new SsFailure(\"SS4502\",\"Strict GPU execution failed before output commit: \"+__gpuFailure").Append(identifier).AppendLine(");");
                 else {
                     // The managed CPU version runs only when the loop was proven safe and the GPU
                     // did not run. The unsafe case re-emits the loop with executionBlock cleared,
                     // so the recursive call finds no candidate and writes a plain sequential loop
                     // in source order.
-                    EmitManagedCpuFallback(indent0,identifier,start,end,
+                    EmitManagedCpuFallback(pad,identifier,start,end,
                         Name(initializer.Variable),Name(output.Variable),bodyIndex,bodyValue,
                         $"!__gpuExecuted{identifier}&&__runtimeSafe{identifier}");
-                    text.Append(indent0).Append("  if(!__runtimeSafe").Append(identifier).AppendLine("){");
+                    text.Append(pad).Append("  if(!__runtimeSafe").Append(identifier).AppendLine("){");
                     var previousEmitterBlock=executionBlock;executionBlock=null;
                     EmitCStyleFor(loop,indent+4);
                     executionBlock=previousEmitterBlock;
-                    text.Append(indent0).AppendLine("  }");
+                    text.Append(pad).AppendLine("  }");
                 }
             }else {
                 // Without a GPU kernel, the CPU version runs when the runtime checks pass, and the
                 // sequential loop handles the unsafe case as above.
-                EmitManagedCpuFallback(indent0,identifier,start,end,Name(initializer.Variable),
+                EmitManagedCpuFallback(pad,identifier,start,end,Name(initializer.Variable),
                     Name(output.Variable),bodyIndex,bodyValue,$"__runtimeSafe{identifier}");
-                text.Append(indent0).Append("  if(!__runtimeSafe").Append(identifier).AppendLine("){");
+                text.Append(pad).Append("  if(!__runtimeSafe").Append(identifier).AppendLine("){");
                 var previousEmitterBlock=executionBlock;executionBlock=null;
                 EmitCStyleFor(loop,indent+4);
                 executionBlock=previousEmitterBlock;
-                text.Append(indent0).AppendLine("  }");
+                text.Append(pad).AppendLine("  }");
             }
-            text.Append(indent0).AppendLine("}");
+            text.Append(pad).AppendLine("}");
             return true;
         }
     }
