@@ -264,6 +264,6 @@ public sealed partial class Interpreter
     /// precision. This always runs on the CPU and leaves `LastGpuExecution` untouched. `Zip` stops
     /// at the shorter array, but the caller has already checked that the lengths are equal.
     /// </summary>
-    private static RuntimeArray ExecuteComplexVectorBinary(RuntimeArray left, RuntimeArray right, TokenKind operation, SemanticType precision) => new(left.Values.Zip(right.Values, (first, second) => (object)RoundComplex(EvaluateComplex(ToComplex(first), operation, ToComplex(second)), precision == SemanticType.ComplexFloat ? TypeSymbol.ComplexFloat : TypeSymbol.ComplexDouble)).ToList());
+    private static RuntimeArray ExecuteComplexVectorBinary(RuntimeArray left, RuntimeArray right, TokenKind operation, SemanticType precision) => new(left.Values.Zip(right.Values, (first, second) => RoundComplex(EvaluateComplex(ToComplex(first), operation, ToComplex(second)), precision == SemanticType.ComplexFloat ? TypeSymbol.ComplexFloat : TypeSymbol.ComplexDouble)).ToList());
 
 }

@@ -159,7 +159,7 @@ public sealed partial class Interpreter
                 SemanticType.Long => value switch
                 {
                     long integer => integer,
-                    int integer => (long)integer,
+                    int integer => integer,
                     float number => isChecked ? checked((long)number) : unchecked((long)number),
                     double number => isChecked ? checked((long)number) : unchecked((long)number),
                     decimal number => (long)number,
