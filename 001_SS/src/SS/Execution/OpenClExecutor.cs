@@ -373,7 +373,7 @@ internal sealed class OpenClExecutor:IDisposable
     private static void Check(int status,string operation)
     {
         // The message carries both the operation label and the raw status code.
-        if(status!=0)throw new InvalidOperationException($"OpenCL {operation} failed with status {status}.");
+        if(status!=OpenCl.Success)throw new InvalidOperationException($"OpenCL {operation} failed with status {status}.");
     }
     /// <summary>
     /// Resetting capacity to zero forces the next EnsureBuffers to allocate afresh.
