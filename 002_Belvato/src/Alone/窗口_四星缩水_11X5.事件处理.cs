@@ -262,12 +262,12 @@ namespace Belvato.Alone
 
 		private List<Button> 排除按钮_按钮数组()
 		{
-			List<Button> list = new List<Button>(4);
-			list.Add(按钮_排除_不连);
-			list.Add(按钮_排除_二连);
-			list.Add(按钮_排除_三连);
-			list.Add(按钮_排除_四连);
-			return list;
+			List<Button> 按钮列表 = new List<Button>(4);
+			按钮列表.Add(按钮_排除_不连);
+			按钮列表.Add(按钮_排除_二连);
+			按钮列表.Add(按钮_排除_三连);
+			按钮列表.Add(按钮_排除_四连);
+			return 按钮列表;
 		}
 
 		/// <summary>
@@ -401,89 +401,89 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 零一二按钮_按钮数组()
 		{
-			List<Button> list = new List<Button>(81);
-			list.Add(按钮_零一二_零零零零);
-			list.Add(按钮_零一二_零零零一);
-			list.Add(按钮_零一二_零零零二);
-			list.Add(按钮_零一二_零零一零);
-			list.Add(按钮_零一二_零零一一);
-			list.Add(按钮_零一二_零零一二);
-			list.Add(按钮_零一二_零零二零);
-			list.Add(按钮_零一二_零零二一);
-			list.Add(按钮_零一二_零零二二);
-			list.Add(按钮_零一二_零一零零);
-			list.Add(按钮_零一二_零一零一);
-			list.Add(按钮_零一二_零一零二);
-			list.Add(按钮_零一二_零一一零);
-			list.Add(按钮_零一二_零一一一);
-			list.Add(按钮_零一二_零一一二);
-			list.Add(按钮_零一二_零一二零);
-			list.Add(按钮_零一二_零一二一);
-			list.Add(按钮_零一二_零一二二);
-			list.Add(按钮_零一二_零二零零);
-			list.Add(按钮_零一二_零二零一);
-			list.Add(按钮_零一二_零二零二);
-			list.Add(按钮_零一二_零二一零);
-			list.Add(按钮_零一二_零二一一);
-			list.Add(按钮_零一二_零二一二);
-			list.Add(按钮_零一二_零二二零);
-			list.Add(按钮_零一二_零二二一);
-			list.Add(按钮_零一二_零二二二);
-			list.Add(按钮_零一二_一零零零);
-			list.Add(按钮_零一二_一零零一);
-			list.Add(按钮_零一二_一零零二);
-			list.Add(按钮_零一二_一零一零);
-			list.Add(按钮_零一二_一零一一);
-			list.Add(按钮_零一二_一零一二);
-			list.Add(按钮_零一二_一零二零);
-			list.Add(按钮_零一二_一零二一);
-			list.Add(按钮_零一二_一零二二);
-			list.Add(按钮_零一二_一一零零);
-			list.Add(按钮_零一二_一一零一);
-			list.Add(按钮_零一二_一一零二);
-			list.Add(按钮_零一二_一一一零);
-			list.Add(按钮_零一二_一一一一);
-			list.Add(按钮_零一二_一一一二);
-			list.Add(按钮_零一二_一一二零);
-			list.Add(按钮_零一二_一一二一);
-			list.Add(按钮_零一二_一一二二);
-			list.Add(按钮_零一二_一二零零);
-			list.Add(按钮_零一二_一二零一);
-			list.Add(按钮_零一二_一二零二);
-			list.Add(按钮_零一二_一二一零);
-			list.Add(按钮_零一二_一二一一);
-			list.Add(按钮_零一二_一二一二);
-			list.Add(按钮_零一二_一二二零);
-			list.Add(按钮_零一二_一二二一);
-			list.Add(按钮_零一二_一二二二);
-			list.Add(按钮_零一二_二零零零);
-			list.Add(按钮_零一二_二零零一);
-			list.Add(按钮_零一二_二零零二);
-			list.Add(按钮_零一二_二零一零);
-			list.Add(按钮_零一二_二零一一);
-			list.Add(按钮_零一二_二零一二);
-			list.Add(按钮_零一二_二零二零);
-			list.Add(按钮_零一二_二零二一);
-			list.Add(按钮_零一二_二零二二);
-			list.Add(按钮_零一二_二一零零);
-			list.Add(按钮_零一二_二一零一);
-			list.Add(按钮_零一二_二一零二);
-			list.Add(按钮_零一二_二一一零);
-			list.Add(按钮_零一二_二一一一);
-			list.Add(按钮_零一二_二一一二);
-			list.Add(按钮_零一二_二一二零);
-			list.Add(按钮_零一二_二一二一);
-			list.Add(按钮_零一二_二一二二);
-			list.Add(按钮_零一二_二二零零);
-			list.Add(按钮_零一二_二二零一);
-			list.Add(按钮_零一二_二二零二);
-			list.Add(按钮_零一二_二二一零);
-			list.Add(按钮_零一二_二二一一);
-			list.Add(按钮_零一二_二二一二);
-			list.Add(按钮_零一二_二二二零);
-			list.Add(按钮_零一二_二二二一);
-			list.Add(按钮_零一二_二二二二);
-			return list;
+			List<Button> 按钮列表 = new List<Button>(81);
+			按钮列表.Add(按钮_零一二_零零零零);
+			按钮列表.Add(按钮_零一二_零零零一);
+			按钮列表.Add(按钮_零一二_零零零二);
+			按钮列表.Add(按钮_零一二_零零一零);
+			按钮列表.Add(按钮_零一二_零零一一);
+			按钮列表.Add(按钮_零一二_零零一二);
+			按钮列表.Add(按钮_零一二_零零二零);
+			按钮列表.Add(按钮_零一二_零零二一);
+			按钮列表.Add(按钮_零一二_零零二二);
+			按钮列表.Add(按钮_零一二_零一零零);
+			按钮列表.Add(按钮_零一二_零一零一);
+			按钮列表.Add(按钮_零一二_零一零二);
+			按钮列表.Add(按钮_零一二_零一一零);
+			按钮列表.Add(按钮_零一二_零一一一);
+			按钮列表.Add(按钮_零一二_零一一二);
+			按钮列表.Add(按钮_零一二_零一二零);
+			按钮列表.Add(按钮_零一二_零一二一);
+			按钮列表.Add(按钮_零一二_零一二二);
+			按钮列表.Add(按钮_零一二_零二零零);
+			按钮列表.Add(按钮_零一二_零二零一);
+			按钮列表.Add(按钮_零一二_零二零二);
+			按钮列表.Add(按钮_零一二_零二一零);
+			按钮列表.Add(按钮_零一二_零二一一);
+			按钮列表.Add(按钮_零一二_零二一二);
+			按钮列表.Add(按钮_零一二_零二二零);
+			按钮列表.Add(按钮_零一二_零二二一);
+			按钮列表.Add(按钮_零一二_零二二二);
+			按钮列表.Add(按钮_零一二_一零零零);
+			按钮列表.Add(按钮_零一二_一零零一);
+			按钮列表.Add(按钮_零一二_一零零二);
+			按钮列表.Add(按钮_零一二_一零一零);
+			按钮列表.Add(按钮_零一二_一零一一);
+			按钮列表.Add(按钮_零一二_一零一二);
+			按钮列表.Add(按钮_零一二_一零二零);
+			按钮列表.Add(按钮_零一二_一零二一);
+			按钮列表.Add(按钮_零一二_一零二二);
+			按钮列表.Add(按钮_零一二_一一零零);
+			按钮列表.Add(按钮_零一二_一一零一);
+			按钮列表.Add(按钮_零一二_一一零二);
+			按钮列表.Add(按钮_零一二_一一一零);
+			按钮列表.Add(按钮_零一二_一一一一);
+			按钮列表.Add(按钮_零一二_一一一二);
+			按钮列表.Add(按钮_零一二_一一二零);
+			按钮列表.Add(按钮_零一二_一一二一);
+			按钮列表.Add(按钮_零一二_一一二二);
+			按钮列表.Add(按钮_零一二_一二零零);
+			按钮列表.Add(按钮_零一二_一二零一);
+			按钮列表.Add(按钮_零一二_一二零二);
+			按钮列表.Add(按钮_零一二_一二一零);
+			按钮列表.Add(按钮_零一二_一二一一);
+			按钮列表.Add(按钮_零一二_一二一二);
+			按钮列表.Add(按钮_零一二_一二二零);
+			按钮列表.Add(按钮_零一二_一二二一);
+			按钮列表.Add(按钮_零一二_一二二二);
+			按钮列表.Add(按钮_零一二_二零零零);
+			按钮列表.Add(按钮_零一二_二零零一);
+			按钮列表.Add(按钮_零一二_二零零二);
+			按钮列表.Add(按钮_零一二_二零一零);
+			按钮列表.Add(按钮_零一二_二零一一);
+			按钮列表.Add(按钮_零一二_二零一二);
+			按钮列表.Add(按钮_零一二_二零二零);
+			按钮列表.Add(按钮_零一二_二零二一);
+			按钮列表.Add(按钮_零一二_二零二二);
+			按钮列表.Add(按钮_零一二_二一零零);
+			按钮列表.Add(按钮_零一二_二一零一);
+			按钮列表.Add(按钮_零一二_二一零二);
+			按钮列表.Add(按钮_零一二_二一一零);
+			按钮列表.Add(按钮_零一二_二一一一);
+			按钮列表.Add(按钮_零一二_二一一二);
+			按钮列表.Add(按钮_零一二_二一二零);
+			按钮列表.Add(按钮_零一二_二一二一);
+			按钮列表.Add(按钮_零一二_二一二二);
+			按钮列表.Add(按钮_零一二_二二零零);
+			按钮列表.Add(按钮_零一二_二二零一);
+			按钮列表.Add(按钮_零一二_二二零二);
+			按钮列表.Add(按钮_零一二_二二一零);
+			按钮列表.Add(按钮_零一二_二二一一);
+			按钮列表.Add(按钮_零一二_二二一二);
+			按钮列表.Add(按钮_零一二_二二二零);
+			按钮列表.Add(按钮_零一二_二二二一);
+			按钮列表.Add(按钮_零一二_二二二二);
+			return 按钮列表;
 		}
 
 		/// <summary>
@@ -505,8 +505,8 @@ namespace Belvato.Alone
 				垃圾号码 = 组件_缩水控制.垃圾号码;
 			});
 			缩水操作.初始化值(组件_缩水控制.缓存标记, 大底号码, 垃圾号码);
-			string text = string.Empty;
-			string text2 = string.Empty;
+			string 胆码号码 = string.Empty;
+			string 出现次数 = string.Empty;
 			// A banker row is added to both lists only when its number field is non-empty, so
 			// 组合号码数组[i] and 胆码形态数组[i] always describe the same row.
 			List<string> 组合号码数组 = new List<string>(5);
@@ -515,162 +515,162 @@ namespace Belvato.Alone
             if (组合号码 != string.Empty)
 			{
 				组合号码数组.Add(组合号码);
-				text2 = string.Empty;
+				出现次数 = string.Empty;
 				// Selected occurrence counts are appended in ascending order, e.g. "once" and
 				// "three times" give "13".
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行一_出现零次))
 				{
-					text2 += "0";
+					出现次数 += "0";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行一_出现一次))
 				{
-					text2 += "1";
+					出现次数 += "1";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行一_出现二次))
 				{
-					text2 += "2";
+					出现次数 += "2";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行一_出现三次))
 				{
-					text2 += "3";
+					出现次数 += "3";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行一_出现四次))
 				{
-					text2 += "4";
+					出现次数 += "4";
 				}
 				// With no count selected the row defaults to "1234", so at least one of its
 				// numbers must appear; zero is never part of the default.
-				if (text2 == string.Empty)
+				if (出现次数 == string.Empty)
 				{
-					text2 = "1234";
+					出现次数 = "1234";
 				}
-				胆码形态数组.Add(text2);
+				胆码形态数组.Add(出现次数);
 			}
-			// text2 is reused for every row and must start empty for each one.
-			text2 = string.Empty;
-			text = 组件_胆码行二.组合号码;
-			if (text != string.Empty)
+			// 出现次数 is reused for every row and must start empty for each one.
+			出现次数 = string.Empty;
+			胆码号码 = 组件_胆码行二.组合号码;
+			if (胆码号码 != string.Empty)
 			{
-				组合号码数组.Add(text);
-				text2 = string.Empty;
+				组合号码数组.Add(胆码号码);
+				出现次数 = string.Empty;
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行二_出现零次))
 				{
-					text2 += "0";
+					出现次数 += "0";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行二_出现一次))
 				{
-					text2 += "1";
+					出现次数 += "1";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行二_出现二次))
 				{
-					text2 += "2";
+					出现次数 += "2";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行二_出现三次))
 				{
-					text2 += "3";
+					出现次数 += "3";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行二_出现四次))
 				{
-					text2 += "4";
+					出现次数 += "4";
 				}
-				if (text2 == string.Empty)
+				if (出现次数 == string.Empty)
 				{
-					text2 = "1234";
+					出现次数 = "1234";
 				}
-				胆码形态数组.Add(text2);
+				胆码形态数组.Add(出现次数);
 			}
-			text = 组件_胆码行三.组合号码;
-			if (text != string.Empty)
+			胆码号码 = 组件_胆码行三.组合号码;
+			if (胆码号码 != string.Empty)
 			{
-				组合号码数组.Add(text);
-				text2 = string.Empty;
+				组合号码数组.Add(胆码号码);
+				出现次数 = string.Empty;
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行三_出现零次))
 				{
-					text2 += "0";
+					出现次数 += "0";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行三_出现一次))
 				{
-					text2 += "1";
+					出现次数 += "1";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行三_出现二次))
 				{
-					text2 += "2";
+					出现次数 += "2";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行三_出现三次))
 				{
-					text2 += "3";
+					出现次数 += "3";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行三_出现四次))
 				{
-					text2 += "4";
+					出现次数 += "4";
 				}
-				if (text2 == string.Empty)
+				if (出现次数 == string.Empty)
 				{
-					text2 = "1234";
+					出现次数 = "1234";
 				}
-				胆码形态数组.Add(text2);
+				胆码形态数组.Add(出现次数);
 			}
-			text = 组件_胆码行四.组合号码;
-			if (text != string.Empty)
+			胆码号码 = 组件_胆码行四.组合号码;
+			if (胆码号码 != string.Empty)
 			{
-				组合号码数组.Add(text);
-				text2 = string.Empty;
+				组合号码数组.Add(胆码号码);
+				出现次数 = string.Empty;
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行四_出现零次))
 				{
-					text2 += "0";
+					出现次数 += "0";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行四_出现一次))
 				{
-					text2 += "1";
+					出现次数 += "1";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行四_出现二次))
 				{
-					text2 += "2";
+					出现次数 += "2";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行四_出现三次))
 				{
-					text2 += "3";
+					出现次数 += "3";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行四_出现四次))
 				{
-					text2 += "4";
+					出现次数 += "4";
 				}
-				if (text2 == string.Empty)
+				if (出现次数 == string.Empty)
 				{
-					text2 = "1234";
+					出现次数 = "1234";
 				}
-				胆码形态数组.Add(text2);
+				胆码形态数组.Add(出现次数);
 			}
-			text = 组件_胆码行五.组合号码;
-			if (text != string.Empty)
+			胆码号码 = 组件_胆码行五.组合号码;
+			if (胆码号码 != string.Empty)
 			{
-				组合号码数组.Add(text);
-				text2 = string.Empty;
+				组合号码数组.Add(胆码号码);
+				出现次数 = string.Empty;
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行五_出现零次))
 				{
-					text2 += "0";
+					出现次数 += "0";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行五_出现一次))
 				{
-					text2 += "1";
+					出现次数 += "1";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行五_出现二次))
 				{
-					text2 += "2";
+					出现次数 += "2";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行五_出现三次))
 				{
-					text2 += "3";
+					出现次数 += "3";
 				}
 				if (Belvato.Core.按钮换色.选中状态(按钮_胆码行五_出现四次))
 				{
-					text2 += "4";
+					出现次数 += "4";
 				}
-				if (text2 == string.Empty)
+				if (出现次数 == string.Empty)
 				{
-					text2 = "1234";
+					出现次数 = "1234";
 				}
-				胆码形态数组.Add(text2);
+				胆码形态数组.Add(出现次数);
 			}
 			缩水操作.留胆码(组合号码数组, 胆码形态数组, 组件_容错_胆码.最少容错, 组件_容错_胆码.最多容错);
             string 第一位 = 组件_定位_第一位.组合号码;
@@ -687,135 +687,135 @@ namespace Belvato.Alone
 				第四位
 			};
 			缩水操作.杀定位(杀定位号码数组, 组件_容错_定位.最少容错, 组件_容错_定位.最多容错);
-			List<Button> list = 和值按钮_按钮数组();
-			List<int> list2 = new List<int>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			List<Button> 按钮列表 = 和值按钮_按钮数组();
+			List<int> 杀和值列表 = new List<int>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
 					// The sum is taken from the button caption, so each sum button's Text must
 					// stay a plain integer.
-					list2.Add(int.Parse(list[i].Text));
+					杀和值列表.Add(int.Parse(按钮列表[i].Text));
 				}
 			}
-			缩水操作.杀和值(list2);
+			缩水操作.杀和值(杀和值列表);
             string 和尾号码 = 组件_和尾.组合号码;
             缩水操作.杀和尾(和尾号码);
-			list = 跨度按钮_按钮数组();
-			List<int> list3 = new List<int>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			按钮列表 = 跨度按钮_按钮数组();
+			List<int> 杀跨度列表 = new List<int>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					list3.Add(int.Parse(list[i].Text));
+					杀跨度列表.Add(int.Parse(按钮列表[i].Text));
 				}
 			}
-			缩水操作.杀跨度(list3);
+			缩水操作.杀跨度(杀跨度列表);
             // Captions of the selected buttons are joined with no separator, in list order.
             string 最小号 = string.Empty;
             string 最大号 = string.Empty;
-            list = 大小号按钮_最大号_按钮数组();
-			for (int i = 0; i < list.Count; i++)
+            按钮列表 = 大小号按钮_最大号_按钮数组();
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					最大号 += list[i].Text;
+					最大号 += 按钮列表[i].Text;
 				}
 			}
-			list = 大小号按钮_最小号_按钮数组();
-			for (int i = 0; i < list.Count; i++)
+			按钮列表 = 大小号按钮_最小号_按钮数组();
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					最小号 += list[i].Text;
+					最小号 += 按钮列表[i].Text;
 				}
 			}
 			缩水操作.留范围(最小号, 最大号);
-			string text3 = string.Empty;
-			list = 大小按钮_按钮数组();
-			List<string> 待杀号数组 = new List<string>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			string 保留个数 = string.Empty;
+			按钮列表 = 大小按钮_按钮数组();
+			List<string> 杀大小列表 = new List<string>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					待杀号数组.Add(list[i].Text);
+					杀大小列表.Add(按钮列表[i].Text);
 				}
 			}
-			list = 保留大号按钮_按钮数组();
-			for (int i = 0; i < list.Count; i++)
+			按钮列表 = 保留大号按钮_按钮数组();
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
 					// The button's index is appended, not its caption, so the keep-count lists
 					// must stay in order zero to four. Selecting "one" and "three" gives "13".
-					text3 += i;
+					保留个数 += i;
 				}
 			}
 			// No keep-count selected means every count from 0 to 4 is allowed, unlike the banker
 			// default, which leaves out zero.
-			if (text3 == string.Empty)
+			if (保留个数 == string.Empty)
 			{
-				text3 = "01234";
+				保留个数 = "01234";
 			}
-			缩水操作.杀大小(待杀号数组, text3, 单选框_小号_1_6.Checked);
-			// text3 is shared by the big/small, odd/even and prime/composite steps and must be
+			缩水操作.杀大小(杀大小列表, 保留个数, 单选框_小号_1_6.Checked);
+			// 保留个数 is shared by the big/small, odd/even and prime/composite steps and must be
 			// emptied before each one.
-			text3 = string.Empty;
-			list = 奇偶按钮_按钮数组();
-			List<string> 待杀号数组2 = new List<string>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			保留个数 = string.Empty;
+			按钮列表 = 奇偶按钮_按钮数组();
+			List<string> 杀奇偶列表 = new List<string>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					待杀号数组2.Add(list[i].Text);
+					杀奇偶列表.Add(按钮列表[i].Text);
 				}
 			}
-			list = 保留奇号按钮_按钮数组();
-			for (int i = 0; i < list.Count; i++)
+			按钮列表 = 保留奇号按钮_按钮数组();
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					text3 += i;
+					保留个数 += i;
 				}
 			}
-			if (text3 == string.Empty)
+			if (保留个数 == string.Empty)
 			{
-				text3 = "01234";
+				保留个数 = "01234";
 			}
-			缩水操作.杀奇偶(待杀号数组2, text3);
-			text3 = string.Empty;
-			list = 质合按钮_按钮数组();
-			List<string> 待杀号数组3 = new List<string>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			缩水操作.杀奇偶(杀奇偶列表, 保留个数);
+			保留个数 = string.Empty;
+			按钮列表 = 质合按钮_按钮数组();
+			List<string> 杀质合列表 = new List<string>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					待杀号数组3.Add(list[i].Text);
+					杀质合列表.Add(按钮列表[i].Text);
 				}
 			}
-			list = 保留质号按钮_按钮数组();
-			for (int i = 0; i < list.Count; i++)
+			按钮列表 = 保留质号按钮_按钮数组();
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					text3 += i;
+					保留个数 += i;
 				}
 			}
-			if (text3 == string.Empty)
+			if (保留个数 == string.Empty)
 			{
-				text3 = "01234";
+				保留个数 = "01234";
 			}
-			缩水操作.杀质合(待杀号数组3, text3);
-			list = 零一二按钮_按钮数组();
-			List<string> 待杀号数组4 = new List<string>(list.Count);
-			for (int i = 0; i < list.Count; i++)
+			缩水操作.杀质合(杀质合列表, 保留个数);
+			按钮列表 = 零一二按钮_按钮数组();
+			List<string> 杀零一二列表 = new List<string>(按钮列表.Count);
+			for (int i = 0; i < 按钮列表.Count; i++)
 			{
-				if (Belvato.Core.按钮换色.选中状态(list[i]))
+				if (Belvato.Core.按钮换色.选中状态(按钮列表[i]))
 				{
-					待杀号数组4.Add(list[i].Text);
+					杀零一二列表.Add(按钮列表[i].Text);
 				}
 			}
-			缩水操作.零一二路(待杀号数组4);
+			缩水操作.零一二路(杀零一二列表);
 			if (Belvato.Core.按钮换色.选中状态(按钮_排除_不连))
 			{
 				缩水操作.杀不连();

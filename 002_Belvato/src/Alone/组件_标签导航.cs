@@ -36,12 +36,12 @@ namespace Belvato.Alone
         /// </summary>
         public void 绑定面板(KeyValuePair<string, Control> 标签组件, params KeyValuePair<string, Control>[] 更多组件)
         {
-            var 组件1 = 标签组件.Value;
-            组件1.Dock = DockStyle.Fill;
-            var 标签 = 生成标签(标签组件.Key, 组件1, 开始位置, Color.Black);
+            var 第一组件 = 标签组件.Value;
+            第一组件.Dock = DockStyle.Fill;
+            var 标签 = 生成标签(标签组件.Key, 第一组件, 开始位置, Color.Black);
             置滑动条(标签);
             选中标签 = 标签;
-            选中控件 = 组件1;
+            选中控件 = 第一组件;
 
             if (更多组件.Length == 0) return;
             foreach (var 当前组件 in 更多组件)

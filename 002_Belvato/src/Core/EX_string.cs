@@ -92,22 +92,22 @@ namespace Belvato.Core
 		/// <returns>全角文本</returns>
 		public static string 全角文本(this string 文本)
 		{
-			char[] array = 文本.ToCharArray();
-			for (int i = 0; i < array.Length; i++)
+			char[] 字符数组 = 文本.ToCharArray();
+			for (int i = 0; i < 字符数组.Length; i++)
 			{
-				if (array[i] == 32)
+				if (字符数组[i] == 32)
 				{
 					// Space maps to the ideographic space; other ASCII below 127 shifts by 65248
 					// into the full-width block, so control characters shift too.
-					array[i] = (char)12288;
+					字符数组[i] = (char)12288;
 					continue;
 				}
-				if (array[i] < '\u007f')
+				if (字符数组[i] < '\u007f')
 				{
-					array[i] = (char)(array[i] + 65248);
+					字符数组[i] = (char)(字符数组[i] + 65248);
 				}
 			}
-			return new string(array);
+			return new string(字符数组);
 		}
 
 		/// <summary>
@@ -117,22 +117,22 @@ namespace Belvato.Core
 		/// <returns>半角文本</returns>
 		public static string 半角文本(this string 文本)
 		{
-			char[] array = 文本.ToCharArray();
-			for (int i = 0; i < array.Length; i++)
+			char[] 字符数组 = 文本.ToCharArray();
+			for (int i = 0; i < 字符数组.Length; i++)
 			{
-				if (array[i] == 12288)
+				if (字符数组[i] == 12288)
 				{
-					array[i] = (char)32;
+					字符数组[i] = (char)32;
 					continue;
 				}
 				// Only the full-width range 65281 to 65374 shifts back, the reverse of the step
 				// above.
-				if (array[i] > 65280 && array[i] < 65375)
+				if (字符数组[i] > 65280 && 字符数组[i] < 65375)
 				{
-					array[i] = (char)(array[i] - 65248);
+					字符数组[i] = (char)(字符数组[i] - 65248);
 				}
 			}
-			return new string(array);
+			return new string(字符数组);
 		}
 
 		/// <summary>

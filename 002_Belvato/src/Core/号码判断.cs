@@ -120,9 +120,9 @@ namespace Belvato.Core
         号码组[I] = 开奖号码[I].ToString();
       }
 
-      var X = 号码组.唯一组合(号码个数);
-      var 构成列表 = new List<string>(X.Count());
-      foreach (var 一组构成 in X)
+      var 所有组合 = 号码组.唯一组合(号码个数);
+      var 构成列表 = new List<string>(所有组合.Count());
+      foreach (var 一组构成 in 所有组合)
       {
         构成列表.Add(EX_Collections.转为文本(一组构成, ""));
       }
@@ -131,14 +131,14 @@ namespace Belvato.Core
     public static Dictionary<int, int> 合值(string 开奖号码, int 号码个数)
     {
       var 排除号码计数器 = new Dictionary<int, int> { { 0, 0 }, { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 5, 0 }, { 6, 0 }, { 7, 0 }, { 8, 0 }, { 9, 0 } };
-      var X = 唯一组合(开奖号码, 号码个数);
+      var 所有组合 = 唯一组合(开奖号码, 号码个数);
       int 号码和值;
-      for (int I = 0; I < X.Count; I++)
+      for (int I = 0; I < 所有组合.Count; I++)
       {
         号码和值 = 0;
-        for (int K = 0; K < X[I].Length; K++)
+        for (int K = 0; K < 所有组合[I].Length; K++)
         {
-          号码和值 += int.Parse(X[I][K].ToString());
+          号码和值 += int.Parse(所有组合[I][K].ToString());
         }
         // Only the last digit of each combination's sum is counted, e.g. 7+8 = 15 goes under 5.
         排除号码计数器[号码和值 % 10]++;
@@ -148,12 +148,12 @@ namespace Belvato.Core
     public static Dictionary<int, int> 跨值(string 开奖号码)
     {
       var 排除号码计数器 = new Dictionary<int, int> { { 0, 0 }, { 1, 0 }, { 2, 0 }, { 3, 0 }, { 4, 0 }, { 5, 0 }, { 6, 0 }, { 7, 0 }, { 8, 0 }, { 9, 0 } };
-      var X = 唯一组合(开奖号码, 2);
-      for (int I = 0; I < X.Count; I++)
+      var 所有组合 = 唯一组合(开奖号码, 2);
+      for (int I = 0; I < 所有组合.Count; I++)
       {
         // Subtracting the two digit chars gives the numeric gap, always 0 to 9 for digit-only
         // input, so it always lands on an existing key; "58" counts once under 3.
-        排除号码计数器[Math.Abs(X[I][0] - X[I][1])]++;
+        排除号码计数器[Math.Abs(所有组合[I][0] - 所有组合[I][1])]++;
       }
       return 排除号码计数器;
     }
@@ -176,16 +176,16 @@ namespace Belvato.Core
       }
       else
       {
-        string X;
+        string 号码;
         // Starts small because one-digit draws give at most ten keys; only digits that occur get a
         // key.
-        var Y = new Dictionary<string, int>(5);//'' <= 一星，10以内'
+        var 计数器 = new Dictionary<string, int>(5);//'' <= 一星，10以内'
         for (int I = 0; I < 开奖号码.Length; I++)
         {
-          X = 开奖号码.Substring(I, 1);
-          if (Y.ContainsKey(X)) { Y[X]++; } else { Y.Add(X, 1); }
+          号码 = 开奖号码.Substring(I, 1);
+          if (计数器.ContainsKey(号码)) { 计数器[号码]++; } else { 计数器.Add(号码, 1); }
         }
-        return Y;
+        return 计数器;
       }
     }
     /// <summary>
@@ -278,19 +278,19 @@ namespace Belvato.Core
     /// </summary>
     public static int 最大号码(string 开奖号码)
     {
-      var X = 开奖号码.ToList();
-      X.Sort();
+      var 数字列表 = 开奖号码.ToList();
+      数字列表.Sort();
       // Subtracting 48, the code of '0', turns the largest digit char into its numeric value.
-      return X[X.Count - 1] - 48;
+      return 数字列表[数字列表.Count - 1] - 48;
     }
     /// <summary>
     /// 开奖号码与0最接近的号码
     /// </summary>
     public static int 最小号码(string 开奖号码)
     {
-      var X = 开奖号码.ToList();
-      X.Sort();
-      return X[0] - 48;
+      var 数字列表 = 开奖号码.ToList();
+      数字列表.Sort();
+      return 数字列表[0] - 48;
     }
     /// <summary>
     /// 大号出现的数量
@@ -439,30 +439,30 @@ namespace Belvato.Core
     }
     public static List<string> 号码形态(int 号码长度, string 第一形态, string 第二形态)
     {
-      List<string> I;
+      List<string> 形态列表;
       // Patterns are built from "1" and "2" placeholders, which are then replaced by the two
       // labels; any length other than 1 to 4 falls through to the five-digit list.
-      if (号码长度 == 1) { I = new List<string> { "1", "2" }; }
-      else if (号码长度 == 2) { I = new List<string> { "11", "12", "22", "21" }; }
-      else if (号码长度 == 3) { I = new List<string> { "111", "112", "121", "122", "222", "221", "212", "211" }; }
-      else if (号码长度 == 4) { I = new List<string> { "1111", "1112", "1121", "1122", "1211", "1212", "1221", "1222", "2222", "2221", "2212", "2211", "2122", "2121", "2112", "2111" }; }
-      else { I = new List<string> { "11111", "11112", "11121", "11122", "11211", "11212", "11221", "11222", "12222", "12221", "12212", "12211", "12122", "12121", "12112", "12111", "21111", "21112", "21121", "21122", "21211", "21212", "21221", "21222", "22222", "22221", "22212", "22211", "22122", "22121", "22112", "22111" }; }
-      for (int J = 0; J < I.Count; J++)
+      if (号码长度 == 1) { 形态列表 = new List<string> { "1", "2" }; }
+      else if (号码长度 == 2) { 形态列表 = new List<string> { "11", "12", "22", "21" }; }
+      else if (号码长度 == 3) { 形态列表 = new List<string> { "111", "112", "121", "122", "222", "221", "212", "211" }; }
+      else if (号码长度 == 4) { 形态列表 = new List<string> { "1111", "1112", "1121", "1122", "1211", "1212", "1221", "1222", "2222", "2221", "2212", "2211", "2122", "2121", "2112", "2111" }; }
+      else { 形态列表 = new List<string> { "11111", "11112", "11121", "11122", "11211", "11212", "11221", "11222", "12222", "12221", "12212", "12211", "12122", "12121", "12112", "12111", "21111", "21112", "21121", "21122", "21211", "21212", "21221", "21222", "22222", "22221", "22212", "22211", "22122", "22121", "22112", "22111" }; }
+      for (int J = 0; J < 形态列表.Count; J++)
       {
         // Replacing "1" first is correct only while the first label contains no "2".
-        I[J] = I[J].Replace("1", 第一形态).Replace("2", 第二形态);
+        形态列表[J] = 形态列表[J].Replace("1", 第一形态).Replace("2", 第二形态);
       }
-      return I;
+      return 形态列表;
     }
     public static string 路数形态(string 开奖号码)
     {
       string 路数 = string.Empty;
-      string Y;
+      string 一个号码;
       for (int K = 0; K < 开奖号码.Length; K++)
       {
-        Y = 开奖号码.Substring(K, 1);
+        一个号码 = 开奖号码.Substring(K, 1);
         // A digit in neither the 0-remainder nor the 1-remainder set is reported as "2".
-        路数 += 零路(Y) ? "0" : 一路(Y) ? "1" : "2";
+        路数 += 零路(一个号码) ? "0" : 一路(一个号码) ? "1" : "2";
       }
       return 路数;
     }
@@ -471,27 +471,27 @@ namespace Belvato.Core
     #region 二星
     public static bool 有对子号(string 开奖号码)
     {
-      foreach (int I in 出现次数(开奖号码).Values)
+      foreach (int 次数 in 出现次数(开奖号码).Values)
       {
         // Counts start from zero for every digit, so any count above 1 means a repeated digit.
-        if (I > 1) { return true; }
+        if (次数 > 1) { return true; }
       }
       return false;
     }
     public static bool 无对子号(string 开奖号码)
     {
-      foreach (int I in 出现次数(开奖号码).Values)
+      foreach (int 次数 in 出现次数(开奖号码).Values)
       {
-        if (I > 1) { return false; }
+        if (次数 > 1) { return false; }
       }
       return true;
     }
     public static bool 二对子号(string 开奖号码)
     {
       int 对号数量 = 0;
-      foreach (int I in 出现次数(开奖号码).Values)
+      foreach (int 次数 in 出现次数(开奖号码).Values)
       {
-        if (I == 2) { 对号数量++; }
+        if (次数 == 2) { 对号数量++; }
       }
       // Exactly two digits appearing twice each, e.g. "11223".
       return 对号数量 == 2;
@@ -501,28 +501,28 @@ namespace Belvato.Core
       if (需含对子)
       {
         bool 含3 = false, 含2 = false;
-        foreach (int I in 出现次数(开奖号码).Values)
+        foreach (int 次数 in 出现次数(开奖号码).Values)
         {
-          if (I == 3) { 含3 = true; continue; }
-          if (I == 2) { 含2 = true; continue; }
+          if (次数 == 3) { 含3 = true; continue; }
+          if (次数 == 2) { 含2 = true; continue; }
         }
         // True only when one digit appears three times and another appears twice, e.g. "11122".
         return 含3 & 含2;
       }
       else
       {
-        foreach (int I in 出现次数(开奖号码).Values)
+        foreach (int 次数 in 出现次数(开奖号码).Values)
         {
-          if (I == 3) { return true; }
+          if (次数 == 3) { return true; }
         }
         return false;
       }
     }
     public static bool 四相同号(string 开奖号码)
     {
-      foreach (int I in 出现次数(开奖号码).Values)
+      foreach (int 次数 in 出现次数(开奖号码).Values)
       {
-        if (I == 4) { return true; }
+        if (次数 == 4) { return true; }
       }
       return false;
     }

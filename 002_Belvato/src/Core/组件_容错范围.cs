@@ -19,12 +19,12 @@ namespace Belvato.Core
                 // Fills both lists with 0..value and selects 0. Earlier items are
                 // cleared first.
                 _容错范围 = value;
-                Object[] o = new Object[_容错范围 + 1];
-                for (int i = 0; i <= _容错范围; i++) o[i] = i;
+                Object[] 选项 = new Object[_容错范围 + 1];
+                for (int i = 0; i <= _容错范围; i++) 选项[i] = i;
                 组合框_最少容错.Items.Clear();
                 组合框_最多容错.Items.Clear();
-                组合框_最少容错.Items.AddRange(o);
-                组合框_最多容错.Items.AddRange(o);
+                组合框_最少容错.Items.AddRange(选项);
+                组合框_最多容错.Items.AddRange(选项);
                 组合框_最少容错.SelectedIndex = 组合框_最多容错.SelectedIndex = 0;
             }
         }

@@ -301,15 +301,15 @@ namespace Belvato.Core.Base
             if (!OpenTimeMatch.Success) { return string.Empty; }
 
             // 顺序排列
-            var G1 = OpenTimeMatch.Groups[1].Value;
-            var G2 = OpenTimeMatch.Groups[2].Value;
-            var G3 = OpenTimeMatch.Groups[3].Value;
+            var 年 = OpenTimeMatch.Groups[1].Value;
+            var 月 = OpenTimeMatch.Groups[2].Value;
+            var 日 = OpenTimeMatch.Groups[3].Value;
             // A two-digit year is always taken as 20xx.
-            if (转长日期) { if (G1.Length == 2) { G1 = "20" + G1; } } // 补2000年
-            else { if (G1.Length == 4) { G1 = G1.Substring(2); } } // 去2000年份
+            if (转长日期) { if (年.Length == 2) { 年 = "20" + 年; } } // 补2000年
+            else { if (年.Length == 4) { 年 = 年.Substring(2); } } // 去2000年份
 
             // 输出加入分隔符号
-            return G1 + 分隔符号 + G2 + 分隔符号 + G3;
+            return 年 + 分隔符号 + 月 + 分隔符号 + 日;
         }
 
         #region 输入解释
