@@ -450,7 +450,7 @@ namespace Belvato.Alone
 
         private List<Button> 和值按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(19)
+            return new List<Button>(19)
             {
                 按钮_和值_三,
                 按钮_和值_四,
@@ -472,12 +472,11 @@ namespace Belvato.Alone
                 按钮_和值_二十,
                 按钮_和值_二十一
             };
-            return 按钮列表;
         }
 
         private List<Button> 跨度按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(10)
+            return new List<Button>(10)
             {
                 按钮_跨度_一,
                 按钮_跨度_二,
@@ -490,60 +489,55 @@ namespace Belvato.Alone
                 按钮_跨度_九,
                 按钮_跨度_十
             };
-            return 按钮列表;
         }
 
         private List<Button> 排除按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_排除_上山,
                 按钮_排除_下山,
                 按钮_排除_连号,
                 按钮_排除_不连
             };
-            return 按钮列表;
         }
 
         private List<Button> 大小按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_大小_大大,
                 按钮_大小_大小,
                 按钮_大小_小小,
                 按钮_大小_小大
             };
-            return 按钮列表;
         }
 
         private List<Button> 奇偶按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_奇偶_奇奇,
                 按钮_奇偶_奇偶,
                 按钮_奇偶_偶偶,
                 按钮_奇偶_偶奇
             };
-            return 按钮列表;
         }
 
         private List<Button> 质合按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_质合_质质,
                 按钮_质合_质合,
                 按钮_质合_合合,
                 按钮_质合_合质
             };
-            return 按钮列表;
         }
 
         private List<Button> 零一二按钮_按钮数组()
         {
-            List<Button> 按钮列表 = new List<Button>(9)
+            return new List<Button>(9)
             {
                 按钮_零一二_零零,
                 按钮_零一二_零一,
@@ -555,7 +549,6 @@ namespace Belvato.Alone
                 按钮_零一二_二一,
                 按钮_零一二_二二
             };
-            return 按钮列表;
         }
 
         private string 按钮_缩水_被点击()

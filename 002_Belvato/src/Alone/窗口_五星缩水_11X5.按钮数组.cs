@@ -224,7 +224,7 @@ namespace Belvato.Alone
         {
             // Covers 15 to 45 in steps of one, 31 buttons in all. The smallest five distinct
             // numbers from 1 to 11 sum to 1+2+3+4+5 = 15 and the largest to 7+8+9+10+11 = 45.
-            List<Button> 按钮 = new List<Button>(31)
+            return new List<Button>(31)
             {
                 按钮_和值_十五,
                 按钮_和值_十六,
@@ -258,7 +258,6 @@ namespace Belvato.Alone
                 按钮_和值_四十四,
                 按钮_和值_四十五,
             };
-            return 按钮;
         }
 
         // 按注选 跨度
@@ -266,7 +265,7 @@ namespace Belvato.Alone
         {
             // Span is largest minus smallest. It is at least 4 (1 to 5 gives 5−1 = 4) and at most
             // 10 (1 and 11), which gives seven buttons.
-            List<Button> 按钮 = new List<Button>(7)
+            return new List<Button>(7)
             {
                 按钮_跨度_四,
                 按钮_跨度_五,
@@ -276,7 +275,6 @@ namespace Belvato.Alone
                 按钮_跨度_九,
                 按钮_跨度_十,
             };
-            return 按钮;
         }
         // 按注选 大小号
         // 保留大号，按号码数量个数统计
@@ -284,7 +282,7 @@ namespace Belvato.Alone
         {
             // With five distinct numbers the largest is at least 5 (pick 1,2,3,4,5) and at most
             // 11, which gives seven buttons.
-            List<Button> 按钮 = new List<Button>(7)
+            return new List<Button>(7)
             {
                 按钮_最大号_五,
                 按钮_最大号_六,
@@ -294,14 +292,13 @@ namespace Belvato.Alone
                 按钮_最大号_十,
                 按钮_最大号_十一,
             };
-            return 按钮;
         }
 
         List<Button> 大小号按钮_最小号_按钮数组()
         {
             // The smallest is at most 7, because 7,8,9,10,11 is the highest possible pick. That
             // gives seven buttons, from 1 to 7.
-            List<Button> 按钮 = new List<Button>(7)
+            return new List<Button>(7)
             {
                 按钮_最小号_一,
                 按钮_最小号_二,
@@ -311,14 +308,13 @@ namespace Belvato.Alone
                 按钮_最小号_六,
                 按钮_最小号_七,
             };
-            return 按钮;
         }
 
         // 按注选 排除连号（按连号）
         List<Button> 排除按钮_按钮数组()
         {
             // There is one button per run length, from no run up to all five numbers consecutive.
-            List<Button> 按钮 = new List<Button>(5)
+            return new List<Button>(5)
             {
                 按钮_排除_不连,
                 按钮_排除_二连,
@@ -326,14 +322,13 @@ namespace Belvato.Alone
                 按钮_排除_四连,
                 按钮_排除_五连,
             };
-            return 按钮;
         }
         // 按注选 大小（按大小）
         List<Button> 大小按钮_按钮数组()
         {
             // There is one button per big/small sequence across the five positions, 2^5 = 32 in
             // all.
-            List<Button> 按钮 = new List<Button>(32)
+            return new List<Button>(32)
             {
                 按钮_大小_大大大大大,
                 按钮_大小_大大大大小,
@@ -368,14 +363,13 @@ namespace Belvato.Alone
                 按钮_大小_小小大大小,
                 按钮_大小_小小大大大,
             };
-            return 按钮;
         }
 
         // 保留大号
         List<Button> 保留大号按钮_按钮数组()
         {
             // There is one button per count from zero to five, six buttons in all.
-            List<Button> 按钮 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_大小_保留零个,
                 按钮_大小_保留一个,
@@ -384,7 +378,6 @@ namespace Belvato.Alone
                 按钮_大小_保留四个,
                 按钮_大小_保留五个,
             };
-            return 按钮;
         }
 
         // 按注选 奇偶（按奇偶）
@@ -392,7 +385,7 @@ namespace Belvato.Alone
         {
             // There is one button per odd/even sequence across the five positions, 2^5 = 32 in
             // all.
-            List<Button> 按钮 = new List<Button>(32)
+            return new List<Button>(32)
             {
                 按钮_奇偶_奇奇奇奇奇,
                 按钮_奇偶_奇奇奇奇偶,
@@ -427,13 +420,12 @@ namespace Belvato.Alone
                 按钮_奇偶_偶偶奇奇偶,
                 按钮_奇偶_偶偶奇奇奇,
             };
-            return 按钮;
         }
 
         // 保留奇号
         List<Button> 保留奇号按钮_按钮数组()
         {
-            List<Button> 按钮 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_奇偶_保留零个,
                 按钮_奇偶_保留一个,
@@ -442,7 +434,6 @@ namespace Belvato.Alone
                 按钮_奇偶_保留四个,
                 按钮_奇偶_保留五个,
             };
-            return 按钮;
         }
 
         // 按注选 质合（按质合）
@@ -450,7 +441,7 @@ namespace Belvato.Alone
         {
             // There is one button per prime/composite sequence across the five positions, 2^5 = 32
             // in all.
-            List<Button> 按钮 = new List<Button>(32)
+            return new List<Button>(32)
             {
                 按钮_质合_质质质质质,
                 按钮_质合_质质质质合,
@@ -485,13 +476,12 @@ namespace Belvato.Alone
                 按钮_质合_合合质质合,
                 按钮_质合_合合质质质,
             };
-            return 按钮;
         }
 
         // 保留质数
         List<Button> 保留质号按钮_按钮数组()
         {
-            List<Button> 按钮 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_质合_保留零个,
                 按钮_质合_保留一个,
@@ -500,7 +490,6 @@ namespace Belvato.Alone
                 按钮_质合_保留四个,
                 按钮_质合_保留五个,
             };
-            return 按钮;
         }
 
         // 零一二路
@@ -508,7 +497,7 @@ namespace Belvato.Alone
         {
             // Five positions times remainders 0, 1 and 2 gives 15 buttons. They are ordered by
             // position, then remainder, the same order 按钮_零一二_添加_Click reads them in.
-            List<Button> 按钮 = new List<Button>(15)
+            return new List<Button>(15)
             {
                 按钮_零一二_万位_零,
                 按钮_零一二_万位_一,
@@ -526,7 +515,6 @@ namespace Belvato.Alone
                 按钮_零一二_个位_一,
                 按钮_零一二_个位_二,
             };
-            return 按钮;
         }
         void 按钮_零一二_路数按钮_被点击()
         {

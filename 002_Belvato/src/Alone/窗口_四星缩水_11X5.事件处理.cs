@@ -167,7 +167,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 和值按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(29)
+            return new List<Button>(29)
             {
                 按钮_和值_十,
                 按钮_和值_十一,
@@ -199,7 +199,6 @@ namespace Belvato.Alone
                 按钮_和值_三十七,
                 按钮_和值_三十八
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -208,7 +207,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 跨度按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(8)
+            return new List<Button>(8)
             {
                 按钮_跨度_三,
                 按钮_跨度_四,
@@ -219,7 +218,6 @@ namespace Belvato.Alone
                 按钮_跨度_九,
                 按钮_跨度_十
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -227,7 +225,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 大小号按钮_最大号_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(8)
+            return new List<Button>(8)
             {
                 按钮_最大号_四,
                 按钮_最大号_五,
@@ -238,7 +236,6 @@ namespace Belvato.Alone
                 按钮_最大号_十,
                 按钮_最大号_十一
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -246,7 +243,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 大小号按钮_最小号_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(8)
+            return new List<Button>(8)
             {
                 按钮_最小号_一,
                 按钮_最小号_二,
@@ -257,7 +254,6 @@ namespace Belvato.Alone
                 按钮_最小号_七,
                 按钮_最小号_八
             };
-            return 按钮列表;
 		}
 
 		private List<Button> 排除按钮_按钮数组()
@@ -276,7 +272,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 大小按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(16)
+            return new List<Button>(16)
             {
                 按钮_大小_大大大大,
                 按钮_大小_大大大小,
@@ -295,7 +291,6 @@ namespace Belvato.Alone
                 按钮_大小_小大大小,
                 按钮_大小_小大大大
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -304,7 +299,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 奇偶按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(16)
+            return new List<Button>(16)
             {
                 按钮_奇偶_奇奇奇奇,
                 按钮_奇偶_奇奇奇偶,
@@ -323,7 +318,6 @@ namespace Belvato.Alone
                 按钮_奇偶_偶奇奇偶,
                 按钮_奇偶_偶奇奇奇
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -332,7 +326,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 质合按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(16)
+            return new List<Button>(16)
             {
                 按钮_质合_质质质质,
                 按钮_质合_质质质合,
@@ -351,7 +345,6 @@ namespace Belvato.Alone
                 按钮_质合_合质质合,
                 按钮_质合_合质质质
             };
-            return 按钮列表;
 		}
 
 		/// <summary>
@@ -359,7 +352,7 @@ namespace Belvato.Alone
 		/// </summary>
 		private List<Button> 保留大号按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_大小_保留零个,
                 按钮_大小_保留一个,
@@ -367,12 +360,11 @@ namespace Belvato.Alone
                 按钮_大小_保留三个,
                 按钮_大小_保留四个
             };
-            return 按钮列表;
 		}
 
 		private List<Button> 保留奇号按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_奇偶_保留零个,
                 按钮_奇偶_保留一个,
@@ -380,12 +372,11 @@ namespace Belvato.Alone
                 按钮_奇偶_保留三个,
                 按钮_奇偶_保留四个
             };
-            return 按钮列表;
 		}
 
 		private List<Button> 保留质号按钮_按钮数组()
 		{
-            List<Button> 按钮列表 = new List<Button>(4)
+            return new List<Button>(4)
             {
                 按钮_质合_保留零个,
                 按钮_质合_保留一个,
@@ -393,7 +384,6 @@ namespace Belvato.Alone
                 按钮_质合_保留三个,
                 按钮_质合_保留四个
             };
-            return 按钮列表;
 		}
 
 		/// <summary>

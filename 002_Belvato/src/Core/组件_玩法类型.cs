@@ -460,7 +460,7 @@ namespace Belvato.Core {
         /// </summary>
         private void 获取设置_中几为中(TextBox 编辑框, string 默认的值) {
             string 文本 = 编辑框.Text.Trim();
-            int 选择开始 = 0, 选择结束 = 0;
+            int 选择开始, 选择结束;
             try {
                 if (文本.Contains("-")) {
                     string[] 数值 = 横线分割(文本);

@@ -33,7 +33,7 @@ namespace Belvato.Core
                 // Each read builds a new object, so changing a field of the result stores nothing;
                 // assign the whole object back through the setter. With nothing stored, only 个位 is
                 // on.
-                var r = new 一星选中()
+                return new 一星选中()
                 {
                     万位 = 配置.读配置项(前缀 + "一星/玩法位置/万位", false),
                     千位 = 配置.读配置项(前缀 + "一星/玩法位置/千位", false),
@@ -41,7 +41,6 @@ namespace Belvato.Core
                     十位 = 配置.读配置项(前缀 + "一星/玩法位置/十位", false),
                     个位 = 配置.读配置项(前缀 + "一星/玩法位置/个位", true),
                 };
-                return r;
             }
             set
             {
@@ -77,7 +76,7 @@ namespace Belvato.Core
             get
             {
                 // With nothing stored, only the lowest pair 十个 is on.
-                var r = new 二星选中()
+                return new 二星选中()
                 {
                     万千 = 配置.读配置项(前缀 + "二星/玩法位置/万千", false),
                     万百 = 配置.读配置项(前缀 + "二星/玩法位置/万百", false),
@@ -90,7 +89,6 @@ namespace Belvato.Core
                     百个 = 配置.读配置项(前缀 + "二星/玩法位置/百个", false),
                     十个 = 配置.读配置项(前缀 + "二星/玩法位置/十个", true)
                 };
-                return r;
             }
             set
             {
@@ -126,7 +124,7 @@ namespace Belvato.Core
             get
             {
                 // With nothing stored, only the lowest triple 百十个 is on.
-                var r = new 三星选中()
+                return new 三星选中()
                 {
                     万千百 = 配置.读配置项(前缀 + "三星/玩法位置/万千百", false),
                     万千十 = 配置.读配置项(前缀 + "三星/玩法位置/万千十", false),
@@ -139,7 +137,6 @@ namespace Belvato.Core
                     千十个 = 配置.读配置项(前缀 + "三星/玩法位置/千十个", false),
                     百十个 = 配置.读配置项(前缀 + "三星/玩法位置/百十个", true)
                 };
-                return r;
             }
             set
             {
@@ -175,7 +172,7 @@ namespace Belvato.Core
             get
             {
                 // With nothing stored, only 千百十个 is on.
-                var r = new 四星选中()
+                return new 四星选中()
                 {
                     万千百十 = 配置.读配置项(前缀 + "四星/玩法位置/万千百十", false),
                     万千百个 = 配置.读配置项(前缀 + "四星/玩法位置/万千百个", false),
@@ -183,7 +180,6 @@ namespace Belvato.Core
                     万百十个 = 配置.读配置项(前缀 + "四星/玩法位置/万百十个", false),
                     千百十个 = 配置.读配置项(前缀 + "四星/玩法位置/千百十个", true),
                 };
-                return r;
             }
             set
             {
