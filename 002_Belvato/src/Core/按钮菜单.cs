@@ -26,7 +26,7 @@ namespace Belvato.Core
 			int 边距 = 4;
 			// Fixed 22 pixels per item plus a 4-pixel margin, e.g. 3 items give 70.
 			下拉菜单.Height = 菜单字典.Count * 22 + 边距;
-			下拉菜单.Closed += (s, e) => 按钮.BeginInvoke((System.Action)下拉菜单.Dispose);
+			下拉菜单.Closed += (s, e) => 按钮.BeginInvoke(下拉菜单.Dispose);
 			// Opens just below the button's bottom edge.
 			下拉菜单.Show(按钮, 0, 按钮.Height);
 		}
