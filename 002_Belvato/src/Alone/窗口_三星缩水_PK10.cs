@@ -269,38 +269,38 @@ namespace Belvato.Alone
 
         private void 胆码_全或清按钮_被点击(string 所在行数, bool 全部选中)
         {
-            按钮换色 btn换色 = new 按钮换色(3).置背景色(按钮换色.保留颜色);
+            按钮换色 换色 = new 按钮换色(3).置背景色(按钮换色.保留颜色);
             if (所在行数 == "一")
             {
                 new 按钮换色(按钮_胆码行一_出现零次).取消选中();
-                btn换色.添加按钮(按钮_胆码行一_出现一次);
-                btn换色.添加按钮(按钮_胆码行一_出现二次);
-                btn换色.添加按钮(按钮_胆码行一_出现三次);
+                换色.添加按钮(按钮_胆码行一_出现一次);
+                换色.添加按钮(按钮_胆码行一_出现二次);
+                换色.添加按钮(按钮_胆码行一_出现三次);
             }
             else if (所在行数 == "二")
             {
                 new 按钮换色(按钮_胆码行二_出现零次).取消选中();
-                btn换色.添加按钮(按钮_胆码行二_出现一次);
-                btn换色.添加按钮(按钮_胆码行二_出现二次);
-                btn换色.添加按钮(按钮_胆码行二_出现三次);
+                换色.添加按钮(按钮_胆码行二_出现一次);
+                换色.添加按钮(按钮_胆码行二_出现二次);
+                换色.添加按钮(按钮_胆码行二_出现三次);
             }
             else if (所在行数 == "三")
             {
                 new 按钮换色(按钮_胆码行三_出现零次).取消选中();
-                btn换色.添加按钮(按钮_胆码行三_出现一次);
-                btn换色.添加按钮(按钮_胆码行三_出现二次);
-                btn换色.添加按钮(按钮_胆码行三_出现三次);
+                换色.添加按钮(按钮_胆码行三_出现一次);
+                换色.添加按钮(按钮_胆码行三_出现二次);
+                换色.添加按钮(按钮_胆码行三_出现三次);
             }
             else
             {
                 new 按钮换色(按钮_胆码行四_出现零次).取消选中();
-                btn换色.添加按钮(按钮_胆码行四_出现一次);
-                btn换色.添加按钮(按钮_胆码行四_出现二次);
-                btn换色.添加按钮(按钮_胆码行四_出现三次);
+                换色.添加按钮(按钮_胆码行四_出现一次);
+                换色.添加按钮(按钮_胆码行四_出现二次);
+                换色.添加按钮(按钮_胆码行四_出现三次);
             }
 
-            if (全部选中) { btn换色.设置选中(); }
-            else { btn换色.取消选中(); }
+            if (全部选中) { 换色.设置选中(); }
+            else { 换色.取消选中(); }
         }
 
         private List<Button> 和值按钮_按钮数组()
@@ -426,238 +426,238 @@ namespace Belvato.Alone
             缩水操作.初始化值(组件_缩水控制.缓存标记, 大底号码, 垃圾号码);
 
 
-            string cs = string.Empty;
-            string str2 = string.Empty;
-            List<string> list = new List<string>(4);
-            List<string> list2 = new List<string>(4);
+            string 号码 = string.Empty;
+            string 允许次数 = string.Empty;
+            List<string> 胆码号码 = new List<string>(4);
+            List<string> 出现次数 = new List<string>(4);
 
-            cs = 组件_胆码行一.组合号码;
-            if (cs != string.Empty)
+            号码 = 组件_胆码行一.组合号码;
+            if (号码 != string.Empty)
             {
-                list.Add(cs);
-                str2 = string.Empty;
+                胆码号码.Add(号码);
+                允许次数 = string.Empty;
                 if (按钮换色.选中状态(按钮_胆码行一_出现零次))
                 {
-                    str2 += "0";
+                    允许次数 += "0";
                 }
                 if (按钮换色.选中状态(按钮_胆码行一_出现一次))
                 {
-                    str2 += "1";
+                    允许次数 += "1";
                 }
                 if (按钮换色.选中状态(按钮_胆码行一_出现二次))
                 {
-                    str2 += "2";
+                    允许次数 += "2";
                 }
                 if (按钮换色.选中状态(按钮_胆码行一_出现三次))
                 {
-                    str2 += "3";
+                    允许次数 += "3";
                 }
-                if (str2 == string.Empty) { str2 = "123"; }
-                list2.Add(str2);
+                if (允许次数 == string.Empty) { 允许次数 = "123"; }
+                出现次数.Add(允许次数);
             }
 
-            str2 = string.Empty;
-            cs = 组件_胆码行二.组合号码;
-            if (cs != string.Empty)
+            允许次数 = string.Empty;
+            号码 = 组件_胆码行二.组合号码;
+            if (号码 != string.Empty)
             {
-                list.Add(cs);
-                str2 = string.Empty;
+                胆码号码.Add(号码);
+                允许次数 = string.Empty;
                 if (按钮换色.选中状态(按钮_胆码行二_出现零次))
                 {
-                    str2 += "0";
+                    允许次数 += "0";
                 }
                 if (按钮换色.选中状态(按钮_胆码行二_出现一次))
                 {
-                    str2 += "1";
+                    允许次数 += "1";
                 }
                 if (按钮换色.选中状态(按钮_胆码行二_出现二次))
                 {
-                    str2 += "2";
+                    允许次数 += "2";
                 }
                 if (按钮换色.选中状态(按钮_胆码行二_出现三次))
                 {
-                    str2 += "3";
+                    允许次数 += "3";
                 }
-                if (str2 == string.Empty) { str2 = "123"; }
-                list2.Add(str2);
+                if (允许次数 == string.Empty) { 允许次数 = "123"; }
+                出现次数.Add(允许次数);
             }
 
-            cs = 组件_胆码行三.组合号码;
-            if (cs != string.Empty)
+            号码 = 组件_胆码行三.组合号码;
+            if (号码 != string.Empty)
             {
-                list.Add(cs);
-                str2 = string.Empty;
+                胆码号码.Add(号码);
+                允许次数 = string.Empty;
                 if (按钮换色.选中状态(按钮_胆码行三_出现零次))
                 {
-                    str2 += "0";
+                    允许次数 += "0";
                 }
                 if (按钮换色.选中状态(按钮_胆码行三_出现一次))
                 {
-                    str2 += "1";
+                    允许次数 += "1";
                 }
                 if (按钮换色.选中状态(按钮_胆码行三_出现二次))
                 {
-                    str2 += "2";
+                    允许次数 += "2";
                 }
                 if (按钮换色.选中状态(按钮_胆码行三_出现三次))
                 {
-                    str2 += "3";
+                    允许次数 += "3";
                 }
-                if (str2 == string.Empty) { str2 = "123"; }
-                list2.Add(str2);
+                if (允许次数 == string.Empty) { 允许次数 = "123"; }
+                出现次数.Add(允许次数);
             }
 
-            cs = 组件_胆码行四.组合号码;
-            if (cs != string.Empty)
+            号码 = 组件_胆码行四.组合号码;
+            if (号码 != string.Empty)
             {
-                list.Add(cs);
-                str2 = string.Empty;
+                胆码号码.Add(号码);
+                允许次数 = string.Empty;
                 if (按钮换色.选中状态(按钮_胆码行四_出现零次))
                 {
-                    str2 += "0";
+                    允许次数 += "0";
                 }
                 if (按钮换色.选中状态(按钮_胆码行四_出现一次))
                 {
-                    str2 += "1";
+                    允许次数 += "1";
                 }
                 if (按钮换色.选中状态(按钮_胆码行四_出现二次))
                 {
-                    str2 += "2";
+                    允许次数 += "2";
                 }
                 if (按钮换色.选中状态(按钮_胆码行四_出现三次))
                 {
-                    str2 += "3";
+                    允许次数 += "3";
                 }
-                if (str2 == string.Empty) { str2 = "123"; }
-                list2.Add(str2);
+                if (允许次数 == string.Empty) { 允许次数 = "123"; }
+                出现次数.Add(允许次数);
             }
             //胆码
-            缩水操作.留胆码(list, list2, 组件_容错_胆码.最少容错, 组件_容错_胆码.最多容错);
+            缩水操作.留胆码(胆码号码, 出现次数, 组件_容错_胆码.最少容错, 组件_容错_胆码.最多容错);
 
             //定位
             缩水操作.杀定位(new String[] { 组件_定位_第一名.组合号码, 组件_定位_第二名.组合号码, 组件_定位_第三名.组合号码 },
                 组件_容错_定位.最少容错, 组件_容错_定位.最多容错);
 
             //和值
-            List<Button> btnList;
+            List<Button> 按钮组;
 
-            btnList = 和值按钮_按钮数组();
-            List<int> list3 = new List<int>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 和值按钮_按钮数组();
+            List<int> 杀和值列表 = new List<int>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    list3.Add(int.Parse(btnList[i].Text));
+                    杀和值列表.Add(int.Parse(按钮组[i].Text));
                 }
             }
-            缩水操作.杀和值(list3);
+            缩水操作.杀和值(杀和值列表);
 
             缩水操作.杀和尾(组件_和尾.组合号码);
 
-            btnList = 跨度按钮_按钮数组();
-            List<int> list4 = new List<int>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 跨度按钮_按钮数组();
+            List<int> 杀跨度列表 = new List<int>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    list4.Add(int.Parse(btnList[i].Text));
+                    杀跨度列表.Add(int.Parse(按钮组[i].Text));
                 }
             }
-            缩水操作.杀跨度(list4);
+            缩水操作.杀跨度(杀跨度列表);
 
-            String strMax = string.Empty;
-            string strMin = string.Empty;
-            btnList = 大小号按钮_最大号_按钮数组();
-            for (int i = 0; i < btnList.Count; i++)
+            String 最大号码 = string.Empty;
+            string 最小号码 = string.Empty;
+            按钮组 = 大小号按钮_最大号_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    strMax += btnList[i].Text;
+                    最大号码 += 按钮组[i].Text;
                 }
             }
-            btnList = 大小号按钮_最小号_按钮数组();
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 大小号按钮_最小号_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    strMin += btnList[i].Text;
+                    最小号码 += 按钮组[i].Text;
                 }
             }
-            缩水操作.留范围(strMin, strMax);
+            缩水操作.留范围(最小号码, 最大号码);
 
-            str2 = string.Empty;
-            btnList = 大小按钮_按钮数组();
-            List<string> listA = new List<string>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            允许次数 = string.Empty;
+            按钮组 = 大小按钮_按钮数组();
+            List<string> 杀大小列表 = new List<string>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    listA.Add(btnList[i].Text);
+                    杀大小列表.Add(按钮组[i].Text);
                 }
             }
-            btnList = 保留大号按钮_按钮数组();
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 保留大号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    str2 += i.ToString();
+                    允许次数 += i.ToString();
                 }
             }
-            if (str2 == string.Empty) { str2 = "0123"; }
-            缩水操作.杀大小(listA, str2);
+            if (允许次数 == string.Empty) { 允许次数 = "0123"; }
+            缩水操作.杀大小(杀大小列表, 允许次数);
 
-            str2 = string.Empty;
-            btnList = 奇偶按钮_按钮数组();
-            List<string> listB = new List<string>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            允许次数 = string.Empty;
+            按钮组 = 奇偶按钮_按钮数组();
+            List<string> 杀奇偶列表 = new List<string>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    listB.Add(btnList[i].Text);
+                    杀奇偶列表.Add(按钮组[i].Text);
                 }
             }
-            btnList = 保留奇号按钮_按钮数组();
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 保留奇号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    str2 += i.ToString();
+                    允许次数 += i.ToString();
                 }
             }
-            if (str2 == string.Empty) { str2 = "0123"; }
-            缩水操作.杀奇偶(listB, str2);
+            if (允许次数 == string.Empty) { 允许次数 = "0123"; }
+            缩水操作.杀奇偶(杀奇偶列表, 允许次数);
 
-            str2 = string.Empty;
-            btnList = 质合按钮_按钮数组();
-            List<string> listC = new List<string>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            允许次数 = string.Empty;
+            按钮组 = 质合按钮_按钮数组();
+            List<string> 杀质合列表 = new List<string>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    listC.Add(btnList[i].Text);
+                    杀质合列表.Add(按钮组[i].Text);
                 }
             }
-            btnList = 保留质号按钮_按钮数组();
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 保留质号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    str2 += i.ToString();
+                    允许次数 += i.ToString();
                 }
             }
-            if (str2 == string.Empty) { str2 = "0123"; }
-            缩水操作.杀质合(listC, str2);
+            if (允许次数 == string.Empty) { 允许次数 = "0123"; }
+            缩水操作.杀质合(杀质合列表, 允许次数);
 
-            btnList = 零一二按钮_按钮数组();
-            List<string> listD = new List<string>(btnList.Count);
-            for (int i = 0; i < btnList.Count; i++)
+            按钮组 = 零一二按钮_按钮数组();
+            List<string> 杀零一二列表 = new List<string>(按钮组.Count);
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                if (按钮换色.选中状态(btnList[i]))
+                if (按钮换色.选中状态(按钮组[i]))
                 {
-                    listD.Add(btnList[i].Text);
+                    杀零一二列表.Add(按钮组[i].Text);
                 }
             }
-            缩水操作.零一二路(listD);
+            缩水操作.零一二路(杀零一二列表);
 
             if (按钮换色.选中状态(按钮_排除_上山)) { 缩水操作.杀上山(); }
             if (按钮换色.选中状态(按钮_排除_下山)) { 缩水操作.杀下山(); }

@@ -177,33 +177,33 @@ namespace Belvato.Alone
         /// <param name="全部选中"></param>
         private void 胆码_全或清按钮_被点击(string 所在行数, bool 全部选中)
         {
-            按钮换色 所有按钮换色 = new 按钮换色(2).置背景色(按钮换色.保留颜色);
+            按钮换色 换色 = new 按钮换色(2).置背景色(按钮换色.保留颜色);
             if (所在行数 == "一")
             {
                 new 按钮换色(按钮_胆码行一_出现零次).取消选中();
-                所有按钮换色.添加按钮(按钮_胆码行一_出现一次);
-                所有按钮换色.添加按钮(按钮_胆码行一_出现二次);
+                换色.添加按钮(按钮_胆码行一_出现一次);
+                换色.添加按钮(按钮_胆码行一_出现二次);
             }
             else if (所在行数 == "二")
             {
                 new 按钮换色(按钮_胆码行二_出现零次).取消选中();
-                所有按钮换色.添加按钮(按钮_胆码行二_出现一次);
-                所有按钮换色.添加按钮(按钮_胆码行二_出现二次);
+                换色.添加按钮(按钮_胆码行二_出现一次);
+                换色.添加按钮(按钮_胆码行二_出现二次);
             }
             else
             {
                 new 按钮换色(按钮_胆码行三_出现零次).取消选中();
-                所有按钮换色.添加按钮(按钮_胆码行三_出现一次);
-                所有按钮换色.添加按钮(按钮_胆码行三_出现二次);
+                换色.添加按钮(按钮_胆码行三_出现一次);
+                换色.添加按钮(按钮_胆码行三_出现二次);
             }
 
             if (全部选中)
             {
-                所有按钮换色.设置选中();
+                换色.设置选中();
             }
             else
             {
-                所有按钮换色.取消选中();
+                换色.取消选中();
             }
         }
 
@@ -294,48 +294,48 @@ namespace Belvato.Alone
             this.缩水操作.初始化值(this.组件_缩水控制.缓存标记, 大底号码, 垃圾号码);
 
             #region 基础设置
-            string unitStr = string.Empty;
-            string unitNumStr = string.Empty;
-            List<string> 胆码行数 = new List<string>(3);
-            List<string> 胆码行必出 = new List<string>(3);
+            string 号码 = string.Empty;
+            string 次数 = string.Empty;
+            List<string> 胆码号码 = new List<string>(3);
+            List<string> 出现次数 = new List<string>(3);
 
-            unitStr = this.组件_胆码行一.组合号码;
-            if (unitStr != string.Empty)
+            号码 = this.组件_胆码行一.组合号码;
+            if (号码 != string.Empty)
             {
-                胆码行数.Add(unitStr);
-                unitNumStr = string.Empty;
-                if (按钮换色.选中状态(按钮_胆码行一_出现零次)) unitNumStr += "0";
-                if (按钮换色.选中状态(按钮_胆码行一_出现一次)) unitNumStr += "1";
-                if (按钮换色.选中状态(按钮_胆码行一_出现二次)) unitNumStr += "2";
-                if (unitNumStr == string.Empty) unitNumStr = "12";
-                胆码行必出.Add(unitNumStr);
+                胆码号码.Add(号码);
+                次数 = string.Empty;
+                if (按钮换色.选中状态(按钮_胆码行一_出现零次)) 次数 += "0";
+                if (按钮换色.选中状态(按钮_胆码行一_出现一次)) 次数 += "1";
+                if (按钮换色.选中状态(按钮_胆码行一_出现二次)) 次数 += "2";
+                if (次数 == string.Empty) 次数 = "12";
+                出现次数.Add(次数);
             }
 
-            unitStr = this.组件_胆码行二.组合号码;
-            if (unitStr != string.Empty)
+            号码 = this.组件_胆码行二.组合号码;
+            if (号码 != string.Empty)
             {
-                胆码行数.Add(unitStr);
-                unitNumStr = string.Empty;
-                if (按钮换色.选中状态(按钮_胆码行二_出现零次)) unitNumStr += "0";
-                if (按钮换色.选中状态(按钮_胆码行二_出现一次)) unitNumStr += "1";
-                if (按钮换色.选中状态(按钮_胆码行二_出现二次)) unitNumStr += "2";
-                if (unitNumStr == string.Empty) unitNumStr = "12";
-                胆码行必出.Add(unitNumStr);
+                胆码号码.Add(号码);
+                次数 = string.Empty;
+                if (按钮换色.选中状态(按钮_胆码行二_出现零次)) 次数 += "0";
+                if (按钮换色.选中状态(按钮_胆码行二_出现一次)) 次数 += "1";
+                if (按钮换色.选中状态(按钮_胆码行二_出现二次)) 次数 += "2";
+                if (次数 == string.Empty) 次数 = "12";
+                出现次数.Add(次数);
             }
 
-            unitStr = this.组件_胆码行三.组合号码;
-            if (unitStr != string.Empty)
+            号码 = this.组件_胆码行三.组合号码;
+            if (号码 != string.Empty)
             {
-                胆码行数.Add(unitStr);
-                unitNumStr = string.Empty;
-                if (按钮换色.选中状态(按钮_胆码行三_出现零次)) unitNumStr += "0";
-                if (按钮换色.选中状态(按钮_胆码行三_出现一次)) unitNumStr += "1";
-                if (按钮换色.选中状态(按钮_胆码行三_出现二次)) unitNumStr += "2";
-                if (unitNumStr == string.Empty) unitNumStr = "12";
-                胆码行必出.Add(unitNumStr);
+                胆码号码.Add(号码);
+                次数 = string.Empty;
+                if (按钮换色.选中状态(按钮_胆码行三_出现零次)) 次数 += "0";
+                if (按钮换色.选中状态(按钮_胆码行三_出现一次)) 次数 += "1";
+                if (按钮换色.选中状态(按钮_胆码行三_出现二次)) 次数 += "2";
+                if (次数 == string.Empty) 次数 = "12";
+                出现次数.Add(次数);
             }
 
-            this.缩水操作.留胆码(胆码行数, 胆码行必出, 0, 0);
+            this.缩水操作.留胆码(胆码号码, 出现次数, 0, 0);
             this.缩水操作.杀定位(new string[2] { this.组件_定位_第一名.组合号码, this.组件_定位_第二名.组合号码 }, 0, 0);
             #endregion
 

@@ -133,45 +133,45 @@ public partial class 窗口_二星缩水_SSC : Form
 		按钮换色.注册按钮(按钮_胆码行三_出现二次, 按钮换色.保留颜色);
 
 		//和值
-		var list = 和值按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		var 按钮组 = 和值按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 
 		//排除
-		list = 排除按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		按钮组 = 排除按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 
 		//大小
-		list = 大小按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		按钮组 = 大小按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 
 		//奇偶
-		list = 奇偶按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		按钮组 = 奇偶按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 
 		//质合
-		list = 质合按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		按钮组 = 质合按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 		 
 		//012路
-		list = 零一二按钮_按钮数组();
-		for (int i = 0; i < list.Count; i++)
+		按钮组 = 零一二按钮_按钮数组();
+		for (int i = 0; i < 按钮组.Count; i++)
 		{
-			按钮换色.注册按钮(list[i]);
+			按钮换色.注册按钮(按钮组[i]);
 		}
 	}
 	/// <summary>
@@ -181,33 +181,33 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <param name="全部选中"></param>
 	private void 胆码_全或清按钮_被点击(string 所在行数, Boolean 全部选中)
 	{
-		按钮换色 Class按钮换色 = new 按钮换色(2).置背景色(按钮换色.保留颜色);
+		按钮换色 换色 = new 按钮换色(2).置背景色(按钮换色.保留颜色);
 		if (所在行数 == "一")
 		{
 			new 按钮换色(按钮_胆码行一_出现零次).取消选中();
-			Class按钮换色.添加按钮(按钮_胆码行一_出现一次);
-			Class按钮换色.添加按钮(按钮_胆码行一_出现二次);
+			换色.添加按钮(按钮_胆码行一_出现一次);
+			换色.添加按钮(按钮_胆码行一_出现二次);
 		}
 		else if (所在行数 == "二")
 		{
 			new 按钮换色(按钮_胆码行二_出现零次).取消选中();
-			Class按钮换色.添加按钮(按钮_胆码行二_出现一次);
-			Class按钮换色.添加按钮(按钮_胆码行二_出现二次);
+			换色.添加按钮(按钮_胆码行二_出现一次);
+			换色.添加按钮(按钮_胆码行二_出现二次);
 		}
 		else
 		{
 			new 按钮换色(按钮_胆码行三_出现零次).取消选中();
-			Class按钮换色.添加按钮(按钮_胆码行三_出现一次);
-			Class按钮换色.添加按钮(按钮_胆码行三_出现二次);
+			换色.添加按钮(按钮_胆码行三_出现一次);
+			换色.添加按钮(按钮_胆码行三_出现二次);
 		}
 
 		if (全部选中)
 		{
-			Class按钮换色.设置选中();
+			换色.设置选中();
 		}
 		else
 		{
-			Class按钮换色.取消选中();
+			换色.取消选中();
 		}
 	}
 	/// <summary>
@@ -354,87 +354,87 @@ public partial class 窗口_二星缩水_SSC : Form
 			垃圾号码 = this.组件_缩水控制.垃圾号码; 
 		});
 		缩水操作.初始化值(this.组件_缩水控制.缓存标记, 大底号码, 垃圾号码);
-		string 第一个值 = "";
-		string 第一个组合 = "";
+		string 号码 = "";
+		string 次数 = "";
 		
         #region 留胆码
-        List<string> 留胆码_文本数组 = new List<string>(3);
-		List<string> 留胆码_文本数组组合 = new List<string>(3);
-		第一个值 = this.组件_胆码行一.组合号码;
-		if (第一个值 != "")
+        List<string> 胆码号码 = new List<string>(3);
+		List<string> 出现次数 = new List<string>(3);
+		号码 = this.组件_胆码行一.组合号码;
+		if (号码 != "")
 		{
-			留胆码_文本数组.Add(第一个值);
+			胆码号码.Add(号码);
 
-			第一个组合 = "";
+			次数 = "";
 			if (按钮换色.选中状态(this.按钮_胆码行一_出现零次))
 			{
-				第一个组合 = 第一个组合 + "0";
+				次数 = 次数 + "0";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行一_出现一次))
 			{
-				第一个组合 = 第一个组合 + "1";
+				次数 = 次数 + "1";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行一_出现二次))
 			{
-				第一个组合 = 第一个组合 + "2";
+				次数 = 次数 + "2";
 			}
-			if (第一个组合 == "")
+			if (次数 == "")
 			{
-				第一个组合 = "12";
+				次数 = "12";
 			}
-			留胆码_文本数组组合.Add(第一个组合);
+			出现次数.Add(次数);
 		}
 
-		第一个值 = this.组件_胆码行二.组合号码;
-		if (第一个值 != "")
+		号码 = this.组件_胆码行二.组合号码;
+		if (号码 != "")
 		{
-			留胆码_文本数组.Add(第一个值);
+			胆码号码.Add(号码);
 
-			第一个组合 = "";
+			次数 = "";
 			if (按钮换色.选中状态(this.按钮_胆码行二_出现零次))
 			{
-				第一个组合 = 第一个组合 + "0";
+				次数 = 次数 + "0";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行二_出现一次))
 			{
-				第一个组合 = 第一个组合 + "1";
+				次数 = 次数 + "1";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行二_出现二次))
 			{
-				第一个组合 = 第一个组合 + "2";
+				次数 = 次数 + "2";
 			}
-			if (第一个组合 == "")
+			if (次数 == "")
 			{
-				第一个组合 = "12";
+				次数 = "12";
 			}
-			留胆码_文本数组组合.Add(第一个组合);
+			出现次数.Add(次数);
 		}
 
-		第一个值 = this.组件_胆码行三.组合号码;
-		if (第一个值 != "")
+		号码 = this.组件_胆码行三.组合号码;
+		if (号码 != "")
 		{
-			留胆码_文本数组.Add(第一个值);
+			胆码号码.Add(号码);
 
-			第一个组合 = "";
+			次数 = "";
 			if (按钮换色.选中状态(this.按钮_胆码行三_出现零次))
 			{
-				第一个组合 = 第一个组合 + "0";
+				次数 = 次数 + "0";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行三_出现一次))
 			{
-				第一个组合 = 第一个组合 + "1";
+				次数 = 次数 + "1";
 			}
 			if (按钮换色.选中状态(this.按钮_胆码行三_出现二次))
 			{
-				第一个组合 = 第一个组合 + "2";
+				次数 = 次数 + "2";
 			}
-			if (第一个组合 == "")
+			if (次数 == "")
 			{
-				第一个组合 = "12";
+				次数 = "12";
 			}
-			留胆码_文本数组组合.Add(第一个组合);
+			出现次数.Add(次数);
 		}
-		缩水操作.留胆码(this.选择框_胆码_胆码计重.Checked, 留胆码_文本数组, 留胆码_文本数组组合, 0, 0);
+		缩水操作.留胆码(this.选择框_胆码_胆码计重.Checked, 胆码号码, 出现次数, 0, 0);
 		#endregion
 		
 		#region 杀定位
@@ -450,61 +450,61 @@ public partial class 窗口_二星缩水_SSC : Form
 		#endregion
 		
 		List<Button> 和值按钮数组 = 和值按钮_按钮数组();
-		List<int> List_int = new List<int>(和值按钮数组.Count);
+		List<int> 杀和值列表 = new List<int>(和值按钮数组.Count);
 		for (int i = 0; i < 和值按钮数组.Count; i++)
 		{
 			if (按钮换色.选中状态(和值按钮数组[i]))
 			{
-				List_int.Add(int.Parse(和值按钮数组[i].Text));
+				杀和值列表.Add(int.Parse(和值按钮数组[i].Text));
 			}
 		}
-		缩水操作.杀和值(List_int);
+		缩水操作.杀和值(杀和值列表);
 
 		缩水操作.杀跨度(this.组件_跨度.整型号码);
 
-		List<Button> ButtonList = 大小按钮_按钮数组();
-		List<string> 大小Strings = new List<string>(ButtonList.Count);
-		for (int i = 0; i < ButtonList.Count; i++)
+		List<Button> 按钮列表 = 大小按钮_按钮数组();
+		List<string> 杀大小列表 = new List<string>(按钮列表.Count);
+		for (int i = 0; i < 按钮列表.Count; i++)
 		{
-			if (按钮换色.选中状态(ButtonList[i]))
+			if (按钮换色.选中状态(按钮列表[i]))
 			{
-				大小Strings.Add(ButtonList[i].Text);
+				杀大小列表.Add(按钮列表[i].Text);
 			}
 		}
-		缩水操作.杀大小(大小Strings, "");
+		缩水操作.杀大小(杀大小列表, "");
 
-		ButtonList = 奇偶按钮_按钮数组();
-		List<string> 奇偶Strings = new List<string>(ButtonList.Count);
-		for (int i = 0; i < ButtonList.Count; i++)
+		按钮列表 = 奇偶按钮_按钮数组();
+		List<string> 杀奇偶列表 = new List<string>(按钮列表.Count);
+		for (int i = 0; i < 按钮列表.Count; i++)
 		{
-			if (按钮换色.选中状态(ButtonList[i]))
+			if (按钮换色.选中状态(按钮列表[i]))
 			{
-				奇偶Strings.Add(ButtonList[i].Text);
+				杀奇偶列表.Add(按钮列表[i].Text);
 			}
 		}
-		缩水操作.杀奇偶(奇偶Strings, "");
+		缩水操作.杀奇偶(杀奇偶列表, "");
 
-		ButtonList = 质合按钮_按钮数组();
-		List<string> 质合Strings = new List<string>(ButtonList.Count);
-		for (int i = 0; i < ButtonList.Count; i++)
+		按钮列表 = 质合按钮_按钮数组();
+		List<string> 杀质合列表 = new List<string>(按钮列表.Count);
+		for (int i = 0; i < 按钮列表.Count; i++)
 		{
-			if (按钮换色.选中状态(ButtonList[i]))
+			if (按钮换色.选中状态(按钮列表[i]))
 			{
-				质合Strings.Add(ButtonList[i].Text);
+				杀质合列表.Add(按钮列表[i].Text);
 			}
 		}
-		缩水操作.杀质合(质合Strings, "");
+		缩水操作.杀质合(杀质合列表, "");
 
-		ButtonList = 零一二按钮_按钮数组();
-		List<string> 零一二Strings = new List<string>(ButtonList.Count);
-		for (int i = 0; i < ButtonList.Count; i++)
+		按钮列表 = 零一二按钮_按钮数组();
+		List<string> 杀零一二列表 = new List<string>(按钮列表.Count);
+		for (int i = 0; i < 按钮列表.Count; i++)
 		{
-			if (按钮换色.选中状态(ButtonList[i]))
+			if (按钮换色.选中状态(按钮列表[i]))
 			{
-				零一二Strings.Add(ButtonList[i].Text);
+				杀零一二列表.Add(按钮列表[i].Text);
 			}
 		}
-		缩水操作.零一二路(零一二Strings);
+		缩水操作.零一二路(杀零一二列表);
 
 		#region 杀特殊 
 		if (按钮换色.选中状态(按钮_排除_对子)) { 缩水操作.杀对子(); }

@@ -357,7 +357,7 @@ namespace Belvato.Alone
             // This string is reused by the size, odd/even and prime/composite steps, and each step
             // resets it first. Without the reset, the indices from the step before would carry
             // into the next one.
-            string 杀掉的号码 = string.Empty;
+            string 保留个数 = string.Empty;
             按钮列表 = this.大小按钮_按钮数组();
             List<string> 杀掉的大小数组 = new List<string>(按钮列表.Count);
             for (int i = 0; i < 按钮列表.Count; i++)
@@ -375,18 +375,18 @@ namespace Belvato.Alone
             {
                 if (按钮换色.选中状态(按钮列表[i]))
                 {
-                    杀掉的号码 += i.ToString();
+                    保留个数 += i.ToString();
                 }
             }
             // With no keep button selected, every count from 0 to 5 is kept, so this filter only
             // acts on the pattern list.
-            if (杀掉的号码 == string.Empty)
+            if (保留个数 == string.Empty)
             {
-                杀掉的号码 = "012345";
+                保留个数 = "012345";
             }
-            this.缩水操作.杀大小(杀掉的大小数组, 杀掉的号码);
+            this.缩水操作.杀大小(杀掉的大小数组, 保留个数);
 
-            杀掉的号码 = string.Empty;
+            保留个数 = string.Empty;
             按钮列表 = this.奇偶按钮_按钮数组();
             List<string> 杀掉的奇偶列表 = new List<string>(按钮列表.Count);
             for (int i = 0; i < 按钮列表.Count; i++)
@@ -402,16 +402,16 @@ namespace Belvato.Alone
             {
                 if (按钮换色.选中状态(按钮列表[i]))
                 {
-                    杀掉的号码 += i.ToString();
+                    保留个数 += i.ToString();
                 }
             }
-            if (杀掉的号码 == string.Empty)
+            if (保留个数 == string.Empty)
             {
-                杀掉的号码 = "012345";
+                保留个数 = "012345";
             }
-            this.缩水操作.杀奇偶(杀掉的奇偶列表, 杀掉的号码);
+            this.缩水操作.杀奇偶(杀掉的奇偶列表, 保留个数);
 
-            杀掉的号码 = string.Empty;
+            保留个数 = string.Empty;
             按钮列表 = this.质合按钮_按钮数组();
             List<string> 杀掉的质合列表 = new List<string>(按钮列表.Count);
             for (int i = 0; i < 按钮列表.Count; i++)
@@ -427,19 +427,19 @@ namespace Belvato.Alone
             {
                 if (按钮换色.选中状态(按钮列表[i]))
                 {
-                    杀掉的号码 += i.ToString();
+                    保留个数 += i.ToString();
                 }
             }
-            if (杀掉的号码 == string.Empty)
+            if (保留个数 == string.Empty)
             {
-                杀掉的号码 = "012345";
+                保留个数 = "012345";
             }
-            this.缩水操作.杀质合(杀掉的质合列表, 杀掉的号码);
+            this.缩水操作.杀质合(杀掉的质合列表, 保留个数);
 
             // The text box holds space-separated remainder patterns. Duplicates are removed before
             // they are passed on.
-            List<string> 临时列表 = new List<string>(this.编辑框_零一二.Text.空格分割());
-            缩水操作.零一二路(临时列表.Distinct().ToList());
+            List<string> 零一二路 = new List<string>(this.编辑框_零一二.Text.空格分割());
+            缩水操作.零一二路(零一二路.Distinct().ToList());
 
             if (按钮换色.选中状态(this.按钮_排除_不连))
             {

@@ -2,7 +2,7 @@ namespace Belvato.Alone
 {
     public partial class 窗口_五星缩水_SSC : System.Windows.Forms.Form
     {
-        private void wo(string 形态)
+        private void 斗牛形态选中(string 形态)
         {
             组件_斗牛_全选清空.清空();
             var 按钮列表 = new System.Collections.Generic.List<System.Windows.Forms.Button>();

@@ -52,79 +52,79 @@ namespace Belvato.Alone
 
             #region 数值型按钮
 
-            List<Button> list = 和值按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            List<Button> 按钮组 = 和值按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
 
-            list = 跨度按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 跨度按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
 
-            list = 大小号按钮_最大号_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 大小号按钮_最大号_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i], 按钮换色.保留颜色);
+                按钮换色.注册按钮(按钮组[i], 按钮换色.保留颜色);
             }
 
-            list = 大小号按钮_最小号_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 大小号按钮_最小号_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i], 按钮换色.保留颜色);
+                按钮换色.注册按钮(按钮组[i], 按钮换色.保留颜色);
             }
 
-            list = 排除按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 排除按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
             #endregion
 
             #region 组合型按钮
 
-            list = 大小按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 大小按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
 
-            list = 保留大号按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 保留大号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i], 按钮换色.保留颜色);
+                按钮换色.注册按钮(按钮组[i], 按钮换色.保留颜色);
             }
 
-            list = 奇偶按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 奇偶按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
 
-            list = 保留奇号按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 保留奇号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i], 按钮换色.保留颜色);
+                按钮换色.注册按钮(按钮组[i], 按钮换色.保留颜色);
             }
 
-            list = 质合按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 质合按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
 
-            list = 保留质号按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 保留质号按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i], 按钮换色.保留颜色);
+                按钮换色.注册按钮(按钮组[i], 按钮换色.保留颜色);
             }
 
-            list = 零一二按钮_按钮数组();
-            for (int i = 0; i < list.Count; i++)
+            按钮组 = 零一二按钮_按钮数组();
+            for (int i = 0; i < 按钮组.Count; i++)
             {
-                按钮换色.注册按钮(list[i]);
+                按钮换色.注册按钮(按钮组[i]);
             }
             #endregion
         }
