@@ -305,7 +305,7 @@ namespace Belvato.Alone
 
         private List<Button> 和值按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_和值_六, 按钮_和值_七, 按钮_和值_八,
                 按钮_和值_九, 按钮_和值_十, 按钮_和值_十一,
                 按钮_和值_十二, 按钮_和值_十三, 按钮_和值_十四,
@@ -313,91 +313,80 @@ namespace Belvato.Alone
                 按钮_和值_十八, 按钮_和值_十九, 按钮_和值_二十,
                 按钮_和值_二十一, 按钮_和值_二十二, 按钮_和值_二十三,
                 按钮_和值_二十四, 按钮_和值_二十五, 按钮_和值_二十六, 按钮_和值_二十七 };
-            return list;
         }
 
         private List<Button> 跨度按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() { 按钮_跨度_二, 按钮_跨度_三, 按钮_跨度_四,
+            return new List<Button>() { 按钮_跨度_二, 按钮_跨度_三, 按钮_跨度_四,
                 按钮_跨度_五, 按钮_跨度_六, 按钮_跨度_七, 按钮_跨度_八, 按钮_跨度_九 };
-            return list;
         }
 
         private List<Button> 大小号按钮_最大号_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_最大号_三, 按钮_最大号_四, 按钮_最大号_五,
                 按钮_最大号_六, 按钮_最大号_七, 按钮_最大号_八,
                 按钮_最大号_九, 按钮_最大号_十 };
-            return list;
         }
 
         private List<Button> 大小号按钮_最小号_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_最小号_一, 按钮_最小号_二, 按钮_最小号_三,
                 按钮_最小号_四, 按钮_最小号_五, 按钮_最小号_六,
                 按钮_最小号_七, 按钮_最小号_八 };
-            return list;
         }
 
         private List<Button> 排除按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_排除_不连, 按钮_排除_二连, 按钮_排除_上山, 按钮_排除_下山,
                 按钮_排除_凸型, 按钮_排除_凹型, 按钮_排除_三连
             };
-            return list;
         }
 
         private List<Button> 大小按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_大小_大大大, 按钮_大小_大大小, 按钮_大小_大小大,
                 按钮_大小_大小小, 按钮_大小_小小小, 按钮_大小_小小大,
                 按钮_大小_小大小, 按钮_大小_小大大 };
-            return list;
         }
         private List<Button> 奇偶按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_奇偶_奇奇奇, 按钮_奇偶_奇奇偶, 按钮_奇偶_奇偶奇,
                 按钮_奇偶_奇偶偶, 按钮_奇偶_偶偶偶, 按钮_奇偶_偶偶奇,
                 按钮_奇偶_偶奇偶, 按钮_奇偶_偶奇奇 };
-            return list;
         }
         private List<Button> 质合按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_质合_质质质, 按钮_质合_质质合, 按钮_质合_质合质, 按钮_质合_质合合,
                 按钮_质合_合合合, 按钮_质合_合合质, 按钮_质合_合质合, 按钮_质合_合质质 };
-            return list;
         }
 
         private List<Button> 保留大号按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_大小_保留零个,按钮_大小_保留一个,按钮_大小_保留二个,按钮_大小_保留三个 };
-            return list;
         }
 
         private List<Button> 保留奇号按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_奇偶_保留零个,按钮_奇偶_保留一个,按钮_奇偶_保留二个,按钮_奇偶_保留三个 };
-            return list;
         }
 
         private List<Button> 保留质号按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_质合_保留零个,按钮_质合_保留一个,按钮_质合_保留二个,按钮_质合_保留三个 };
-            return list;
         }
 
         private List<Button> 零一二按钮_按钮数组()
         {
-            List<Button> list = new List<Button>() {
+            return new List<Button>() {
                 按钮_零一二_零零零, 按钮_零一二_零零一, 按钮_零一二_零零二,
                 按钮_零一二_零一零, 按钮_零一二_零一一, 按钮_零一二_零一二,
                 按钮_零一二_零二零, 按钮_零一二_零二一, 按钮_零一二_零二二,
@@ -407,7 +396,6 @@ namespace Belvato.Alone
                 按钮_零一二_二零零, 按钮_零一二_二零一, 按钮_零一二_二零二,
                 按钮_零一二_二一零, 按钮_零一二_二一一, 按钮_零一二_二一二,
                 按钮_零一二_二二零, 按钮_零一二_二二一, 按钮_零一二_二二二 };
-            return list;
         }
 
         #region 点击关键事件

@@ -229,54 +229,47 @@ namespace Belvato.Alone
 
         private List<Button> 和值按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(17) {
+            return new List<Button>(17) {
                 按钮_和值_三, 按钮_和值_四, 按钮_和值_五, 按钮_和值_六, 按钮_和值_七,
                 按钮_和值_八, 按钮_和值_九, 按钮_和值_十, 按钮_和值_十一, 按钮_和值_十二,
                 按钮_和值_十三, 按钮_和值_十四, 按钮_和值_十五, 按钮_和值_十六, 按钮_和值_十七, 按钮_和值_十八, 按钮_和值_十九
             };
-            return 按钮数组;
         }
 
         private List<Button> 跨度按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(9) { 
+            return new List<Button>(9) { 
                 按钮_跨度_一, 按钮_跨度_二, 按钮_跨度_三, 按钮_跨度_四, 按钮_跨度_五, 按钮_跨度_六, 按钮_跨度_七, 按钮_跨度_八, 按钮_跨度_九 
             };
-            return 按钮数组;
         }
 
         private List<Button> 排除按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(4) { 按钮_排除_上山, 按钮_排除_下山, 按钮_排除_连号, 按钮_排除_不连 };
-            return 按钮数组;
+            return new List<Button>(4) { 按钮_排除_上山, 按钮_排除_下山, 按钮_排除_连号, 按钮_排除_不连 };
         }
 
         private List<Button> 大小按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(4) { 按钮_大小_大大, 按钮_大小_大小, 按钮_大小_小小, 按钮_大小_小大 };
-            return 按钮数组;
+            return new List<Button>(4) { 按钮_大小_大大, 按钮_大小_大小, 按钮_大小_小小, 按钮_大小_小大 };
         }
 
         private List<Button> 奇偶按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(4) { 按钮_奇偶_奇奇, 按钮_奇偶_奇偶, 按钮_奇偶_偶偶, 按钮_奇偶_偶奇 };
-            return 按钮数组;
+            return new List<Button>(4) { 按钮_奇偶_奇奇, 按钮_奇偶_奇偶, 按钮_奇偶_偶偶, 按钮_奇偶_偶奇 };
         }
 
         private List<Button> 质合按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(4) { 按钮_质合_质质, 按钮_质合_质合, 按钮_质合_合合, 按钮_质合_合质 };
-            return 按钮数组;
+            return new List<Button>(4) { 按钮_质合_质质, 按钮_质合_质合, 按钮_质合_合合, 按钮_质合_合质 };
         }
 
         private List<Button> 零一二按钮_按钮数组()
         {
-            List<Button> 按钮数组 = new List<Button>(9) {
+            return new List<Button>(9) {
                 按钮_零一二_零零, 按钮_零一二_零一, 按钮_零一二_零二,
                 按钮_零一二_一零, 按钮_零一二_一一, 按钮_零一二_一二,
                 按钮_零一二_二零, 按钮_零一二_二一, 按钮_零一二_二二,
             };
-            return 按钮数组;
         }
 
         private string 按钮_缩水_被点击()

@@ -235,7 +235,7 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 和值按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(19)
+		return new List<Button>(19)
 			{
 				this.按钮_和值_零,
 				this.按钮_和值_一,
@@ -257,7 +257,6 @@ public partial class 窗口_二星缩水_SSC : Form
 				this.按钮_和值_十七,
 				this.按钮_和值_十八,
 			};
-		return List_Button;
 	}
 	/// <summary>
 	/// 获取排除按钮数组
@@ -265,7 +264,7 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 排除按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(6)
+		return new List<Button>(6)
 			{
 				this.按钮_排除_对子,
 				this.按钮_排除_连号,
@@ -274,7 +273,6 @@ public partial class 窗口_二星缩水_SSC : Form
 				this.按钮_排除_十等于个,
 				this.按钮_排除_十小于个,
 			};
-		return List_Button;
 	}
 	/// <summary>
 	/// 获取大小按钮数组
@@ -282,14 +280,13 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 大小按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(4)
+		return new List<Button>(4)
 			{
 				this.按钮_大小_大大,
 				this.按钮_大小_大小,
 				this.按钮_大小_小小,
 				this.按钮_大小_小大,
 			};
-		return List_Button;
 	}
 	/// <summary>
 	/// 获取奇偶按钮数组
@@ -297,14 +294,13 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 奇偶按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(4)
+		return new List<Button>(4)
 			{
 				this.按钮_奇偶_奇奇,
 				this.按钮_奇偶_奇偶,
 				this.按钮_奇偶_偶偶,
 				this.按钮_奇偶_偶奇,
 			};
-		return List_Button;
 	}
 	/// <summary>
 	/// 获取质合按钮数组
@@ -312,14 +308,13 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 质合按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(4)
+		return new List<Button>(4)
 			{
 				this.按钮_质合_质质,
 				this.按钮_质合_质合,
 				this.按钮_质合_合合,
 				this.按钮_质合_合质,
 			};
-		return List_Button;
 	}
 	/// <summary>
 	/// 获取012路按钮数组
@@ -327,7 +322,7 @@ public partial class 窗口_二星缩水_SSC : Form
 	/// <returns></returns>
 	private List<Button> 零一二按钮_按钮数组()
 	{
-		List<Button> List_Button = new List<Button>(9)
+		return new List<Button>(9)
 			{
                 this.按钮_零一二_零零,
                 this.按钮_零一二_零一,
@@ -339,7 +334,6 @@ public partial class 窗口_二星缩水_SSC : Form
                 this.按钮_零一二_二一,
                 this.按钮_零一二_二二,
 			};
-		return List_Button;
 	}
 	#region 按钮_缩水_被点击
 	private string 按钮_缩水_被点击()

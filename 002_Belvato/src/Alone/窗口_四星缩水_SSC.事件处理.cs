@@ -43,7 +43,7 @@ namespace Belvato.Alone
 			按钮换色.注册按钮(按钮_胆码行五_出现三次, 按钮换色.保留颜色);
 			按钮换色.注册按钮(按钮_胆码行五_出现四次, 按钮换色.保留颜色);
 
-			List<Button> 按钮组 = null;
+			List<Button> 按钮组;
 
 			按钮组 = 和值按钮_按钮数组();
 			for (int i = 0; i < 按钮组.Count; i++)
@@ -166,7 +166,7 @@ namespace Belvato.Alone
 		{
 				// Four digits of 0 to 9 sum to between 0 and 36, hence 37 buttons. Their order is
 				// used only for registration and clearing; the value comes from each caption.
-				List<Button> 按钮组 = new List<Button>(37)
+				return new List<Button>(37)
 				{
 					按钮_和值_零 , 按钮_和值_一
 					,按钮_和值_二 , 按钮_和值_三
@@ -188,12 +188,11 @@ namespace Belvato.Alone
 					,按钮_和值_三十四 , 按钮_和值_三十五
 					,按钮_和值_三十六
 				};
-				return 按钮组;
 		}
 
 		private List<Button> 排除按钮_按钮数组()
 		{
-				List<Button> 按钮组 = new List<Button>(13)
+				return new List<Button>(13)
 				{
 					按钮_排除_组4 , 按钮_排除_组6
 					, 按钮_排除_组12 , 按钮_排除_组24
@@ -202,14 +201,13 @@ namespace Belvato.Alone
 					, 按钮_排除_不连 , 按钮_排除_二连
 					, 按钮_排除_三连 , 按钮_排除_四连
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 大小按钮_按钮数组()
 			{
 				// Each of the four positions is big or small, giving 2^4 = 16 patterns. The
 				// odd/even and prime/composite lists follow the same count.
-				List<Button> 按钮组 = new List<Button>(16)
+				return new List<Button>(16)
 				{
 					按钮_大小_大大大大 , 按钮_大小_大大大小
 					, 按钮_大小_大大小大 , 按钮_大小_大大小小
@@ -220,12 +218,11 @@ namespace Belvato.Alone
 					, 按钮_大小_小大小小 , 按钮_大小_小大小大
 					, 按钮_大小_小大大小 , 按钮_大小_小大大大
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 奇偶按钮_按钮数组()
 			{
-				List<Button> 按钮组 = new List<Button>(16)
+				return new List<Button>(16)
 				{
 					按钮_奇偶_奇奇奇奇 , 按钮_奇偶_奇奇奇偶
 					, 按钮_奇偶_奇奇偶奇 , 按钮_奇偶_奇奇偶偶
@@ -236,12 +233,11 @@ namespace Belvato.Alone
 					, 按钮_奇偶_偶奇偶偶 , 按钮_奇偶_偶奇偶奇
 					, 按钮_奇偶_偶奇奇偶 , 按钮_奇偶_偶奇奇奇
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 质合按钮_按钮数组()
 			{
-				List<Button> 按钮组 = new List<Button>(16)
+				return new List<Button>(16)
 				{
 					按钮_质合_质质质质 , 按钮_质合_质质质合
 					, 按钮_质合_质质合质 , 按钮_质合_质质合合
@@ -252,47 +248,43 @@ namespace Belvato.Alone
 					, 按钮_质合_合质合合 , 按钮_质合_合质合质
 					, 按钮_质合_合质质合 , 按钮_质合_合质质质
 				};
-				return 按钮组;
 			}
 
 
 			private List<Button> 保留大号按钮_按钮数组()
 			{
-				List<Button> 按钮组 = new List<Button>(4)
+				return new List<Button>(4)
 				{
 					按钮_大小_保留零个 , 按钮_大小_保留一个
 					, 按钮_大小_保留二个 , 按钮_大小_保留三个
 					, 按钮_大小_保留四个
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 保留奇号按钮_按钮数组()
 			{
-				List<Button> 按钮组 = new List<Button>(4)
+				return new List<Button>(4)
 				{
 					按钮_奇偶_保留零个 , 按钮_奇偶_保留一个
 					, 按钮_奇偶_保留二个 , 按钮_奇偶_保留三个
 					, 按钮_奇偶_保留四个
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 保留质号按钮_按钮数组()
 			{
-				List<Button> 按钮组 = new List<Button>(4)
+				return new List<Button>(4)
 				{
 					按钮_质合_保留零个 , 按钮_质合_保留一个
 					, 按钮_质合_保留二个 , 按钮_质合_保留三个
 					, 按钮_质合_保留四个
 				};
-				return 按钮组;
 			}
 
 			private List<Button> 零一二按钮_按钮数组()
 			{
 				// Each of the four positions has remainder 0, 1 or 2, giving 3^4 = 81 patterns.
-				List<Button> 按钮组 = new List<Button>(81)
+				return new List<Button>(81)
 				{
 						按钮_零一二_零零零零, 按钮_零一二_零零零一, 按钮_零一二_零零零二,
 						按钮_零一二_零零一零, 按钮_零一二_零零一一, 按钮_零一二_零零一二,
@@ -324,7 +316,6 @@ namespace Belvato.Alone
 						按钮_零一二_二二一零, 按钮_零一二_二二一一, 按钮_零一二_二二一二,
 						按钮_零一二_二二二零, 按钮_零一二_二二二一, 按钮_零一二_二二二二
 				};
-				return 按钮组;
 			}
 
 		/// <summary>
