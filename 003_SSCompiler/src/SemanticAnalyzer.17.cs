@@ -1,5 +1,0 @@
-namespace SS.Compiler;
-
-public sealed partial class SemanticAnalyzer
-{
-}
