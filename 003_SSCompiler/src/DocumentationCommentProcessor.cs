@@ -191,11 +191,11 @@ public static partial class DocumentationCommentProcessor
             {
                 // The path is evaluated as XPath against the resolved document, and only the first
                 // matching element is used.
-                var element2 = resolved is null || path is null ? null : XDocument.Parse(resolved).XPathSelectElement(path);
-                if (element2 is null) throw new InvalidOperationException("The include file or path did not resolve.");
+                var included = resolved is null || path is null ? null : XDocument.Parse(resolved).XPathSelectElement(path);
+                if (included is null) throw new InvalidOperationException("The include file or path did not resolve.");
                 // Constructing a new XElement from the match copies it into the documentation
                 // tree.
-                element.ReplaceWith(new XElement(element2));
+                element.ReplaceWith(new XElement(included));
             }
             catch (Exception exception) when (exception is XmlException or InvalidOperationException or XPathException)
             {

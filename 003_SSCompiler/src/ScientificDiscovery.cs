@@ -26,7 +26,7 @@ public static class ScientificDiscovery
         var xtx=new double[p,p]; var xty=new double[p];
         // Accumulates X^T X and X^T y one training row at a time; e.g. library [(x,2)] with x=3,
         // y=10 gives design row [1,9], adds [10,90] to xty and [[1,9],[9,81]] to xtx.
-        foreach(var row in data.TrainingRows){var feature=new List<double>{1}; feature.AddRange(library.Select((term,i)=>Math.Pow(data[row,features[i]],term.Power))); var x=feature.ToArray(); double target0=data[row,y]; for(int i=0;i<p;i++){xty[i]+=x[i]*target0;for(int j=0;j<p;j++)xtx[i,j]+=x[i]*x[j];}}
+        foreach(var row in data.TrainingRows){var feature=new List<double>{1}; feature.AddRange(library.Select((term,i)=>Math.Pow(data[row,features[i]],term.Power))); var x=feature.ToArray(); double targetValue=data[row,y]; for(int i=0;i<p;i++){xty[i]+=x[i]*targetValue;for(int j=0;j<p;j++)xtx[i,j]+=x[i]*x[j];}}
         // The loop starts at 1 so the ridge penalty never shrinks the intercept.
         for(int i=1;i<p;i++) xtx[i,i]+=ridge;
         // A singular system without ridge yields a nonidentifiable candidate with infinite errors;

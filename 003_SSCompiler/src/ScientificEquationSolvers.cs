@@ -267,7 +267,7 @@ public static class ScientificEquationSolvers
         // Swapping starts at the pivot column because earlier columns below the diagonal are
         // already zero.
         for(int pivot=0;pivot<n;pivot++){int row=pivot;for(int i=pivot+1;i<n;i++)if(Math.Abs(a[i,pivot])>Math.Abs(a[row,pivot]))row=i;if(Math.Abs(a[row,pivot])<1e-14)throw new EquationException("SS4714","Linear system is singular or ill-conditioned.");if(row!=pivot){for(int j=pivot;j<n;j++)(a[pivot,j],a[row,j])=(a[row,j],a[pivot,j]);(b[pivot],b[row])=(b[row],b[pivot]);}
-            for(int row2=pivot+1;row2<n;row2++){double factor=a[row2,pivot]/a[pivot,pivot];for(int column=pivot;column<n;column++)a[row2,column]-=factor*a[pivot,column];b[row2]-=factor*b[pivot];}}
+            for(int lowerRow=pivot+1;lowerRow<n;lowerRow++){double factor=a[lowerRow,pivot]/a[pivot,pivot];for(int column=pivot;column<n;column++)a[lowerRow,column]-=factor*a[pivot,column];b[lowerRow]-=factor*b[pivot];}}
         var result=new double[n];for(int row=n-1;row>=0;row--){double sum=b[row];for(int column=row+1;column<n;column++)sum-=a[row,column]*result[column];result[row]=sum/a[row,row];}return result;
     }
     /// <summary>

@@ -52,14 +52,14 @@ public sealed partial class SemanticAnalyzer
             Report(ambiguousCode, $"Deconstruction of '{sourceType}' is ambiguous between {string.Join(" and ", candidates.Select(FormatSignature))}.", sourceSpan);
             return false;
         }
-        FunctionSymbol function1 = candidates[0];
+        FunctionSymbol deconstructor = candidates[0];
         List<BoundExpression> arguments = [source];
         for (int output = 0; output < outputCount; output++)
         {
             // Each output gets a fresh mutable hidden variable typed like the matching parameter,
             // skipping parameter 0. The shared hiddenVariableId counter keeps the generated names
             // distinct.
-            VariableSymbol variable = new($"<deconstructOutput{hiddenVariableId++}>", function1.Parameters[output + 1].ResolvedType, BindingKind.Mutable, outputSpans[output]);
+            VariableSymbol variable = new($"<deconstructOutput{hiddenVariableId++}>", deconstructor.Parameters[output + 1].ResolvedType, BindingKind.Mutable, outputSpans[output]);
             steps.Add(new BoundOutVariableDeclaration(variable, outputSpans[output]));
             BoundVariable variableExpression = new(variable, outputSpans[output]);
             arguments.Add(variableExpression);
@@ -69,7 +69,7 @@ public sealed partial class SemanticAnalyzer
         }
         // The call is appended after every declaration, so each out variable is declared before it
         // is passed.
-        steps.Add(new BoundExpressionStatement(new BoundFunctionCall(function1, arguments.AsReadOnly(), sourceSpan)));
+        steps.Add(new BoundExpressionStatement(new BoundFunctionCall(deconstructor, arguments.AsReadOnly(), sourceSpan)));
         return true;
     }
 
