@@ -48,8 +48,7 @@ public sealed partial class SemanticAnalyzer
         // signature with "and", and the source is not split.
         if (candidates.Length != 1)
         {
-            const string ambiguousCode = "SS3045";
-            Report(ambiguousCode, $"Deconstruction of '{sourceType}' is ambiguous between {string.Join(" and ", candidates.Select(FormatSignature))}.", sourceSpan);
+            Report("SS3045", $"Deconstruction of '{sourceType}' is ambiguous between {string.Join(" and ", candidates.Select(FormatSignature))}.", sourceSpan);
             return false;
         }
         FunctionSymbol deconstructor = candidates[0];

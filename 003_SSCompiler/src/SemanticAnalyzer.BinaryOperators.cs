@@ -372,10 +372,9 @@ public sealed partial class SemanticAnalyzer
                         return new BoundError(span);
                     }
                     // isAnd tells the node which truth convention was resolved.
-                    BoundUserConditionalOperator conditional = new(left, right,
+                    return new BoundUserConditionalOperator(left, right,
                         truthOverload, combinerOverload, isAnd,
                         left.ResolvedType, span);
-                    return conditional;
                 }
             }
             // User-defined operators via name mangling

@@ -512,10 +512,8 @@ public sealed partial class SemanticAnalyzer
         // literal has.
         if (shape.Length != expectedRank || kind == ScientificContainerKind.Tensor && shape.Length == 0)
         {
-            // The (object) cast gives both branches of the conditional one type, so either the
-            // text or the number joins the message.
             Report("SS3070", name + " requires a rank-" +
-                (kind == ScientificContainerKind.Tensor ? "one-or-greater" : (object)expectedRank) +
+                (kind == ScientificContainerKind.Tensor ? "one-or-greater" : expectedRank) +
                 " rectangular literal; received rank " + shape.Length + ".", span);
             return new BoundError(span);
         }
@@ -579,12 +577,12 @@ public sealed partial class SemanticAnalyzer
             // The literal is taken from beneath any BoundConversion wrapper, so an int literal
             // that has already been converted is still checked.
             if (literal is BoundLiteral { Value: int or long } integer &&
-                !ScientificIntegerIsExact(Convert.ToInt64(((BoundLiteral)integer).Value, CultureInfo.InvariantCulture),
+                !ScientificIntegerIsExact(Convert.ToInt64(integer.Value, CultureInfo.InvariantCulture),
                     elementType.Kind == SemanticType.Quantity
                         ? (elementType.ElementType?.Kind ?? SemanticType.Double)
                         : elementType.Kind))
             {
-                var literalValue = Convert.ToInt64(((BoundLiteral)integer).Value, CultureInfo.InvariantCulture);
+                var literalValue = Convert.ToInt64(integer.Value, CultureInfo.InvariantCulture);
                 Report("SS3007", $"Integer literal '{literalValue.ToString(CultureInfo.InvariantCulture)}' is not exactly representable as {DisplayType(elementType.Kind)}.", element.Span);
                 return false;
             }
