@@ -364,7 +364,7 @@ public sealed class ComputationalAnalyzer
             || (expression.ResolvedType.ElementType?.Kind is SemanticType.ComplexFloat or SemanticType.ComplexDouble))
         {
             gpuEligible = false;
-            restrictions.Add(new("SS4525", "Complex device lowering is not available in the current CUDA/OpenCL runtime; CPU execution preserves the declared component precision.", ComputationalDependencyKind.HostEffect, expression.Span));
+            restrictions.Add(new(ComplexDeviceSupport.UnsupportedDiagnostic, "Complex device lowering is not available in the current CUDA/OpenCL runtime; CPU execution preserves the declared component precision.", ComputationalDependencyKind.HostEffect, expression.Span));
         }
 
         switch (expression)
