@@ -400,6 +400,20 @@ public sealed class InterpreterTests : IDisposable
     public void ParallelLoopChecks(string source, string code) => Assert.Equal(code, Failure(source));
 
     [Fact]
+    public void ScaledVectorSumInAGpuRegionEvaluatesItsOperandsOnce() => Assert.Equal("[4, 8] 1\n", Output("""
+        var calls = 0
+        function v() -> Vector<f64> {
+            calls = calls + 1
+            return Vector([1.0, 2.0])
+        }
+        var z = Vector([0.0, 0.0])
+        gpu(fallback = cpu) {
+            z = (v() + Vector([1.0, 2.0])) * 2.0
+        }
+        println(z, calls)
+        """));
+
+    [Fact]
     public void StrictGpuRegionFailsWithoutAGpu() => Assert.Equal("SS4502", Failure("""
         gpu(fallback = error) {
             println(vectorSum([1.0, 2.0]))

@@ -197,13 +197,14 @@ public sealed partial class Interpreter
 
     /// <summary>
     /// Recognises (a ± b) * s and s * (a ± b), where a and b are vectors and s is a literal,
-    /// variable or conversion, and runs them as one OpenCL kernel. A false return with a null
-    /// result leaves the expression to the general path.
+    /// variable or conversion, and runs them as one OpenCL kernel, or else through the general
+    /// vector routes on the operands already evaluated. A false return with a null result leaves
+    /// the expression to the general path.
     /// </summary>
     private bool TryEvaluateFusedBinaryScale(BoundBinary expression, out RuntimeArray? result)
     {
         result = null;
-        if (activeGpu is null || expression.OperatorKind != TokenKind.Star || expression.ResolvedType.ScientificContainer != ScientificContainerKind.Vector) return false;
+        if (activeGpu is null || expression.OperatorKind != TokenKind.Star || expression.ResolvedType.ScientificContainer != ScientificContainerKind.Vector || ComplexScalarKind(expression.ResolvedType.ElementType) is SemanticType.ComplexFloat or SemanticType.ComplexDouble) return false;
         // If both sides are binaries, the left one is taken as the nested vector operation.
         var nested = expression.Left as BoundBinary ?? expression.Right as BoundBinary;
         var scalar = nested == expression.Left ? expression.Right : expression.Left;
@@ -214,11 +215,14 @@ public sealed partial class Interpreter
         // fails even when the work would have run on the CPU.
         if (left.Values.Count != right.Values.Count) throw Failure("SS4501", "GPU/vector operands must have identical lengths.", expression.Span);
         var decision = SelectExecution(left.Values.Count, out _, false);
-        if (decision.Mode != "gpu") return false;
-        // The scale is evaluated only after the GPU has been chosen.
         var scale = Convert.ToDouble(Evaluate(scalar), CultureInfo.InvariantCulture);
-        // A failed OpenCL call returns false rather than throwing.
-        if (!openCl.TryBinaryScale(left.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), right.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), scale, nested.OperatorKind == TokenKind.Plus ? '+' : '-', activeGpu.Device, out var output, out var device, out _)) return false;
+        // Off the GPU, or when the OpenCL call fails (it returns false rather than throwing), the
+        // operands already evaluated take the general vector routes, so none is evaluated twice.
+        if (decision.Mode != "gpu" || !openCl.TryBinaryScale(left.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), right.Values.Select(value => Convert.ToDouble(value, CultureInfo.InvariantCulture)).ToArray(), scale, nested.OperatorKind == TokenKind.Plus ? '+' : '-', activeGpu.Device, out var output, out var device, out _))
+        {
+            result = ExecuteVectorScale(ExecuteVectorBinary(left, right, nested.OperatorKind == TokenKind.Plus ? '+' : '-', nested.ResolvedType.ElementType?.Kind == SemanticType.Float, nested.Span), scale, expression.ResolvedType.ElementType?.Kind == SemanticType.Float, expression.Span);
+            return true;
+        }
         LastGpuExecution = new(device, "opencl", true, "", "gpu", $"{decision.Reason} Safe binary/scale fusion used one kernel and one result transfer.", 0, output.Length);
         // Results are narrowed to float when the vector's element type is `Float`; otherwise they
         // stay as double.
