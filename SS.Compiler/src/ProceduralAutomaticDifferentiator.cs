@@ -282,6 +282,10 @@ public sealed class ProceduralAutomaticDifferentiator
             BoundVariable variable => Get(variable.Variable),
             BoundConversion conversion => Convert(Evaluate(conversion.Expression), conversion.ResolvedType),
             BoundUnary unary => Unary(unary, Evaluate(unary.Operand)),
+            // && and || evaluate the right operand only when the left does not decide the result,
+            // so a guard such as i < n && x[i] > 0.0 never reads past the end.
+            BoundBinary { OperatorKind: TokenKind.AmpersandAmpersand } binary => Boolean(Evaluate(binary.Left)) && Boolean(Evaluate(binary.Right)),
+            BoundBinary { OperatorKind: TokenKind.PipePipe } binary => Boolean(Evaluate(binary.Left)) || Boolean(Evaluate(binary.Right)),
             BoundBinary binary => Binary(binary, Evaluate(binary.Left), Evaluate(binary.Right)),
             BoundMathCall call => MathCall(call),
             BoundArray array => array.Elements.Select(Evaluate).ToList(),
@@ -492,8 +496,8 @@ public sealed class ProceduralAutomaticDifferentiator
     }
 
     /// <summary>
-    /// Both operands are already evaluated before this runs, so &amp;&amp; and || do not
-    /// short-circuit evaluation here; they only combine the results.
+    /// Both operands are already evaluated before this runs; Evaluate short-circuits &amp;&amp;
+    /// and || itself, so here they only combine the results.
     /// </summary>
     private object? Binary(BoundBinary binary, object? left, object? right)
     {
@@ -580,13 +584,14 @@ public sealed class ProceduralAutomaticDifferentiator
                         / (right.Value * right.Value);
                 break;
             case TokenKind.Caret:
-                // Uses d(a^b) = a^b * (b' ln a + b a' / a); for a = 2 with derivative [1, 0] and
-                // constant b = 3 this gives 8 and [12, 0]. Math.Log of a base at or below zero is
-                // NaN or negative infinity, so such bases fail the finite check below even when
-                // the exponent is constant.
+                // Uses d(a^b) = a^b b' ln a + b a^(b-1) a'; for a = 2 with derivative [1, 0] and
+                // constant b = 3 this gives 8 and [12, 0]. The ln a term is taken only where b'
+                // is not zero, so a base at or below zero raised to a constant power passes (a = -3
+                // with derivative [1, 0] squared gives 9 and [-6, 0]); with an active exponent, ln
+                // of such a base is NaN or negative infinity and fails the finite check below.
                 value = Math.Pow(left.Value, right.Value);
                 for (var index = 0; index < width; index++)
-                    derivative[index] = value * (right.Derivative[index] * Math.Log(left.Value) + right.Value * left.Derivative[index] / left.Value);
+                    derivative[index] = (right.Derivative[index] == 0d ? 0d : value * right.Derivative[index] * Math.Log(left.Value)) + right.Value * Math.Pow(left.Value, right.Value - 1d) * left.Derivative[index];
                 break;
             default:
                 throw Unsupported(expression);

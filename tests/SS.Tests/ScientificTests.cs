@@ -68,6 +68,16 @@ public class ScientificTests
     }
 
     [Fact]
+    public void Procedural_differentiation_short_circuits_guards_and_squares_nonpositive_values()
+    {
+        var program = Analyze("function p(double[] x, int i) -> double[] {\n    if i < 2 && x[i] > 0.0 {\n        return [x[0]]\n    }\n    return [x[0] ^ 2.0 + x[1]]\n}\n").Program;
+        var function = program.Statements.OfType<BoundFunctionDeclaration>().Single();
+        var differentiator = new ProceduralAutomaticDifferentiator(program);
+        Assert.Equal(new double[,] { { -6, 1 } }, differentiator.Jacobian(function, [new List<object?> { -3.0, 1.0 }, 2], 0).Jacobian);
+        Assert.Equal(new double[,] { { 0, 1 } }, differentiator.Jacobian(function, [new List<object?> { 0.0, 0.0 }, 1], 0).Jacobian);
+    }
+
+    [Fact]
     public void Newton_solve_converges_at_a_repeated_root()
     {
         var result = new NonlinearSystemSolver().Solve([1.0], x => [x[0] * x[0]], x => new double[,] { { 2 * x[0] } });
