@@ -38,6 +38,11 @@ public sealed class ComputationalKernelBuilder
     /// callers check it once after each translation step instead of on every recursive call.
     /// </summary>
     private bool failed;
+    /// <summary>
+    /// Set when EmitExpression prints an induction coordinate; TryBuild reads it after the bounds
+    /// are emitted.
+    /// </summary>
+    private bool readsInduction;
 
     public bool TryBuild(ComputationalLoop loop, out ComputationalKernel? kernel,
         out string failure)
@@ -49,6 +54,7 @@ public sealed class ComputationalKernelBuilder
         functionsBeingEmitted.Clear();
         inductionNames.Clear();
         failed = false;
+        readsInduction = false;
         kernel = null;
         failure = string.Empty;
         if (!loop.IsGpuEligible)
@@ -66,7 +72,7 @@ public sealed class ComputationalKernelBuilder
         if (!TryCollectDimensions(loopStatement, out var dimensions, out var body, out failure))
             return false;
         // Induction names must be registered before any bound is emitted so that an inner bound
-        // such as j < i prints the outer coordinate name i instead of becoming a parameter.
+        // such as j < i is seen to read the outer coordinate i instead of becoming a parameter.
         foreach (var dimension in dimensions)
             inductionNames[dimension.Variable!] = dimension.Name;
         foreach (var dimension in dimensions)
@@ -100,6 +106,14 @@ public sealed class ComputationalKernelBuilder
         if (failed)
         {
             failure = "A dynamic loop bound has no portable scalar kernel expression.";
+            return false;
+        }
+        // A bound that reads a coordinate, such as j < i, makes the nest triangular; the emitter
+        // and the runtimes flatten a nest as the product of extents fixed before any coordinate
+        // exists, so such a nest is not built.
+        if (readsInduction)
+        {
+            failure = "A nested device loop bound depends on another loop's coordinate.";
             return false;
         }
         // Locals map each declared body scalar to its initializer; every reference is inlined as
@@ -412,10 +426,11 @@ public sealed class ComputationalKernelBuilder
             case BoundLiteral literal:
                 return EmitLiteral(literal.Value);
             case BoundQuantityLiteral quantity:
-                return quantity.CoherentValue.ToString("R",
-                    CultureInfo.InvariantCulture);
+                return FloatingText(quantity.CoherentValue.ToString("R",
+                    CultureInfo.InvariantCulture));
             case BoundVariable variable when inductionNames
                 .TryGetValue(variable.Variable, out string? inductionName):
+                readsInduction = true;
                 return inductionName;
             case BoundVariable variable when substitutions is not null
                 && substitutions.TryGetValue(variable.Variable, out var replacement):
@@ -575,7 +590,9 @@ public sealed class ComputationalKernelBuilder
 
     /// <summary>
     /// Bool becomes 1 or 0, a float gets an f suffix to stay a single-precision C literal, R keeps
-    /// round-trip digits, and any other value, null included, fails.
+    /// round-trip digits, and any other value, null included, fails. A float, double or decimal
+    /// whose text has no point or exponent gets ".0", so 2.0 prints 2.0 (2.0f for a float) and
+    /// stays a floating C literal rather than an int.
     /// </summary>
     private string EmitLiteral(object? value)
         => value switch
@@ -583,11 +600,13 @@ public sealed class ComputationalKernelBuilder
             bool boolean => boolean ? "1" : "0",
             int integer => integer.ToString(CultureInfo.InvariantCulture),
             long wide => wide.ToString(CultureInfo.InvariantCulture),
-            float single => single.ToString("R", CultureInfo.InvariantCulture) + "f",
-            double floating => floating.ToString("R", CultureInfo.InvariantCulture),
-            decimal exact => exact.ToString(CultureInfo.InvariantCulture),
+            float single => FloatingText(single.ToString("R", CultureInfo.InvariantCulture)) + "f",
+            double floating => FloatingText(floating.ToString("R", CultureInfo.InvariantCulture)),
+            decimal exact => FloatingText(exact.ToString(CultureInfo.InvariantCulture)),
             _ => MarkFailure()
         };
+
+    private static string FloatingText(string text) => text.IndexOfAny(['.', 'E']) < 0 ? text + ".0" : text;
 
     /// <summary>
     /// Returns the same placeholder as EmitExpression's default so a failing site still yields text

@@ -414,6 +414,42 @@ public sealed class InterpreterTests : IDisposable
         """));
 
     [Fact]
+    public void GeneratedKernelsKeepIntegralFloatingLiteralsFloating()
+    {
+        var semantic = new SemanticAnalyzer(new Parser(new Lexer("""
+            let xs = [1.0, 2.0]
+            var ys = [0.0, 0.0]
+            f32[] fx = [1.0, 2.0]
+            f32[] fy = [0.0, 0.0]
+            gpu(fallback = cpu) {
+                for (var i = 0; i < 2; i++) {
+                    ys[i] = xs[i] * (1.0 / 2.0)
+                }
+                for (var i = 0; i < 2; i++) {
+                    fy[i] = fx[i] * 2.0
+                }
+            }
+            """).Lex()).Parse()).Analyze();
+        var loops = new ComputationalAnalyzer().Analyze(semantic.Program.Statements.OfType<BoundGpuBlock>().Single()).Loops;
+        var kernels = loops.Select(loop => new ComputationalKernelBuilder().TryBuild(loop, out var kernel, out var failure) ? new ComputationalKernelEmitter().EmitOpenCl(kernel!) : failure).ToArray();
+        Assert.Contains("=(p0[(int)(i)]*(1.0/2.0));", kernels[0]);
+        Assert.Contains("=(p0[(int)(i)]*2.0f);", kernels[1]);
+    }
+
+    [Fact]
+    public void TriangularLoopNestInAGpuRegionRuns() => Assert.Equal("[0, 1, 0, 0, 1, 1, 0, 0, 0, 1, 1, 1]\n", Output("""
+        var a = [0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0, 0.0]
+        gpu(strategy = parallel, workers = 2) {
+            for (var i = 0; i < 4; i++) {
+                for (var j = 0; j < i; j++) {
+                    a[i * i + j] = 1.0
+                }
+            }
+        }
+        println(a)
+        """));
+
+    [Fact]
     public void StrictGpuRegionFailsWithoutAGpu() => Assert.Equal("SS4502", Failure("""
         gpu(fallback = error) {
             println(vectorSum([1.0, 2.0]))
