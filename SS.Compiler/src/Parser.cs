@@ -1711,6 +1711,10 @@ public sealed partial class Parser
                     depth++;
                 else if (kind == TokenKind.Greater)
                     depth--;
+                else if (kind == TokenKind.GreaterGreater)
+                    depth -= 2;
+                else if (kind == TokenKind.GreaterGreaterGreater)
+                    depth -= 3;
                 else if (kind == TokenKind.EndOfFile)
                     return false;
             }
@@ -4076,6 +4080,10 @@ public sealed partial class Parser
                     depth++;
                 else if (kind == TokenKind.Greater)
                     depth--;
+                else if (kind == TokenKind.GreaterGreater)
+                    depth -= 2;
+                else if (kind == TokenKind.GreaterGreaterGreater)
+                    depth -= 3;
                 else if (kind == TokenKind.EndOfFile)
                     return offset;
             }

@@ -76,6 +76,10 @@ public sealed class CompilerFrontEndTests
     [InlineData("function same<T>(T? value) -> T? {\n    return value\n}\nint? k = 3\nlet r = same(k)\n")]
     [InlineData("class K {\n    public static int Cancel() { return 1 }\n}\nlet v = K.Cancel()\n")]
     [InlineData("enum Color { Red, Token }\nlet c = Color.Token\n")]
+    [InlineData("Optional<Optional<int>> a = null\n")]
+    [InlineData("Optional<Optional<Optional<int>>> a = null\n")]
+    [InlineData("Optional<Optional<int>> make() {\n    return null\n}\n")]
+    [InlineData("Optional<Optional<int>> n = null\n(Optional<Optional<int>> a, int b) = (n, 2)\n")]
     public void ValidProgramBinds(string source)
     {
         var result = Analyze(source);
