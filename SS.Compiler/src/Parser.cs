@@ -1315,7 +1315,7 @@ public sealed partial class Parser
     /// <summary>
     /// Collects modifier tokens in any order and count, with no duplicate check. Access modifiers,
     /// readonly, static and mutable are always accepted. With allowTypeModifiers true it also takes
-    /// partial, abstract and sealed; with false, for member position, it takes abstract, virtual,
+    /// file, partial, abstract and sealed; with false, for member position, it takes abstract, virtual,
     /// override, required, unsafe and async.
     /// </summary>
     private List<SyntaxToken> ParseDeclarationModifiers(bool allowTypeModifiers = true)
@@ -1326,8 +1326,8 @@ public sealed partial class Parser
                   || (!allowTypeModifiers && Current.Kind is TokenKind.AbstractKeyword or TokenKind.VirtualKeyword
                       or TokenKind.OverrideKeyword or TokenKind.RequiredKeyword or TokenKind.UnsafeKeyword
                       or TokenKind.AsyncKeyword)
-                  || (allowTypeModifiers && Current.Kind is TokenKind.PartialKeyword or TokenKind.AbstractKeyword
-                      or TokenKind.SealedKeyword))
+                  || (allowTypeModifiers && Current.Kind is TokenKind.FileKeyword or TokenKind.PartialKeyword
+                      or TokenKind.AbstractKeyword or TokenKind.SealedKeyword))
         {
             modifiers.Add(NextToken());
         }
