@@ -71,6 +71,17 @@ public sealed class CompilerFrontEndTests
     }
 
     [Theory]
+    [InlineData("enum Color { Red = 1, Green }\n", "SS2002")]
+    [InlineData("class G {\n    int p {\n        init { return 1 }\n    }\n}\n", "SS2006")]
+    [InlineData("extension(int n) {\n    int this[int r] {\n        foo\n        get { return n }\n    }\n}\n", "SS2006")]
+    public async Task UnexpectedTokenInMemberListIsReportedNotHung(string source, string code)
+    {
+        var result = await Task.Run(() => Analyze(source)).WaitAsync(TimeSpan.FromSeconds(30));
+
+        Assert.Contains(code, result.Diagnostics.Select(item => item.Code));
+    }
+
+    [Theory]
     [InlineData("function pick(int a) -> int {\n    try {\n        return a + 1\n    } finally {\n        println(a)\n    }\n}\n")]
     [InlineData("extern function tick(int a) -> unit = \"libtick.so\"\n")]
     [InlineData("function same<T>(T? value) -> T? {\n    return value\n}\nint? k = 3\nlet r = same(k)\n")]
