@@ -118,6 +118,20 @@ namespace Belvato.Tests
         }
 
         [Fact]
+        public void 二星PK10清空条件_也清杀和尾()
+        {
+            号码资源.初始化值();
+            using (var 窗口 = new 窗口驱动(() => new 窗口_二星缩水_PK10()))
+            {
+                Assert.Equal("90 注", 窗口.缩水());
+                窗口.点击("组件_和尾", "3");   // sums 3 and 13: 2 + 8 ordered pairs
+                Assert.Equal("80 注", 窗口.缩水());
+                窗口.点击("按钮_清空条件");
+                Assert.Equal("90 注", 窗口.缩水());
+            }
+        }
+
+        [Fact]
         public void 容错列表_再次设置只留新范围()
         {
             var 范围 = new 组件_容错范围 { 容错范围 = 6 };
