@@ -215,6 +215,50 @@ namespace Belvato.Tests
     }
 
     /// <summary>
+    /// 配置项: the XML settings file, saved and opened again.
+    /// </summary>
+    public class 配置项测试
+    {
+        [Fact]
+        public void 表格_未点过的勾选格存后能读回()
+        {
+            string 文件 = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                var 表格 = new DataGridView { AllowUserToAddRows = false };
+                表格.Columns.Add(new DataGridViewTextBoxColumn());
+                表格.Columns.Add(new DataGridViewCheckBoxColumn());
+                表格.Rows.Add("甲", null);
+                new 配置项(文件).写表格项("窗口", 表格);
+                Assert.True(new 配置项(文件).读表格项("窗口", 表格));
+                Assert.Equal(new object[] { "甲", false }, new[] { 表格.Rows[0].Cells[0].Value, 表格.Rows[0].Cells[1].Value });
+            }
+            finally
+            {
+                File.Delete(文件);
+            }
+        }
+
+        [Fact]
+        public void 改名节点_两级路径()
+        {
+            string 文件 = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            try
+            {
+                var 配置 = new 配置项(文件);
+                配置.写配置项("窗口/位置", 5);
+                配置.改名节点("窗口/位置", "坐标");
+                Assert.Equal(5, 配置.读配置项("窗口/坐标", 0));
+                Assert.False(配置.存在节点("窗口/位置"));
+            }
+            finally
+            {
+                File.Delete(文件);
+            }
+        }
+    }
+
+    /// <summary>
     /// Opens one filter window on its own STA thread (as the launcher would, with 界面 pointed at
     /// it), waits until its engine is built, and drives its controls by name.
     /// </summary>

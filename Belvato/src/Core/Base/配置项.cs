@@ -195,7 +195,7 @@ namespace Belvato.Core.Base
             if (目标节点 == null) { return; }
             XmlNode 重命名后的新节点 = 文档对象.CreateElement(新节点名);
             重命名后的新节点.InnerXml = 目标节点.InnerXml;
-            配置节点.ReplaceChild(重命名后的新节点, 目标节点);
+            目标节点.ParentNode.ReplaceChild(重命名后的新节点, 目标节点);
             存到文件();
         }
 
@@ -462,7 +462,7 @@ namespace Belvato.Core.Base
                 {
                     if (表格.Columns[列] is DataGridViewCheckBoxColumn)
                     {
-                        行数据[列] = bool.Parse(行列表[行][列]);
+                        行数据[列] = (行列表[行][列] != string.Empty) ? bool.Parse(行列表[行][列]) : false;
                     }
                     else
                     {
