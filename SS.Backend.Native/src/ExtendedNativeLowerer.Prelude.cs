@@ -327,10 +327,11 @@ internal sealed partial class ExtendedNativeLowerer
             source.Append("static const std::string ").Append(constantName).Append('=').Append(Utf8Literal(text)).AppendLine(";");
 
         // `ss_source` points at the constant that `SourceConstant(sourceName)` names. `ss_line`
-        // and `ss_column` start at 1, and `ss_depth` starts at 0. `ss_call_guard` in the library
-        // fragments increments `ss_depth` on entry and throws SS4005 once the depth reaches 512,
-        // so these globals must be declared before those fragments.
-        source.Append("static const std::string* ss_source=&").Append(SourceConstant(sourceName)).AppendLine("; static int ss_line=1, ss_column=1, ss_depth=0;");
+        // and `ss_column` start at 1, and `ss_depth` starts at 0 on each thread. `ss_call_guard` in
+        // the library fragments increments the calling thread's `ss_depth` on entry and throws
+        // SS4005 once the depth reaches 512, so these globals must be declared before those
+        // fragments.
+        source.Append("static const std::string* ss_source=&").Append(SourceConstant(sourceName)).AppendLine("; static int ss_line=1, ss_column=1; static thread_local int ss_depth=0;");
 
         // The library fragments come last since they use the core types, the profiling-independent
         // globals above and each other in array order.

@@ -86,6 +86,31 @@ public sealed class NativeBackendTests : IDisposable
         Assert.Equal(interpreted.ToString(), Run(path));
     }
 
+    [Theory]
+    // Calls on parallel loop threads each count their own depth against the limit.
+    [InlineData("""
+        function depth(int n) -> int {
+            if (n == 0) { return 0 }
+            return depth(n - 1) + 1
+        }
+        let counter = AtomicInt32(0)
+        Parallel.For(0, 16, (int i) => {
+            for (var k = 0; k < 300; k++) { counter.FetchAdd(depth(60) - 59) }
+        }, 16)
+        println(counter.Load())
+        """, "4800\n")]
+    public void ExecutableRunsWithTheSameOutputAsTheInterpreterFor(string text, string expected)
+    {
+        var program = Bind(text);
+        var path = Path.Combine(directory, "program");
+        AssertBuilt(Compiler().Build(program, path));
+        var interpreted = new StringWriter { NewLine = "\n" };
+        new SS.Execution.Interpreter(program, interpreted).Execute();
+
+        Assert.Equal(expected, Run(path));
+        Assert.Equal(interpreted.ToString(), Run(path));
+    }
+
     private delegate int Add(int left, int right, out int result);
     private delegate int Version();
 
