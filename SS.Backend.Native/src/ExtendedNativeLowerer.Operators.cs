@@ -82,12 +82,12 @@ internal sealed partial class ExtendedNativeLowerer
             return decimalHelper is null ? UnsupportedExpression(binary) : $"{decimalHelper}({left}, {right})";
         }
         // Flags were handled earlier, so caret means power here. When differentiating is set it
-        // emits the dual helper; single and double use std::pow; other types choose the checked or
-        // unchecked helper.
+        // emits the dual helper; complex single and double use std::pow; other types choose the
+        // checked or unchecked helper.
         if (operation == TokenKind.Caret)
         {
             if (differentiating) return $"ss_dual_power({left}, {right})";
-            return (binary.Type is SemanticType.Float or SemanticType.Double)
+            return (binary.Type is SemanticType.ComplexFloat or SemanticType.ComplexDouble)
                 ? $"ss_complex_finite(std::pow({left}, {right}))"
                 : $"{(binary.IsChecked ? "ss_power" : "ss_unchecked_power")}({left}, {right})";
         }

@@ -87,6 +87,12 @@ public sealed class NativeBackendTests : IDisposable
     }
 
     [Theory]
+    // Power on real and complex operands takes the real and complex helpers by operand kind.
+    [InlineData("""
+        let z = complex(1.0, 2.0)
+        float f = 2.0
+        println(z ^ complex(2.0, 0.0), f ^ f, 1.5 ^ 2.0, pow(2, 3), bitXor(6, 3))
+        """, "-3+4.0000000000000018i 4 2.25 8 5\n")]
     // Calls on parallel loop threads each count their own depth against the limit.
     [InlineData("""
         function depth(int n) -> int {
