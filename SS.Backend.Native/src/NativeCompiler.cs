@@ -814,7 +814,8 @@ public sealed class NativeCompiler
     /// A Windows target on Windows reuses BuildLibrary. Other targets, the Linux or macOS host
     /// included, are lowered to MLIR the same way and produce a shared library. Linux IR is compiled by llc with a GNU triple, and
     /// macOS IR is patched and then compiled by the cross compiler's cc driver. The resulting
-    /// object is linked with the runtime source into a -fPIC shared library.
+    /// object is linked with the runtime source into a -fPIC shared library. A Windows target on
+    /// another host throws ArgumentOutOfRangeException, which propagates like a cross build's.
     /// </summary>
     public NativeBuildResult BuildLibraryForTarget(
         BoundProgram program,
@@ -872,9 +873,15 @@ public sealed class NativeCompiler
                 ["--mlir-to-llvmir", verifiedPath, "-o", llPath],
                 program.Span);
 
-            // Only LinuxX64 gets the Linux triple and -shared; every other target takes the macOS
-            // triple and -dynamiclib.
-            var targetName = target == NativeTarget.LinuxX64 ? "x86_64-linux-musl" : "aarch64-macos";
+            // Only LinuxX64 gets the Linux triple and -shared, and MacOsArm64 the macOS triple and
+            // -dynamiclib. WindowsX64 off Windows throws ArgumentOutOfRangeException, as in
+            // CompileStructuredTarget.
+            var targetName = target switch
+            {
+                NativeTarget.LinuxX64 => "x86_64-linux-musl",
+                NativeTarget.MacOsArm64 => "aarch64-macos",
+                _ => throw new ArgumentOutOfRangeException(nameof(target))
+            };
             var sharedFlag = target == NativeTarget.LinuxX64 ? "-shared" : "-dynamiclib";
 
             if (target == NativeTarget.LinuxX64)

@@ -141,6 +141,15 @@ public sealed class NativeBackendTests : IDisposable
     }
 
     [Fact]
+    public void WindowsLibraryOffWindowsIsRefusedAsForExecutables()
+    {
+        var path = Path.Combine(directory, "arith.dll");
+        Assert.Throws<ArgumentOutOfRangeException>(() => Compiler().BuildLibraryForTarget(Bind("export function add(int left, int right) -> int { return left + right }"), NativeTarget.WindowsX64, path));
+        Assert.Throws<ArgumentOutOfRangeException>(() => Compiler().BuildForTarget(Bind("println(1)"), NativeTarget.WindowsX64, Path.Combine(directory, "program.exe")));
+        Assert.False(File.Exists(path));
+    }
+
+    [Fact]
     public void ObjectFileIsAnElfRelocatable()
     {
         var path = Path.Combine(directory, "program.o");
