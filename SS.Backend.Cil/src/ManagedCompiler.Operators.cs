@@ -298,12 +298,12 @@ public sealed partial class ManagedCompiler
         }
         /// <summary>
         /// Maps each accelerator query to an identifier or call in the generated code. DeviceCount
-        /// turns the bool __executionAccelerated into 1 or 0 through ?:. That text has no
-        /// surrounding parentheses, so its meaning depends on where the caller inserts it.
+        /// turns the bool __executionAccelerated into 1 or 0 through ?:, parenthesised so that an
+        /// operator the caller writes around it does not join the conditional.
         /// </summary>
         private string GpuQuery(BoundGpuQuery query) => query.Operation switch
         {
-            GpuQueryOperation.DeviceCount => "__executionAccelerated?1:0",
+            GpuQueryOperation.DeviceCount => "(__executionAccelerated?1:0)",
             GpuQueryOperation.DeviceId => "GpuDeviceUnavailable()",
             GpuQueryOperation.ExecutionDevice => "__executionDevice",
             GpuQueryOperation.FallbackReason => "__executionFallback",
