@@ -389,7 +389,7 @@ public sealed partial class Interpreter
                     {
                         if (schedule == "static")
                         {
-                            for (int index = start + count * worker / workers; index < start + count * (worker + 1) / workers; index++)
+                            for (int index = start + (int)((long)count * worker / workers); index < start + (int)((long)count * (worker + 1) / workers); index++)
                                 InvokeCallable(body, [index], call.Span);
                             return;
                         }
@@ -413,7 +413,7 @@ public sealed partial class Interpreter
                     RunParallel(workers, call.Span, worker =>
                     {
                         object? partial = seed;
-                        for (int index = start + count * worker / workers; index < start + count * (worker + 1) / workers; index++)
+                        for (int index = start + (int)((long)count * worker / workers); index < start + (int)((long)count * (worker + 1) / workers); index++)
                             partial = InvokeCallable(reducer, [partial, InvokeCallable(mapper, [index], call.Span)], call.Span);
                         partials[worker] = partial;
                     });
