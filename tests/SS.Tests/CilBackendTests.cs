@@ -1,4 +1,6 @@
 using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Loader;
 using SS.Backend.Cil;
@@ -99,6 +101,43 @@ public sealed class CilBackendTests : IDisposable
         Assert.Equal(0, exitCode);
         Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
         Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n9 2 [4] 7\n", output);
+    }
+
+    // The device count as the left operand of a comparison and a sum, static blocks whose
+    // count*worker products pass int's range (2,200,000 iterations over 1000 workers), an accept
+    // that times out before a client connects followed by the accept that takes it, a read that
+    // times out, and a connection refused on a port just closed.
+    [Fact]
+    public void BuiltExecutableMatchesTheInterpreterOnQueriesParallelBlocksAndTcp()
+    {
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        var port = ((IPEndPoint)closed.LocalEndpoint).Port;
+        closed.Stop();
+        var program = Bind($$"""
+            let none = gpuDeviceCount() == 0
+            println(none, gpuDeviceCount() + 1.5)
+            let low = AtomicInt32(0)
+            let total = Parallel.Reduce(0, 2200000, (int i) => 1, (int a, int b) => a + b, 0, 1000, "strict")
+            println(total, Parallel.For(0, 2200000, (int i) => { if (i < 0) { low.Store(1) } }, 1000), low.Load())
+            let listener = tcpListen("127.0.0.1", 0, 4)
+            try { tcpAccept(listener, 50) } catch (code, message) { println(code) }
+            let client = tcpConnect("127.0.0.1", tcpPort(listener), 5000)
+            networkSendLine(client, "queued")
+            println(networkReadLine(tcpAccept(listener, 5000), 5000))
+            try { networkReadLine(client, 100) } catch (code, message) { println(code) }
+            try { tcpConnect("127.0.0.1", {{port}}, 5000) } catch (code, message) { println(code) }
+            """);
+        var interpreted = new StringWriter();
+        Assert.True(new Interpreter(program, interpreted, new StringReader("")).Execute().IsSuccessful);
+
+        var result = new ManagedCompiler().BuildExecutable(program, directory, "queries");
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
+        var (exitCode, output) = Run(result.AssemblyPath!);
+        Assert.Equal(0, exitCode);
+        Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
+        Assert.Equal("true 1.5\n2200000 2200000 0\nSS4012\nqueued\nSS4012\nSS4012\n", output);
     }
 
     [Fact]
