@@ -111,8 +111,8 @@ public sealed partial class Interpreter
             // Multiplying before dividing spreads the remainder over the later tiles. For count 10
             // and 3 workers the tiles are [0,3), [3,6) and [6,10), which together cover every
             // iteration exactly once.
-            var tileStart = start + count * worker / workers;
-            var tileEnd = start + count * (worker + 1) / workers;
+            var tileStart = start + (int)((long)count * worker / workers);
+            var tileEnd = start + (int)((long)count * (worker + 1) / workers);
             for (var iteration = tileStart; iteration < tileEnd; iteration++)
                 body(iteration);
         });

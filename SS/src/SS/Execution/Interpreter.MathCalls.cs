@@ -483,8 +483,8 @@ public sealed partial class Interpreter
         {
             // The integer split covers every index exactly once: with 10 elements and 3 workers
             // the ranges are [0,3), [3,6) and [6,10).
-            var start = elementCount * worker / workers;
-            var end = elementCount * (worker + 1) / workers;
+            var start = (int)((long)elementCount * worker / workers);
+            var end = (int)((long)elementCount * (worker + 1) / workers);
             double value = 0;
             for (var index = start; index < end; index++)
             {
