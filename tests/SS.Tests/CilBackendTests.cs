@@ -36,6 +36,21 @@ public sealed class CilBackendTests : IDisposable
         return (process.ExitCode, output.Result + error.Result);
     }
 
+    private void AssertBuiltExecutablePrints(string name, string source, string expected)
+    {
+        var program = Bind(source);
+        var interpreted = new StringWriter();
+        Assert.True(new Interpreter(program, interpreted, new StringReader("")).Execute().IsSuccessful);
+
+        var result = new ManagedCompiler().BuildExecutable(program, directory, name);
+
+        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
+        var (exitCode, output) = Run(result.AssemblyPath!);
+        Assert.Equal(0, exitCode);
+        Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
+        Assert.Equal(expected, output);
+    }
+
     // Calls, loops, increments, lambdas, queries, object initializers, switch expressions, the
     // collection operations whose emitted helpers take a direction flag, expm1/log1p near zero,
     // printed objects and functions, a struct of nine fields and deep copies of a struct changed
@@ -88,20 +103,7 @@ public sealed class CilBackendTests : IDisposable
         """;
 
     [Fact]
-    public void BuiltExecutablePrintsWhatTheInterpreterPrints()
-    {
-        var program = Bind(Program);
-        var interpreted = new StringWriter();
-        Assert.True(new Interpreter(program, interpreted, new StringReader("")).Execute().IsSuccessful);
-
-        var result = new ManagedCompiler().BuildExecutable(program, directory, "squares");
-
-        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
-        var (exitCode, output) = Run(result.AssemblyPath!);
-        Assert.Equal(0, exitCode);
-        Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n9 2 [4] 7\n", output);
-    }
+    public void BuiltExecutablePrintsWhatTheInterpreterPrints() => AssertBuiltExecutablePrints("squares", Program, "30 5 6 42 [80, 50, 30] three\n2 1 [5, 5, 9, 9] [5, 1, 1, 1]\ntrue true true\n[(1, [1, 3]), (0, [2])]\n9.9999999999999995E-21 9.9999999999999995E-21 4.9999999999999995E+200\nBag { size = 3 } Pair { X = 0.10000000000000001 } <function square> <lambda>\n9 2 [4] 7\n");
 
     // The device count as the left operand of a comparison and a sum, static blocks whose
     // count*worker products pass int's range (2,200,000 iterations over 1000 workers), an accept
@@ -114,7 +116,7 @@ public sealed class CilBackendTests : IDisposable
         closed.Start();
         var port = ((IPEndPoint)closed.LocalEndpoint).Port;
         closed.Stop();
-        var program = Bind($$"""
+        AssertBuiltExecutablePrints("queries", $$"""
             let none = gpuDeviceCount() == 0
             println(none, gpuDeviceCount() + 1.5)
             let low = AtomicInt32(0)
@@ -127,17 +129,7 @@ public sealed class CilBackendTests : IDisposable
             println(networkReadLine(tcpAccept(listener, 5000), 5000))
             try { networkReadLine(client, 100) } catch (code, message) { println(code) }
             try { tcpConnect("127.0.0.1", {{port}}, 5000) } catch (code, message) { println(code) }
-            """);
-        var interpreted = new StringWriter();
-        Assert.True(new Interpreter(program, interpreted, new StringReader("")).Execute().IsSuccessful);
-
-        var result = new ManagedCompiler().BuildExecutable(program, directory, "queries");
-
-        Assert.True(result.IsSuccessful, string.Join("\n", result.Diagnostics.Select(d => $"{d.Span.Start.Line}: {d.Code} {d.Message}")));
-        var (exitCode, output) = Run(result.AssemblyPath!);
-        Assert.Equal(0, exitCode);
-        Assert.Equal(interpreted.ToString().ReplaceLineEndings("\n"), output);
-        Assert.Equal("true 1.5\n2200000 2200000 0\nSS4012\nqueued\nSS4012\nSS4012\n", output);
+            """, "true 1.5\n2200000 2200000 0\nSS4012\nqueued\nSS4012\nSS4012\n");
     }
 
     [Fact]

@@ -73,20 +73,8 @@ public sealed class NativeBackendTests : IDisposable
         println(deepCopy(tagged).x, halve(7, out half), half, grow([5]), maybe ?? -1, deepCopy(Cell()).n)
         """;
 
-    [Fact]
-    public void ExecutableRunsWithTheSameOutputAsTheInterpreter()
-    {
-        var program = Bind(Program);
-        var path = Path.Combine(directory, "program");
-        AssertBuilt(Compiler().Build(program, path));
-        var interpreted = new StringWriter { NewLine = "\n" };
-        new SS.Execution.Interpreter(program, interpreted).Execute();
-
-        Assert.Equal("30\n[3, 3]\n7\n[(1, [1, 3, 5]), (0, [2, 4])]\n[11, 22, 22]\n[ddd, bb, cc, a]\n7 1 3 2 -1 1\n", Run(path));
-        Assert.Equal(interpreted.ToString(), Run(path));
-    }
-
     [Theory]
+    [InlineData(Program, "30\n[3, 3]\n7\n[(1, [1, 3, 5]), (0, [2, 4])]\n[11, 22, 22]\n[ddd, bb, cc, a]\n7 1 3 2 -1 1\n")]
     // Power on real and complex operands takes the real and complex helpers by operand kind.
     [InlineData("""
         let z = complex(1.0, 2.0)
@@ -105,7 +93,7 @@ public sealed class NativeBackendTests : IDisposable
         }, 16)
         println(counter.Load())
         """, "4800\n")]
-    public void ExecutableRunsWithTheSameOutputAsTheInterpreterFor(string text, string expected)
+    public void ExecutableRunsWithTheSameOutputAsTheInterpreter(string text, string expected)
     {
         var program = Bind(text);
         var path = Path.Combine(directory, "program");
