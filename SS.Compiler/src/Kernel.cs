@@ -453,12 +453,18 @@ public sealed class ComputationalKernelBuilder
             case BoundUnary { OperatorKind:
                 TokenKind.Plus or TokenKind.Minus or TokenKind.Bang } unary:
                 return $"({Operator(unary.OperatorKind)}{EmitExpression(unary.Operand, locals, substitutions)})";
-            // Caret is power and has no C operator, so it becomes pow(l,r); every other binary is
-            // fully parenthesized, so source precedence carries over without reordering.
+            // Caret is power and has no C operator, so it becomes pow(l,r). C's % takes no float or
+            // double operand, which parameters and array elements are here, so a floating
+            // remainder becomes fmod(l,r) and an integral one casts both sides to long. Every other
+            // binary is fully parenthesized, so source precedence carries over without reordering.
             case BoundBinary binary
                 when IsKernelBinary(binary.OperatorKind):
                 if (binary.OperatorKind == TokenKind.Caret)
                     return $"pow({EmitExpression(binary.Left, locals, substitutions)},{EmitExpression(binary.Right, locals, substitutions)})";
+                if (binary.OperatorKind == TokenKind.Percent)
+                    return binary.ResolvedType.Kind is SemanticType.Int or SemanticType.Long
+                        ? $"((long)({EmitExpression(binary.Left, locals, substitutions)})%(long)({EmitExpression(binary.Right, locals, substitutions)}))"
+                        : $"fmod({EmitExpression(binary.Left, locals, substitutions)},{EmitExpression(binary.Right, locals, substitutions)})";
                 return $"({EmitExpression(binary.Left, locals, substitutions)}{Operator(binary.OperatorKind)}{EmitExpression(binary.Right, locals, substitutions)})";
             case BoundMathCall math
                 when TryMathName(math.Operation, out string name):
@@ -555,7 +561,7 @@ public sealed class ComputationalKernelBuilder
 
     /// <summary>
     /// Caret is accepted here but printed by EmitExpression as pow, because Operator has no text
-    /// for it.
+    /// for it; EmitExpression prints Percent itself too.
     /// </summary>
     private bool IsKernelBinary(TokenKind kind)
         => kind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star or TokenKind.Slash

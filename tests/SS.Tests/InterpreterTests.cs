@@ -414,11 +414,12 @@ public sealed class InterpreterTests : IDisposable
         """));
 
     [Fact]
-    public void GeneratedKernelsKeepIntegralFloatingLiteralsFloating()
+    public void GeneratedKernelsKeepFloatingLiteralsAndRemaindersValidC()
     {
         var semantic = new SemanticAnalyzer(new Parser(new Lexer("""
             let xs = [1.0, 2.0]
             var ys = [0.0, 0.0]
+            let n = 2
             f32[] fx = [1.0, 2.0]
             f32[] fy = [0.0, 0.0]
             gpu(fallback = cpu) {
@@ -428,12 +429,16 @@ public sealed class InterpreterTests : IDisposable
                 for (var i = 0; i < 2; i++) {
                     fy[i] = fx[i] * 2.0
                 }
+                for (var i = 0; i < 2; i++) {
+                    ys[i] = xs[i] % 2.0 + i % n
+                }
             }
             """).Lex()).Parse()).Analyze();
         var loops = new ComputationalAnalyzer().Analyze(semantic.Program.Statements.OfType<BoundGpuBlock>().Single()).Loops;
         var kernels = loops.Select(loop => new ComputationalKernelBuilder().TryBuild(loop, out var kernel, out var failure) ? new ComputationalKernelEmitter().EmitOpenCl(kernel!) : failure).ToArray();
         Assert.Contains("=(p0[(int)(i)]*(1.0/2.0));", kernels[0]);
         Assert.Contains("=(p0[(int)(i)]*2.0f);", kernels[1]);
+        Assert.Contains("=(fmod(p0[(int)(i)],2.0)+((long)(i)%(long)(p1)));", kernels[2]);
     }
 
     [Fact]
