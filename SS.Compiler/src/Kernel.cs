@@ -463,7 +463,7 @@ public sealed class ComputationalKernelBuilder
                     return $"pow({EmitExpression(binary.Left, locals, substitutions)},{EmitExpression(binary.Right, locals, substitutions)})";
                 if (binary.OperatorKind == TokenKind.Percent)
                     return binary.ResolvedType.Kind is SemanticType.Int or SemanticType.Long
-                        ? $"((long)({EmitExpression(binary.Left, locals, substitutions)})%(long)({EmitExpression(binary.Right, locals, substitutions)}))"
+                        ? $"((long)({EmitExpression(binary.Left, locals, substitutions)}){Operator(binary.OperatorKind)}(long)({EmitExpression(binary.Right, locals, substitutions)}))"
                         : $"fmod({EmitExpression(binary.Left, locals, substitutions)},{EmitExpression(binary.Right, locals, substitutions)})";
                 return $"({EmitExpression(binary.Left, locals, substitutions)}{Operator(binary.OperatorKind)}{EmitExpression(binary.Right, locals, substitutions)})";
             case BoundMathCall math
@@ -561,7 +561,7 @@ public sealed class ComputationalKernelBuilder
 
     /// <summary>
     /// Caret is accepted here but printed by EmitExpression as pow, because Operator has no text
-    /// for it; EmitExpression prints Percent itself too.
+    /// for it; it prints Percent as fmod, or as Operator's % between long casts.
     /// </summary>
     private bool IsKernelBinary(TokenKind kind)
         => kind is TokenKind.Plus or TokenKind.Minus or TokenKind.Star or TokenKind.Slash
